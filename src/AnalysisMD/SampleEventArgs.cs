@@ -1,0 +1,9 @@
+using System;
+
+namespace AnalysisMD
+{
+    public class SampleEventArgs : EventArgs
+    {
+        public string message;
+    }
+}
