@@ -6,7 +6,6 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
 using System.IO;
-using BufferData;
 namespace AnalysisMD
 {
 	/// <summary>
@@ -566,8 +565,8 @@ namespace AnalysisMD
 		public  void WarningMessage( PCData pc , GroupData[] group , ReceiverData receiver , TransmitterData transmitter , bool iswarningupdate , frmWarning warningform )
 		{
 			//チャネルデータ設定
-			var  wdata = new  WarningData();
-			wdata = ( WarningData )transmitter.Warning.Clone();
+			var  wdata = new  BufferData.WarningData();
+			wdata = ( BufferData.WarningData )transmitter.Warning.Clone();
 			//送信器名称
 			transmitter.Warning.Name = TransmitterIDMessage( pc , transmitter , true );
 			wdata.Name = transmitter.Warning.Name;

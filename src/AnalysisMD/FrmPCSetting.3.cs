@@ -6,25 +6,13 @@ namespace AnalysisMD
 	using System.Xml.Serialization;
 	using System.Security.Cryptography;	
 	using System.Security.Cryptography.X509Certificates;
-	using CALREDEX.ControlLibrary;
-	using MD8.UCs;
-	using ExControlLib;
-	using GlobalDefinition.Constcount;
-	using GlobalDefinition.CSVOutput;
 	
 	
 	using AnalysisMD.uc;
 	
-	using ExDataGridView;
 	
-	using GlobalDefinition.ErrorIns;
-	using GlobalDefinition.MailDefinition;
-	using GlobalDefinition.ProjectPath;
-	using GlobalDefinition.BarCodeRead;
-	using GlobalDefinition.DbConnect;
 
 	using AnalysisMD.ctl;
-	using AnalysisMD.template;
 
 
 	//PC設定フォーム

@@ -1,6 +1,5 @@
 using AnalysisMD.ds;
 using AnalysisMD.ds.dsLogDataTableAdapters;
-using Droplet.Base;
 using System;
 using System.Collections;
 using System.Data;
@@ -132,7 +131,7 @@ namespace AnalysisMD
                 for (int i = 0; i < ids.Count; i++)
                 {
                     dsLogData.結合データRow[] rows = ( dsLogData.結合データRow[])dataTable1.Select("送信器ID = '" + ids[i].ToString() + "'");
-                    LogData ld = td[0].LogData;
+                    BufferData.LogData ld = td[0].LogData;
                     var os = td[0].LogData.GetChs();
 
                     if (rows.Length > 0)

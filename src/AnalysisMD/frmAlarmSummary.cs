@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
-using MCLib;
 using AnalysisMD.ctl;
 using AnalysisMD.ds;
 
@@ -1171,7 +1170,7 @@ namespace AnalysisMD
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle9 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle10 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle11 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.dgvAlarm = new AnalysisMD.DispDataGridView();
+            this.dgvAlarm = new DispDataGridView();
             this.lbltext = new System.Windows.Forms.Label();
             this.lblAramNum = new System.Windows.Forms.Label();
             this.btnDisplay = new System.Windows.Forms.Button();
@@ -1179,7 +1178,7 @@ namespace AnalysisMD
             this.imgList = new System.Windows.Forms.ImageList(this.components);
             this.btnSave = new System.Windows.Forms.Button();
             this.btnFTP = new System.Windows.Forms.Button();
-            this.lblWait = new MCLib.ExLabel();
+            this.lblWait = new ExLabel();
             this.col日時 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col受信器ID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col受信器名称 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1483,7 +1482,7 @@ namespace AnalysisMD
 
         }
 
-        private AnalysisMD.DispDataGridView dgvAlarm;
+        private DispDataGridView dgvAlarm;
         private System.Windows.Forms.Label lbltext;
         private System.Windows.Forms.Label lblAramNum;
         private System.Windows.Forms.Button btnDisplay;
@@ -1491,7 +1490,7 @@ namespace AnalysisMD
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.ImageList imgList;
         private System.Windows.Forms.Button btnFTP;
-        private MCLib.ExLabel lblWait;
+        private ExLabel lblWait;
         private System.Windows.Forms.DataGridViewTextBoxColumn col日時;
         private System.Windows.Forms.DataGridViewTextBoxColumn col受信器ID;
         private System.Windows.Forms.DataGridViewTextBoxColumn col受信器名称;

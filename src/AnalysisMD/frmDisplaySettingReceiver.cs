@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using AnalysisMD.ds;
-using AnalysisMD.db;
 using AnalysisMD.ctl;
 
 namespace AnalysisMD {

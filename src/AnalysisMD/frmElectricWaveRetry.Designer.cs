@@ -6,7 +6,7 @@ namespace AnalysisMD
         /// 必要なデザイナ変数です。
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-private AnalysisMD.DispDataGridView dgvRetry;
+private DispDataGridView dgvRetry;
 private System.Windows.Forms.DataGridViewTextBoxColumn col送信器名;
 private System.Windows.Forms.DataGridViewTextBoxColumn colWirelessComCount;
         private System.Windows.Forms.Button btnWirelessComCountUpdate;
@@ -35,7 +35,7 @@ private System.Windows.Forms.DataGridViewTextBoxColumn colWirelessComCount;
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle37 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle38 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle39 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.dgvRetry = new AnalysisMD.DispDataGridView();
+            this.dgvRetry = new DispDataGridView();
             this.col送信器名 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colWirelessComCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnWirelessComCountUpdate = new System.Windows.Forms.Button();

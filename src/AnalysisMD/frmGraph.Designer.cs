@@ -39,7 +39,7 @@ namespace AnalysisMD
             this.トレンドグラフ軸ラベル設定EToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.表示ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.トレンドグラフデータの表示ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.lblStatus = new AnalysisMD.ctl.ExLabel();
+            this.lblStatus = new ExLabel();
             this.progGraph = new System.Windows.Forms.ProgressBar();
             this.btnBack = new System.Windows.Forms.Button();
             this.btnNext = new System.Windows.Forms.Button();
@@ -277,7 +277,7 @@ namespace AnalysisMD
 
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem 設定ToolStripMenuItem;
-        private ctl.ExLabel lblStatus;
+        private ExLabel lblStatus;
         private System.Windows.Forms.ProgressBar progGraph;
         private System.Windows.Forms.ToolStripMenuItem ファイルToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 印刷プレビューToolStripMenuItem;

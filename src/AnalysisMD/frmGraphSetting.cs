@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AnalysisMD.ds;
-using AnalysisMD.bc;
 
 
 namespace AnalysisMD

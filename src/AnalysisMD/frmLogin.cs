@@ -3,9 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using AnalysisMD.db;
 using AnalysisMD.ds;
-using AnalysisMD.util;
 
 namespace AnalysisMD {
 	public partial class frmLogin : AnalysisMD.ctl.LoginBaseForm {
@@ -37,7 +35,7 @@ namespace AnalysisMD {
 		}
 
 		// ---------------------------------------------------------------------
-		protected override void WndProc(ref Message m) {
+		protected override void WndProc(ref System.Windows.Forms.Message m) {
 			try {
 				const Int32 WM_QUERYENDSESSION = 0x0011;
 				const Int32 WM_ENDSESSION = 0x0016;

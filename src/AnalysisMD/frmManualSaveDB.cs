@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AnalysisMD.ctl;
 using System.Drawing;
-using AnalysisMD.th;
 
 
 namespace AnalysisMD
@@ -77,8 +76,8 @@ namespace AnalysisMD
             this.dtStart = new System.Windows.Forms.DateTimePicker();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.txtID = new AnalysisMD.NumTextBox();
-            this.lblStatus = new AnalysisMD.ExLabel();
+            this.txtID = new NumTextBox();
+            this.lblStatus = new ExLabel();
             this.gpDB.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numDataNum)).BeginInit();
             this.SuspendLayout();

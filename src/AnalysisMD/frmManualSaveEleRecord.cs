@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using System.Threading;
 
-using COM;
 
 namespace AnalysisMD
 {
@@ -39,11 +38,11 @@ namespace AnalysisMD
         private void InitializeComponent()
         {
             this.lblBackUppath = new System.Windows.Forms.Label();
-            this.txtElePath = new AnalysisMD.ExTextBox();
+            this.txtElePath = new ExTextBox();
             this.btnSansyou = new System.Windows.Forms.Button();
             this.txtnum = new AnalysisMD.NumTextBox16();
             this.label6 = new System.Windows.Forms.Label();
-            this.lblStatus = new AnalysisMD.ExLabel();
+            this.lblStatus = new ExLabel();
             this.btnSaveFile = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 

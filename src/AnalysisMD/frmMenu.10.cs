@@ -4,12 +4,10 @@ using System.Data;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using AnalysisMD.cls;
 using AnalysisMD.ctl;
 using System.IO;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
-using AnalysisMD.bll;
 using AnalysisMD.ds;
 
 namespace AnalysisMD

@@ -437,7 +437,7 @@ namespace AnalysisMD
                     m_frm = value;
                 }
             }
-            public bool PreFilterMessage(ref Message m)
+            public bool PreFilterMessage(ref System.Windows.Forms.Message m)
             {
 
                 if (m.Msg == 0x0200)

@@ -5,9 +5,6 @@ using System.Data;
 using System.Net.NetworkInformation;
 using AnalysisMD.ds;
 using AnalysisMD.ctl;
-using MDTCPIP;
-using MD_DLL;
-using LogDataLibrary;
 using System.IO;
 
 namespace AnalysisMD

@@ -7,7 +7,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using MDTCPIP;
 using AnalysisMD.ctl;
 
 namespace AnalysisMD {

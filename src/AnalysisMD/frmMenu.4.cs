@@ -8,7 +8,6 @@ using AnalysisMD.ctl;
 using System.Collections.Generic;
 using AnalysisMD.ds;
 using System.Net.NetworkInformation;
-using AnalysisMD.cla;
 
 namespace AnalysisMD {
     public partial class frmMenu : BaseForm {

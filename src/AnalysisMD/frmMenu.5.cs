@@ -8,15 +8,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using App;
 using AnalysisMD.ctl;
-using ComMDTCPIP;
-using JapanTax;
-using LogWrite;
-using MBrcTrg;
-using MDb;
-using MDNSProcess;
-using SyslogRs;
 
 namespace AnalysisMD
 {
@@ -183,7 +175,7 @@ namespace AnalysisMD
         #endregion
 
         #region Receiver_BloadCastReConnイベント
-        private void ReceiverBloadCastReConn(object sender, ReceiverUdpEventArgs e)
+        private void ReceiverBloadCastReConn(object sender, ComMDTCPIP.ReceiverUdpEventArgs e)
         {
             var receiver = m_data.Receiver;
             var new_rcv = e.Receiver;
@@ -208,7 +200,7 @@ namespace AnalysisMD
         #endregion
 
         #region Receiver_BloadCastAutoRegイベント
-        private void ReceiverBloadCastAutoReg(object sender, ReceiverUdpEventArgs e)
+        private void ReceiverBloadCastAutoReg(object sender, ComMDTCPIP.ReceiverUdpEventArgs e)
         {
             var rcv = e.Receiver;
             _arReceiver.Add(rcv);
@@ -914,7 +906,7 @@ namespace AnalysisMD
         #endregion
 
         #region 時刻調整
-        private string ClockAdjustLAN(ComMDTCPIP.ComMDTCPIP commdtcp, PCData pc, ReceiverData receiver)
+        private string ClockAdjustLAN(ComMDTCPIP commdtcp, PCData pc, ReceiverData receiver)
         {
             var errmsg = string.Empty;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Data;
 
-using BufferData;
 using AnalysisMD.ds;
 using AnalysisMD.ctl;
 
@@ -31,7 +30,7 @@ namespace AnalysisMD
             ReceiverData beforeterreceiver = receiver.Clone();
             TransmitterData[] transmitter = receiver.Transmitter;
             TransmitterData[] beforetransmitter = new TransmitterData[transmitter.Length];
-            beforeterreceiver.p_TotalStatus = BufferData.clsClone.CloneDeep<BufferData.Status>(receiver.p_TotalStatus);
+            beforeterreceiver.p_TotalStatus = clsClone.CloneDeep<Status>(receiver.p_TotalStatus);
 
             for (int term = 0; term < transmitter.Length; term++)
                 beforetransmitter[term] = transmitter[term].Clone();

@@ -11,7 +11,6 @@ using Microsoft.Win32;
 using System.Linq;
 
 using TCPIP;
-using MD8Model;
 
 
 namespace AnalysisMD

@@ -1,7 +1,6 @@
 namespace AnalysisMD
 {
     using AnalysisMD.ctl;
-    using AnalysisMD.Tools;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -1,9 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using AnalysisMD.clc;
 using AnalysisMD.ctl;
-using AnalysisMD.dpc;
 
 namespace AnalysisMD
 {

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using AnalysisMD.ctl;
 using AnalysisMD.Properties;
 using Microsoft.Win32;
-using Package;
-using AnalysisMD.common;
 
 namespace AnalysisMD
 {

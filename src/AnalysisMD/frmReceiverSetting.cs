@@ -1,4 +1,3 @@
-using AnalysisMD.cls;
 using AnalysisMD.ctl;
 using AnalysisMD.ds;
 using System;

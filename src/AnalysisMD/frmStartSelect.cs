@@ -9,9 +9,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 
-using AnalysisMD.mdl;
 using AnalysisMD.ctl;
-using AnalysisMD.val;
 
 namespace AnalysisMD
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 //アプリケーションマネージャ
-using AnalysisMD.EventLogCom;
 
 namespace AnalysisMD
 {

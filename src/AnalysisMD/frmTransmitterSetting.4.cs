@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AnalysisMD.mdl;
 using AnalysisMD.ctl;
 
 namespace AnalysisMD

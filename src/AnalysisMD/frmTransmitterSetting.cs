@@ -164,7 +164,7 @@ namespace AnalysisMD
         private bool m_systemShutdown;
         /// <summary>ユーザーメッセージ</summary>
         /// <param name="m"></param>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             try
             {

@@ -6,7 +6,6 @@ using System.IO.Compression;
 using System.Diagnostics;
 using System.Drawing;
 
-using Brilavel.Standard;
 
 namespace AnalysisMD
 {

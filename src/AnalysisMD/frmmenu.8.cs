@@ -7,7 +7,6 @@ using AnalysisMD.ds;
 using AnalysisMD.ctl;
 using System.IO;
 
-using MDCommon;
 using System.Text;
 
 namespace AnalysisMD

@@ -62,9 +62,9 @@ namespace AnalysisMD.uc {
             this.lblPassward1 = new System.Windows.Forms.Label();
             this.lblPassward = new System.Windows.Forms.Label();
 
-            this.txtPassward = new AnalysisMD.uc.ExTextBox();
-            this.txtChkPassward = new AnalysisMD.uc.ExTextBox();
-            this.txtNewPassward = new AnalysisMD.uc.ExTextBox();
+            this.txtPassward = new ExTextBox();
+            this.txtChkPassward = new ExTextBox();
+            this.txtNewPassward = new ExTextBox();
             this.SuspendLayout();
             // 
             // lblPassward2

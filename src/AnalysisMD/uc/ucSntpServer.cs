@@ -6,8 +6,6 @@ using System;
 using System.Windows.Forms;
 
 using AnalysisMD.ctl;
-using AnalysisMD.mdl;
-using AnalysisMD.val;
 
 namespace AnalysisMD.uc
 {
