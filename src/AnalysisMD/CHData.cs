@@ -10,6 +10,10 @@ namespace AnalysisMD
         /// </summary>
         private bool m_enabled;
         /// <summary>
+        /// 寿命切れ(タイムアウト)かどうか(一覧に値を表示しない)
+        /// </summary>
+        private bool m_lifetimeout;
+        /// <summary>
         /// 警報タイプ
         /// </summary>
         private string m_warningType = string.Empty;
@@ -212,6 +216,8 @@ namespace AnalysisMD
                 this.m_enabled = value;
             }
         }
+
+        public bool Lifetimeout { get { return this.m_lifetimeout; } set { this.m_lifetimeout = value; } }
 
         public string WarningType
         {

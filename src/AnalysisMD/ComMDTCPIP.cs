@@ -189,7 +189,7 @@ namespace AnalysisMD {
                         case StateModbusTCP.ErrorReceive:
                             m_rcvCount++;
                             if (1 <= m_rcvCount) {
-                                m_strError = this.ErrorCode();
+                                m_strError = this.ErrorMessage();
                                 m_receiveOk = true;
                             }
                             break;
@@ -205,7 +205,7 @@ namespace AnalysisMD {
             }
         }
 
-        private string ErrorCode() {
+        private string ErrorMessage() {
             string outStr = string.Empty;
             string err = string.Empty;
             byte[] memory = (byte[])m_bytbuf.ToArray(typeof(System.Byte));

@@ -1,0 +1,12 @@
+/*
+ * Bits of the transmitter type byte. MDKIND_ALARMTOOL (0x10) marks the models with an alarm
+ * terminal block, the bit frmTransmitterSetting.3.cs and frmTransmitterSettingAll.cs test as
+ * (Type & 0x10) == 0x10.
+ */
+namespace AnalysisMD
+{
+    public enum MD_KIND
+    {
+        MDKIND_ALARMTOOL = 0x10,
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Transmitter type codes tested by the settings-change check (frmTransmitterSetting.4.cs): TEMP and
+ * TEMPHD are the humidity-decimal types 6 and 0x16, VOLT and VOLTHD the scaling types 5 and 0x15,
+ * the numbers frmTransmitterSetting.3.cs tests for the same settings.
+ */
+namespace AnalysisMD
+{
+    public enum MD_TYPE
+    {
+        VOLT = 0x05,
+        TEMP = 0x06,
+        VOLTHD = 0x15,
+        TEMPHD = 0x16,
+    }
+}
