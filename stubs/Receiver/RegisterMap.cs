@@ -1,0 +1,291 @@
+/*
+ * Receiver stand-in: the receiver's registers, held in memory. The addresses and encodings are
+ * the ones ComMDTCPIP reads and writes, so what the program writes it reads back.
+ * There is one space per read function code. 3 is the holding registers (written by 6 and 16),
+ * 4 the input registers, 46h-49h the history, monitoring, alarm and log-buffer spaces of the
+ * device's own function codes. 5 writes coils that nothing reads.
+ * A request past the end of a space is answered with exception 02, and one with no register or
+ * more than 125 with exception 03.
+ * It starts with the receiver ID, network settings and clock, and three temperature/humidity
+ * transmitters (type 06h, 2 CH) on direct routes. Each has settings, monitoring and alarm data
+ * and a log buffer of 12 records at 10 min.
+ * The device's jobs on its command registers are done at once. These are the settings read and
+ * write triggers (10, 20), the log trigger (60), manual communication (200) and the route save (1844).
+ * Each job stamps its event time, which the program polls. The log buffer switch is a read of
+ * 49h:5000.
+ */
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Text;
+
+namespace ReceiverStandIn
+{
+    public class RegisterMap
+    {
+        private const int Transmitters = 3;
+        private const int Records = 12;
+        private const ushort Invalid = 0x8003;
+
+        private readonly Dictionary<byte, ushort[]> m_spaces = new Dictionary<byte, ushort[]>
+        {
+            { 0x03, new ushort[9100] },     // holding registers
+            { 0x04, new ushort[9100] },     // input registers
+            { 0x05, new ushort[256] },      // coils
+            { 0x46, new ushort[8700] },     // mail history (0-, head 390), clock history (8300-, head 8690)
+            { 0x47, new ushort[70 * 60] },  // monitoring data, 70 per terminal
+            { 0x48, new ushort[80 * 60] },  // alarm data, 80 per terminal
+            { 0x49, new ushort[5001] },     // the log buffer on view
+        };
+        private readonly int[] m_ids = new int[Transmitters];
+        private readonly ushort[][] m_settings = new ushort[Transmitters][];  // as input 800-880 show them
+        private readonly ushort[][] m_logs = new ushort[Transmitters][];      // each transmitter's log buffer
+        private DateTime m_lastEvent;
+
+        public RegisterMap(int receiverId, IPAddress address, int port)
+        {
+            ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
+            DateTime now = DateTime.Now;
+            DateTime first = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute / 10 * 10, 0).AddMinutes(-10 * (Records - 1));
+            DateTime none = new DateTime(2000, 1, 1);
+            m_lastEvent = first.AddMinutes(10 * (Records - 1));
+
+            // receiver: version, ID (also at the security-ID place), terminal count, MAC 00-04-99 + ID
+            input[4] = 0x0100;
+            input[6] = input[8] = (ushort)(receiverId >> 16);
+            input[7] = input[9] = (ushort)receiverId;
+            input[20] = Transmitters;
+            input[50] = 0x0004;
+            input[51] = (ushort)(0x9900 | (receiverId >> 16));
+            input[52] = (ushort)receiverId;
+            // event times: monitoring, alarm, log, settings read, settings write, error; manual
+            for (int kind = 0; kind < 6; kind++)
+                PutDate(input, 3801 + kind * 6, kind == 0 || kind == 2 ? m_lastEvent : none);
+            PutDate(input, 3837, none);
+            // clock, monitoring interval 10min, receiver name, IP address, mask, TCP port and timeout
+            PutClock(holding, now);
+            holding[399] = 0x08;
+            PutText(holding, 430, Encoding.GetEncoding(932).GetBytes("受信器" + receiverId.ToString("X")));
+            byte[] ip = address.GetAddressBytes();
+            holding[6000] = (ushort)((ip[0] << 8) | ip[1]);
+            holding[6001] = (ushort)((ip[2] << 8) | ip[3]);
+            holding[6002] = 0xFFFF;
+            holding[6003] = 0xFF00;
+            holding[6150] = (ushort)port;
+            holding[6151] = 60;
+
+            for (int t = 0; t < Transmitters; t++)
+            {
+                int id = m_ids[t] = 0x061001 + t;
+                // contacts, mails, group, monitoring, terminal (not relay), route, name
+                holding[510 + t] = 0x03;
+                holding[600 + t] = 0x1F;
+                holding[700 + t] = 1;
+                holding[800 + t] = 1;
+                holding[1000 + 14 * t] = 0x06;
+                holding[1001 + 14 * t] = (ushort)id;
+                for (int hop = 1; hop < 7; hop++)
+                    holding[1000 + 14 * t + 2 * hop] = Invalid;
+                PutText(holding, 2000 + 16 * t, Encoding.GetEncoding(932).GetBytes("送信器" + (t + 1)));
+                // equipment info of the route's 7 places: battery 4, recording, radio 4; the rest unused
+                input[6000 + 21 * t] = 0x0024;
+                input[6002 + 21 * t] = 0x0004;
+                for (int i = 6003 + 21 * t; i < 6021 + 21 * t; i++)
+                    input[i] = Invalid;
+                for (int kind = 0; kind < 5; kind++)
+                    PutDate(input, 2001 + 360 * kind + 6 * t, kind == 0 || kind == 2 ? m_lastEvent : none);
+
+                // monitoring data (47h) and alarm data (48h): the newest 6 readings
+                ushort[] monitor = m_spaces[0x47], alarm = m_spaces[0x48];
+                PutHead(monitor, 70 * t, id);
+                PutDate(monitor, 70 * t + 9, first.AddMinutes(60));
+                PutHead(alarm, 80 * t + 3, id);
+                PutDate(alarm, 80 * t + 12, first.AddMinutes(60));
+                for (int ch = 0; ch < 2; ch++)
+                {
+                    monitor[70 * t + 16 + 25 * ch] = alarm[80 * t + 19 + 25 * ch] = Unit(ch);
+                    for (int k = 0; k < 6; k++)
+                        monitor[70 * t + 33 + 25 * ch + k] = alarm[80 * t + 36 + 25 * ch + k] = Reading(t, ch, 6 + k);
+                }
+
+                // settings as the settings read shows them at input 800-880
+                ushort[] setting = m_settings[t] = new ushort[81];
+                setting[0] = (ushort)(0x0100 | (id >> 16));
+                setting[1] = (ushort)id;
+                PutRecording(setting, 10);
+                setting[80] = 0x0100;
+                for (int ch = 0; ch < 2; ch++)
+                {
+                    setting[20 + 30 * ch] = Unit(ch);
+                    setting[29 + 30 * ch] = 0x03;                       // upper and lower limit on
+                    setting[30 + 30 * ch] = (ushort)(ch == 0 ? 300 : 800);
+                    setting[31 + 30 * ch] = (ushort)(ch == 0 ? 100 : 200);
+                }
+
+                // log buffer (49h): info 0-17, unique ID 18, CH info 20 + 2020 n, readings 37 + 2020 n
+                ushort[] log = m_logs[t] = new ushort[5001];
+                PutHead(log, 0, id);
+                PutDate(log, 9, first);
+                log[16] = Records;
+                log[18] = (ushort)(t + 1);
+                log[5000] = (ushort)t;
+                for (int ch = 0; ch < 2; ch++)
+                {
+                    log[20 + 2020 * ch] = Unit(ch);
+                    for (int k = 0; k < Records; k++)
+                        log[37 + 2020 * ch + k] = Reading(t, ch, k);
+                }
+            }
+            ShowLog(0);
+        }
+
+        /// <summary>Answers a read (3, 4, 46h-49h): 0 and the registers, or the exception code.</summary>
+        public byte Read(byte function, int address, int count, out ushort[] values)
+        {
+            values = null;
+            if (function != 3 && function != 4 && (function < 0x46 || function > 0x49))
+                return 1;
+            if (count < 1 || count > 125)
+                return 3;
+            ushort[] space = m_spaces[function];
+            if (address + count > space.Length)
+                return 2;
+            lock (m_spaces)
+            {
+                if (function == 0x49 && address == 5000)
+                    ShowLog((m_spaces[0x49][5000] + 1) % Transmitters);
+                values = new ushort[count];
+                Array.Copy(space, address, values, 0, count);
+            }
+            return 0;
+        }
+
+        /// <summary>Stores a write (5 coil, 6 and 16 holding registers): 0, or the exception code.</summary>
+        public byte Write(byte function, int address, ushort[] values)
+        {
+            if (values.Length < 1 || values.Length > 123)
+                return 3;
+            ushort[] space = m_spaces[function == 5 ? (byte)5 : (byte)3];
+            if (address + values.Length > space.Length)
+                return 2;
+            lock (m_spaces)
+            {
+                Array.Copy(values, 0, space, address, values.Length);
+                if (function != 5)
+                    Act(address, values.Length);
+            }
+            return 0;
+        }
+
+        // The device's jobs on its command registers, done at once.
+        private void Act(int address, int count)
+        {
+            ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
+            // route table: the program writes unused hops as 8003h/8003h; it reads them back as type 8003h with a valid ID
+            for (int a = Math.Max(1000, address & ~1); a < Math.Min(1840, address + count); a += 2)
+                if (holding[a] == Invalid && holding[a + 1] == Invalid)
+                    holding[a + 1] = 0;
+            int t;
+            if (address == 10 && (t = Terminal(10)) >= 0)
+            {
+                Array.Copy(m_settings[t], 0, input, 800, 81);
+                Stamp(3, t);
+            }
+            else if (address == 20 && (t = Terminal(20)) >= 0)
+            {
+                Array.Copy(holding, 5010, m_settings[t], 10, 63);
+                Stamp(4, t);
+            }
+            else if (address == 60 && (t = Terminal(60)) >= 0)
+            {
+                ShowLog(t);
+                Stamp(2, t);
+            }
+            else if (address == 200)
+            {
+                if ((t = Terminal(4000)) >= 0)
+                    Array.Copy(input, 6000 + 21 * t, input, 8800, 21);
+                Stamp(6, -1);
+            }
+            else if (address == 1844 && holding[1844] != 0)
+            {
+                int routes = 0;
+                while (routes < 60 && holding[1000 + 14 * routes] != Invalid)
+                    routes++;
+                input[20] = (ushort)routes;
+                holding[1844] = 0;
+            }
+        }
+
+        // The terminal whose ID (type byte, low 16 bits) stands in two holding registers, or -1.
+        private int Terminal(int a)
+        {
+            ushort[] holding = m_spaces[0x03];
+            return Array.IndexOf(m_ids, ((holding[a] & 0xFF) << 16) | holding[a + 1]);
+        }
+
+        // Stamps the event time of a kind for a terminal (-1: the receiver's only) with a time later than the last.
+        private void Stamp(int kind, int t)
+        {
+            DateTime now = DateTime.Now;
+            now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+            m_lastEvent = now > m_lastEvent ? now : m_lastEvent.AddSeconds(1);
+            if (t >= 0)
+                PutDate(m_spaces[0x04], 2001 + 360 * kind + 6 * t, m_lastEvent);
+            PutDate(m_spaces[0x04], 3801 + 6 * kind, m_lastEvent);
+        }
+
+        private void ShowLog(int t)
+        {
+            Array.Copy(m_logs[t], m_spaces[0x49], m_logs[t].Length);
+        }
+
+        // Type byte and low 16 bits of the ID, then the recording settings.
+        private static void PutHead(ushort[] space, int a, int id)
+        {
+            space[a] = (ushort)(id >> 16);
+            space[a + 1] = (ushort)id;
+            PutRecording(space, a + 2);
+        }
+
+        // Endless recording, 2 CH, 10min sampling, alarms watched at all times (7F00h) on every day.
+        private static void PutRecording(ushort[] space, int a)
+        {
+            space[a] = 1;
+            space[a + 1] = 2;
+            space[a + 2] = 6;
+            space[a + 3] = space[a + 4] = 0x7F00;
+            space[a + 5] = 0x7F;
+        }
+
+        // CH1 ℃, CH2 %RH, both with one decimal place: unit code << 3 | decimals.
+        private static ushort Unit(int ch)
+        {
+            return (ushort)(((ch + 1) << 3) | 1);
+        }
+
+        // A reading in tenths: about 22 ℃ and 50 %RH, a little different for each transmitter and time.
+        private static ushort Reading(int t, int ch, int k)
+        {
+            return (ushort)(ch == 0 ? 215 + 10 * t + k * 7 % 10 : 480 + 30 * t + k * 3 % 10);
+        }
+
+        // yyMMddHHmmss as 12 ASCII characters in 6 registers.
+        private static void PutDate(ushort[] space, int a, DateTime dt)
+        {
+            PutText(space, a, Encoding.ASCII.GetBytes(dt.ToString("yyMMddHHmmss")));
+        }
+
+        // The clock at 300-306: the date as above and the weekday as "0d".
+        private static void PutClock(ushort[] space, DateTime dt)
+        {
+            PutText(space, 300, Encoding.ASCII.GetBytes(dt.ToString("yyMMddHHmmss") + "0" + (int)dt.DayOfWeek));
+        }
+
+        private static void PutText(ushort[] space, int a, byte[] text)
+        {
+            for (int i = 0; i < text.Length; i++)
+                space[a + i / 2] = (ushort)(i % 2 == 0 ? text[i] << 8 : space[a + i / 2] | text[i]);
+        }
+    }
+}
