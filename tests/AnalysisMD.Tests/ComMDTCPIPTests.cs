@@ -1,0 +1,131 @@
+/*
+ * Tests of ComMDTCPIP, the recorder's Modbus/TCP talk to a receiver, against the receiver stand-in
+ * (stubs/Receiver, copied next to the tests by the build and started here with mono on free
+ * 127.0.0.1 ports): reading the receiver, a setting written and read back, and the errors
+ * ComMDTCPIP reports for an exception answer and for an answer shorter than it says.
+ */
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace AnalysisMD.Tests
+{
+    public class ComMDTCPIPTests : IClassFixture<ComMDTCPIPTests.ReceiverStandIn>
+    {
+        /// <summary>The receiver stand-in, running while the tests of this class run.</summary>
+        public sealed class ReceiverStandIn : IDisposable
+        {
+            private readonly Process m_process;
+
+            public int p_Port { get; }
+
+            public ReceiverStandIn()
+            {
+                var tcp = new TcpListener(IPAddress.Loopback, 0);
+                var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+                tcp.Start();
+                p_Port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+                int udpPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+                tcp.Stop();
+                udp.Close();
+
+                string exe = Path.Combine(Path.GetDirectoryName(typeof(ComMDTCPIPTests).Assembly.Location), "ReceiverStandIn.exe");
+                m_process = Process.Start(new ProcessStartInfo("mono",
+                    $"\"{exe}\" --port {p_Port} --id 1234 --udp-port {udpPort}")
+                    { UseShellExecute = false, RedirectStandardOutput = true });
+                for (DateTime end = DateTime.Now.AddSeconds(20); ; Thread.Sleep(100))
+                {
+                    try
+                    {
+                        using (new TcpClient("127.0.0.1", p_Port))
+                            break;
+                    }
+                    catch (SocketException) when (DateTime.Now < end && !m_process.HasExited)
+                    {
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                m_process.Kill();
+                m_process.WaitForExit();
+                m_process.Dispose();
+            }
+        }
+
+        private readonly ComMDTCPIP m_com;
+
+        public ComMDTCPIPTests(ReceiverStandIn receiver)
+        {
+            m_com = new ComMDTCPIP("127.0.0.1", receiver.p_Port);
+        }
+
+        [Fact]
+        public void ReadsTheReceiversIdAndTransmitterCount()
+        {
+            Assert.Equal(string.Empty, m_com.TcpPortOpen());
+            Assert.Equal(string.Empty, m_com.ReceiverIDCheck(0xFE1234));
+            Assert.Equal("受信器IDが一致しません。", m_com.ReceiverIDCheck(0xFE4321));
+            var status = new Status();
+            Assert.Equal(string.Empty, m_com.TerminalCountRead(status));
+            Assert.Equal(3, status.TerminalCount);
+            m_com.TcpPortClose();
+        }
+
+        [Fact]
+        public void ReceiverNameWritten_ReadsBack()
+        {
+            Assert.Equal(string.Empty, m_com.TcpPortOpen());
+            Assert.Equal(string.Empty, m_com.ReceiverNameWrite(new ReceiverData { Name = "第2倉庫" }));
+            var read = new ReceiverData();
+            Assert.Equal(string.Empty, m_com.ReceiverNameRead(read));
+            Assert.Equal("第2倉庫", read.Name);
+            m_com.TcpPortClose();
+        }
+
+        [Fact]
+        public void ExceptionAnswer_GivesTheFunctionAndErrorCode()
+        {
+            Assert.Equal(string.Empty, m_com.TcpPortOpen());
+            var infos = new List<TransmitterInfo[]>();
+            string ret = m_com.ComInfoReadOne(148, infos);   // input registers 9087-9107, past the end
+            Assert.EndsWith("[通信で得た機器情報]\r\nファンクションコード:4 \r\nエラーコード:2H リファレンス番号不良", ret);
+            Assert.Empty(infos);
+            m_com.TcpPortClose();
+        }
+
+        [Fact]
+        public void AnswerShorterThanItsByteCount_TimesOut()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var device = new Thread(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream ns = client.GetStream();
+                    ns.Read(new byte[12], 0, 12);
+                    byte[] answer = { 0, 0, 0, 0, 0, 5, 1, 4, 4, 0x01, 0x00 };   // 4 bytes announced, 2 sent
+                    ns.Write(answer, 0, answer.Length);
+                    ns.Read(new byte[1], 0, 1);
+                }
+            });
+            device.Start();
+            var com = new ComMDTCPIP("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port) { pTimeOut = 1, pRetryCount = 1 };
+            var receiver = new ReceiverData();
+
+            Assert.Equal(string.Empty, com.TcpPortOpen());
+            Assert.Equal("タイムアウト", com.ReceiverVersion(receiver));
+            Assert.Equal(0, receiver.Version);
+            com.TcpPortClose();
+            listener.Stop();
+            Assert.True(device.Join(5000));
+        }
+    }
+}
