@@ -33,6 +33,7 @@ namespace AnalysisMD
             MAIN,
             BACKUP,
             FILE,
+            MD8,
         }
 
         /// <summary>

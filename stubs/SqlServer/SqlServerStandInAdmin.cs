@@ -187,13 +187,21 @@ namespace System.Data.SqlClient
             DataTable dt = new DataTable();
             dt.Columns.Add("name", typeof(string));
             dt.Columns.Add("physical_name", typeof(string));
+            dt.Columns.Add("type", typeof(byte));
+            dt.Columns.Add("size", typeof(int));
             string file = conn.p_DatabaseFile;
             if (file != null)
             {
-                dt.Rows.Add(conn.Database, file);
-                dt.Rows.Add(conn.Database + "_log", file + "-wal");
+                // type 0 data, 1 log; size in 8 KB pages, as SQL Server gives them
+                dt.Rows.Add(conn.Database, file, (byte)0, Pages(file));
+                dt.Rows.Add(conn.Database + "_log", file + "-wal", (byte)1, Pages(file + "-wal"));
             }
             return dt;
+        }
+
+        private static int Pages(string file)
+        {
+            return File.Exists(file) ? (int)((new FileInfo(file).Length + 8191) / 8192) : 0;
         }
 
         private static void CheckBackupFile(string path)
