@@ -421,6 +421,7 @@ namespace AnalysisMD
                 m_frmGraphDataDisplay.Dispose();
                 m_frmGraphDataDisplay = new frmGraphDataDisplay();
                 m_frmGraphDataDisplay.p_MenuForm = p_MenuForm;
+                m_frmGraphDataDisplay.p_data = m_data;
                 m_frmGraphDataDisplay.p_Page = displayPage;
                 m_frmGraphDataDisplay.p_Graph = displayGraph;
                 m_frmGraphDataDisplay.Show();
