@@ -154,7 +154,7 @@ namespace AnalysisMD
                 DateTime _dt = Convert.ToDateTime(date.ToString("yyyy/MM/dd HH:mm:ss"));
                 wri_Warning.Connection = dbcn;
                 wri_Warning.ChangeTimeout(m_dbtimeout.ndbSummaryTimeOut);
-                dt = wri_Warning.GetDataByKey(_dt, id, id);
+                dt = wri_Warning.GetDataByKey(_dt, id, -1);
                 if (dt.Rows.Count <= 0)
                 { // 該当行がない場合
                     AnalysisMD.ds.dsLogData.警報履歴Row dr = dt.New警報履歴Row();

@@ -192,11 +192,23 @@ namespace System.Data.SqlClient
             string file = conn.p_DatabaseFile;
             if (file != null)
             {
-                // type 0 data, 1 log; size in 8 KB pages, as SQL Server gives them
-                dt.Rows.Add(conn.Database, file, (byte)0, Pages(file));
+                // type 0 data, 1 log; size in 8 KB pages, as SQL Server gives them. The data size is the
+                // database's page count, which includes the pages still in the WAL
+                dt.Rows.Add(conn.Database, file, (byte)0, DataPages(conn));
                 dt.Rows.Add(conn.Database + "_log", file + "-wal", (byte)1, Pages(file + "-wal"));
             }
             return dt;
+        }
+
+        private static int DataPages(SqlConnection conn)
+        {
+            using (SqliteCommand cmd = conn.p_Sqlite.CreateCommand())
+            {
+                cmd.CommandText = "PRAGMA page_count";
+                long pages = Convert.ToInt64(cmd.ExecuteScalar());
+                cmd.CommandText = "PRAGMA page_size";
+                return (int)((pages * Convert.ToInt64(cmd.ExecuteScalar()) + 8191) / 8192);
+            }
         }
 
         private static int Pages(string file)
