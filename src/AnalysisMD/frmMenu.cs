@@ -435,7 +435,7 @@ namespace AnalysisMD
             }
 
             //起動モードによる処理
-            if (m_startmode != STARTMODE.Normal)
+            if (m_startmode != STARTMODE.Exist)
             {
                 if (!InitProcess(fsw, m_startmode, m_restorepath))
                 {

@@ -35,6 +35,14 @@ namespace AnalysisMD.ctl
             }
         }
 
+        /// <summary>
+        /// 画面で変更した共通データを返します
+        /// </summary>
+        public GlobalData GetData()
+        {
+            return m_data;
+        }
+
         public frmMenu p_MenuForm
         {
             get
