@@ -1,13 +1,15 @@
 /*
  * Tests of ComMDTCPIP, the recorder's Modbus/TCP talk to a receiver, against the receiver stand-in
  * (stubs/Receiver, copied next to the tests by the build and started here with mono on free
- * 127.0.0.1 ports): reading the receiver, a setting written and read back, and the errors
- * ComMDTCPIP reports for an exception answer and for an answer shorter than it says.
+ * 127.0.0.1 ports): reading the receiver, a receiver setting and a transmitter setting written
+ * and read back, ComData filling a transmitter's monitor data, and the errors ComMDTCPIP reports
+ * for an exception answer and for an answer shorter than it says.
  */
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -87,6 +89,75 @@ namespace AnalysisMD.Tests
             Assert.Equal(string.Empty, m_com.ReceiverNameRead(read));
             Assert.Equal("第2倉庫", read.Name);
             m_com.TcpPortClose();
+        }
+
+        [Fact]
+        public void TransmitterSettingWritten_ReadsBack()
+        {
+            const int id = 0x061001;   // the stand-in's first transmitter (terminal 1)
+            TransmitterData transmitter = ReadSettings(id);
+            Assert.Equal("10min", transmitter.Sampling.Text);
+            Assert.Equal(30.0f, transmitter.GetChs()[0].HiValue);
+
+            // as frmTransmitterSetting writes: data, write trigger, then wait for the setting-write event
+            transmitter.Sampling = new Samplings { Text = "1min", TotalSec = 60 };
+            transmitter.GetChs()[0].HiValue = 28.5f;
+            Assert.Equal(string.Empty, m_com.TcpPortOpen());
+            Assert.Equal(string.Empty, m_com.TransmitterDataWrite(transmitter));
+            RunSettingJob(false, () => m_com.SettingWriteTrigger(id));
+            m_com.TcpPortClose();
+
+            TransmitterData read = ReadSettings(id);
+            CHData[] chs = read.GetChs();
+            Assert.Equal("1min", read.Sampling.Text);
+            Assert.Equal(new[] { 28.5f, 10.0f, 80.0f, 20.0f }, new[] { chs[0].HiValue, chs[0].LowValue, chs[1].HiValue, chs[1].LowValue });
+        }
+
+        [Fact]
+        public void ComData_FillsTheFirstTransmittersMonitorData()
+        {
+            var monitor = new BufferData.MonitorData();
+            Assert.Equal(string.Empty, m_com.TcpPortOpen());
+            Assert.Equal(string.Empty, new ComData().ComLANMonitorData(m_com, 1, 0x061001, monitor));
+            m_com.TcpPortClose();
+
+            Assert.Equal(0x061001, monitor.ID);
+            Assert.Equal(2, monitor.ChNum);
+            CHData[] chs = monitor.GetChs();
+            // RegisterMap.Reading(0, ch, 6 + k), k = 0-5, in tenths
+            Assert.Equal("℃", chs[0].Unit);
+            Assert.Equal(new[] { 21.7f, 22.4f, 22.1f, 21.8f, 21.5f, 22.2f }, chs[0].Data.Cast<float>());
+            Assert.Equal("%RH", chs[1].Unit);
+            Assert.Equal(new[] { 48.8f, 48.1f, 48.4f, 48.7f, 48.0f, 48.3f }, chs[1].Data.Cast<float>());
+        }
+
+        // frmTransmitterSetting's read: read trigger, wait for the setting-read event, then TransmitterDataRead
+        // (which opens and closes the port itself).
+        private TransmitterData ReadSettings(int id)
+        {
+            var transmitter = new TransmitterData { ID = id, Type = 0x06 };
+            Assert.Equal(string.Empty, m_com.TcpPortOpen());
+            RunSettingJob(true, () => m_com.SettingReadTrigger(id));
+            m_com.TcpPortClose();
+            Assert.Equal(string.Empty, m_com.TransmitterDataRead(new PCData(), transmitter));
+            Assert.Equal(id, transmitter.ID);
+            return transmitter;
+        }
+
+        // Sends a settings trigger and polls terminal 1's setting-read (or -write) event time, as frmMenu's
+        // watch does, until it moves.
+        private void RunSettingJob(bool read, Func<string> trigger)
+        {
+            var status = new[] { new Status() };
+            Func<DateTime> eventTime = () =>
+            {
+                Assert.Equal(string.Empty, read ? m_com.EventDateSetteingReadRead(status, 1) : m_com.EventDateSetteingWriteRead(status, 1));
+                return read ? status[0].dtSetteingRead : status[0].dtSetteingWrite;
+            };
+            DateTime before = eventTime();
+            Assert.Equal(string.Empty, trigger());
+            for (DateTime end = DateTime.Now.AddSeconds(10); eventTime() == before; Thread.Sleep(100))
+                Assert.True(DateTime.Now < end, "the setting event time did not move");
         }
 
         [Fact]
