@@ -36,7 +36,17 @@ namespace AnalysisMD
             do
             {
                 frmMenu menu = new frmMenu(new GlobalData(), startmode, restorepath);
-                Application.Run(menu);
+
+                // Mono never enables the window of Application.Run's main form again once
+                // frmMenu_Load has disabled it, so the loop runs without a main form and ends
+                // when frmMenu closes.
+                ApplicationContext context = new ApplicationContext();
+                menu.FormClosed += (sender, e) => context.ExitThread();
+                menu.Show();
+                if (!menu.IsDisposed)
+                {
+                    Application.Run(context);
+                }
                 restart = menu.IsRestart;
                 startmode = STARTMODE.Exist;
                 restorepath = string.Empty;
