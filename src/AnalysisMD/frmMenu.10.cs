@@ -917,7 +917,7 @@ namespace AnalysisMD
             drive = Directory.GetDirectoryRoot(drive);
             if (System.IO.Directory.Exists(drive))
             {
-                Uri isunc = new Uri(drive);
+                Uri isunc = new Uri(Path.GetFullPath(path));
 
                 if (!isunc.IsUnc)
                 {
