@@ -1,164 +1,33 @@
 /*
- * 時計履歴: the receiver's history of clock changes (by MODBUS or SNTP, with SNTP error codes), read
- * over Modbus/TCP through ComMDTCPIP (ReceiverClockSummaryNumRead, ReceiverClockSummaryRead) and
- * listed newest first. The receiver keeps the history in a ring of SUMMARY_MAX records of 13
- * registers each (registers 8300 to 8689); register 8690 holds its head record number, read like
- * the mail history's (frmReceiverSummaryMail): the newest record, 1 to SUMMARY_MAX, 0 for none.
- * The caller hands over the receiver, its connection and the main window, which serialises the
- * receiver's line (ComWait/ComEnd) and is told of communication errors.
+ * 時計履歴: the receiver's history of clock changes (by MODBUS or SNTP, with SNTP error codes). The
+ * window of frmReceiverSummaryMail, reading the clock history's registers instead (8300 to 8689, head
+ * record number in 8690) through ComMDTCPIP (ReceiverClockSummaryNumRead, ReceiverClockSummaryRead).
  */
-using System;
 using System.Collections;
-using System.Windows.Forms;
 
 namespace AnalysisMD
 {
-    public partial class frmReceiverSummaryClock : AnalysisMD.ctl.ChildForm
+    public class frmReceiverSummaryClock : frmReceiverSummaryMail
     {
-        /// <summary>受信器が保持する履歴の件数</summary>
-        private const int SUMMARY_MAX = 30;
-
-        /// <summary>1回に読み込む履歴の件数(13レジスタ×件数が1電文に収まる数)</summary>
-        private const int READ_NUM = 5;
-
-        private ReceiverData m_Receiver = new ReceiverData();
-
-        /// <summary>
-        /// 履歴を表示する受信器
-        /// </summary>
-        public ReceiverData Receiver
-        {
-            get { return m_Receiver; }
-            set { m_Receiver = value; }
-        }
-
         public frmReceiverSummaryClock()
         {
-            InitializeComponent();
+            this.Name = "frmReceiverSummaryClock";
+            this.Text = "受信器時計履歴";
         }
 
-        private void frmReceiverSummaryClock_Load(object sender, EventArgs e)
+        protected override string p_SummaryName
         {
-            m_msg.p_Ownerform = this;
-            lblReceiver.Text = "受信器ID：" + m_Receiver.ID.ToString("X") + "　受信器名称：" + m_Receiver.Name;
+            get { return "時計履歴"; }
         }
 
-        private void frmReceiverSummaryClock_Shown(object sender, EventArgs e)
+        protected override string SummaryNumRead(ref int head)
         {
-            ReadSummary();
+            return p_ComMdTCPIP.ReceiverClockSummaryNumRead(ref head);
         }
 
-        private void btnRead_Click(object sender, EventArgs e)
+        protected override string SummaryRead(ArrayList list, int index, int num)
         {
-            ReadSummary();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        /// <summary>
-        /// 選択した履歴の詳細(複数行)を表示する
-        /// </summary>
-        private void dgvSummary_SelectionChanged(object sender, EventArgs e)
-        {
-            txtDetail.Text = dgvSummary.CurrentRow == null ? string.Empty : Convert.ToString(dgvSummary.CurrentRow.Cells[col詳細.Index].Value);
-        }
-
-        /// <summary>
-        /// 受信器から時計履歴を読み込んで一覧に表示する
-        /// </summary>
-        private void ReadSummary()
-        {
-            ArrayList list = new ArrayList();
-            int head = 0;
-            string err = string.Empty;
-
-            if (!p_MenuForm.ComWait(m_Receiver))
-            {
-                m_msg.MessageShowDefault1(this, "受信器と通信中のため、時計履歴を読み込めません。", "時計履歴",
-                    MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-
-            btnRead.Enabled = false;
-            Cursor = Cursors.WaitCursor;
-            try
-            {
-                err = p_ComMdTCPIP.TcpPortOpen();
-                if (err == string.Empty)
-                {
-                    err = p_ComMdTCPIP.ReceiverIDCheck(m_Receiver.ID);
-                }
-                if (err == string.Empty)
-                {
-                    err = p_ComMdTCPIP.ReceiverClockSummaryNumRead(ref head);
-                }
-                // 空きレコードに当たった所で読み込みを終える
-                for (int index = 0; err == string.Empty && head > 0 && index < SUMMARY_MAX; index += READ_NUM)
-                {
-                    int num = Math.Min(READ_NUM, SUMMARY_MAX - index);
-                    int before = list.Count;
-                    err = p_ComMdTCPIP.ReceiverClockSummaryRead(list, index, num);
-                    for (int i = before; i < list.Count; i++)
-                    {
-                        ((ReceiverSummary)list[i]).No = index + (i - before) + 1;
-                    }
-                    if (list.Count - before < num)
-                    {
-                        break;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                m_debug.DebugLog("時計履歴読み込み", ex);
-            }
-            finally
-            {
-                p_ComMdTCPIP.TcpPortClose();
-                if (err != string.Empty)
-                {
-                    p_MenuForm.WatchComErrorLAN(m_Receiver, err);
-                }
-                p_MenuForm.ComEnd(m_Receiver);
-                Cursor = Cursors.Default;
-                btnRead.Enabled = true;
-            }
-
-            if (err != string.Empty)
-            {
-                m_msg.MessageShowDefault1(this, "時計履歴の読み込みに失敗しました。\r\n" + err, "時計履歴",
-                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
-
-            ShowSummary(list, head);
-        }
-
-        /// <summary>
-        /// 最新のレコード(head)から古い順に一覧表示する
-        /// </summary>
-        private void ShowSummary(ArrayList list, int head)
-        {
-            dgvSummary.Rows.Clear();
-            for (int n = 0; n < SUMMARY_MAX; n++)
-            {
-                int no = (head - 1 - n + SUMMARY_MAX * 2) % SUMMARY_MAX + 1;
-                foreach (ReceiverSummary summary in list)
-                {
-                    if (summary.No != no)
-                    {
-                        continue;
-                    }
-                    dgvSummary.Rows.Add(summary.No,
-                        summary.Dt == DateTime.MinValue ? string.Empty : summary.Dt.ToString("yyyy/MM/dd HH:mm:ss"),
-                        summary.ErrContent, summary.Detail);
-                }
-            }
-            lblCount.Text = "件数：" + dgvSummary.Rows.Count.ToString();
-            dgvSummary_SelectionChanged(dgvSummary, EventArgs.Empty);
+            return p_ComMdTCPIP.ReceiverClockSummaryRead(list, index, num);
         }
     }
 }

@@ -37,6 +37,24 @@ namespace AnalysisMD
             InitializeComponent();
         }
 
+        /// <summary>履歴の名称(メッセージの表題)</summary>
+        protected virtual string p_SummaryName
+        {
+            get { return "メール履歴"; }
+        }
+
+        /// <summary>履歴の先頭レコード番号を読み込む</summary>
+        protected virtual string SummaryNumRead(ref int head)
+        {
+            return p_ComMdTCPIP.ReceiverMailSummaryNumRead(ref head);
+        }
+
+        /// <summary>履歴を index から num 件読み込む</summary>
+        protected virtual string SummaryRead(ArrayList list, int index, int num)
+        {
+            return p_ComMdTCPIP.ReceiverMailSummaryRead(list, index, num);
+        }
+
         private void frmReceiverSummaryMail_Load(object sender, EventArgs e)
         {
             m_msg.p_Ownerform = this;
@@ -67,7 +85,7 @@ namespace AnalysisMD
         }
 
         /// <summary>
-        /// 受信器からメール履歴を読み込んで一覧に表示する
+        /// 受信器から履歴を読み込んで一覧に表示する
         /// </summary>
         private void ReadSummary()
         {
@@ -77,7 +95,7 @@ namespace AnalysisMD
 
             if (!p_MenuForm.ComWait(m_Receiver))
             {
-                m_msg.MessageShowDefault1(this, "受信器と通信中のため、メール履歴を読み込めません。", "メール履歴",
+                m_msg.MessageShowDefault1(this, "受信器と通信中のため、" + p_SummaryName + "を読み込めません。", p_SummaryName,
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
@@ -93,14 +111,14 @@ namespace AnalysisMD
                 }
                 if (err == string.Empty)
                 {
-                    err = p_ComMdTCPIP.ReceiverMailSummaryNumRead(ref head);
+                    err = SummaryNumRead(ref head);
                 }
                 // 空きレコードに当たった所で読み込みを終える
                 for (int index = 0; err == string.Empty && head > 0 && index < SUMMARY_MAX; index += READ_NUM)
                 {
                     int num = Math.Min(READ_NUM, SUMMARY_MAX - index);
                     int before = list.Count;
-                    err = p_ComMdTCPIP.ReceiverMailSummaryRead(list, index, num);
+                    err = SummaryRead(list, index, num);
                     for (int i = before; i < list.Count; i++)
                     {
                         ((ReceiverSummary)list[i]).No = index + (i - before) + 1;
@@ -113,7 +131,7 @@ namespace AnalysisMD
             }
             catch (Exception ex)
             {
-                m_debug.DebugLog("メール履歴読み込み", ex);
+                m_debug.DebugLog(p_SummaryName + "読み込み", ex);
             }
             finally
             {
@@ -129,7 +147,7 @@ namespace AnalysisMD
 
             if (err != string.Empty)
             {
-                m_msg.MessageShowDefault1(this, "メール履歴の読み込みに失敗しました。\r\n" + err, "メール履歴",
+                m_msg.MessageShowDefault1(this, p_SummaryName + "の読み込みに失敗しました。\r\n" + err, p_SummaryName,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
