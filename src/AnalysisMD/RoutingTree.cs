@@ -318,7 +318,6 @@ namespace AnalysisMD
                 this.TreeDrawIcon(e);
                 this.TreeDrawNode(e);
                 this.TreeDrawLine(e, 47);
-                e.Graphics.Dispose();
                 this.treeNetwork.ResumeLayout(false);
             }
             catch (Exception err)
