@@ -3,7 +3,8 @@
  * SQL Server stand-in (stubs/SqlServer) with its data root and the program's log folder in a temp
  * folder per test. Issue 4: creating the database and its tables, the instance and database checks,
  * the database size and the duplicate key error. Issue 5: what the tables carry, settings, operation
- * and alarm history, transmitter settings, and the newest-2000 and period searches.
+ * and alarm history, transmitter settings, and the newest-2000 and period searches. Issue 8: the
+ * viewer's CSV export of a period.
  * The tests change process-wide environment variables, so their collection runs alone.
  */
 using System;
@@ -272,6 +273,52 @@ namespace AnalysisMD.Tests
             Assert.Equal(2000, top.Length);
             Assert.Equal("2004", top[0]["操作内容"]);
             Assert.Equal("5", top[1999]["操作内容"]);
+        }
+            // ---- issue 8: the viewer's jobs ----
+
+        /// <summary>
+        /// V2 CSV出力: the viewer's frmCsvExport reads the period through frmMenu.LogDataTableAll and
+        /// writes only that period's records, in Shift_JIS, under the transmitter's name
+        /// </summary>
+        [Fact]
+        public void CsvExport_WritesThePeriodsRecords_InShiftJis()
+        {
+            GlobalData data = new GlobalData();
+            data.PC.TransmitterName[0x060001.ToString()] = "冷蔵庫A";
+            LogDataDb db = CreateDatabase(data);
+            DateTime start = DateTime.Today.AddHours(-6);
+            TransmitterData transmitter = new TransmitterData { ID = 0x060001, Name = "冷蔵庫A", IsCollection = true };
+            BufferData.LogData log = transmitter.LogData;
+            log.ID = transmitter.ID;
+            log.ChNum = 2;
+            log.Sampling = new Samplings { Text = "10分", TotalSec = 600 };
+            CHData[] chs = log.GetChs();
+            chs[0].Unit = "℃";
+            chs[1].Unit = "%RH";
+            for (int i = 0; i < 12; i++)
+            {
+                log.LogRecordDate.Add(start.AddMinutes(10 * i));
+                log.LogSamplings.Add(600);
+                chs[0].Data.Add(20f + i);
+                chs[1].Data.Add(50f);
+            }
+            log.DataNum = 12;
+            Assert.Equal(string.Empty, db.LogDataUpdateAndInsert(transmitter, data.PC));
+            data.PC.TbTrn = db.ReadTransmitterData();
+
+            frmMenu menu = new frmMenu(data, STARTMODE.Normal, string.Empty);
+            frmCsvExport csv = new frmCsvExport { p_data = data, p_MenuForm = menu };
+            csv.Show();
+            string err = string.Empty;
+            DataTable[] tables = menu.LogDataTableAll(start.AddMinutes(20), start.AddMinutes(50), new[] { transmitter }, ref err, @".\MD8ETH");
+            Assert.Equal(string.Empty, err);
+            string path = Path.Combine(m_root, "export.csv");
+            Assert.Equal(string.Empty, csv.WriteCSV(path, tables, new[] { transmitter }, data.PC, true));
+
+            string[] lines = File.ReadAllLines(path, System.Text.Encoding.GetEncoding("Shift_JIS"));
+            Assert.Equal("送信器名称,冷蔵庫A,,", lines[0]);
+            Assert.Equal("日付, CH1 ℃,CH2 %RH", lines[2]);
+            Assert.Equal(new[] { ",22,50", ",23,50", ",24,50", ",25,50" }, lines.Skip(3).Select(l => l.Substring(l.IndexOf(','))));
         }
     }
 }
