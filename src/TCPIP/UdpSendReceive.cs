@@ -107,6 +107,8 @@ namespace TCPIP
             {
                 //Udp通信
                 m_udp = new UdpClient();
+                // a directed broadcast (x.x.x.255) is refused without SO_BROADCAST (EACCES on Linux)
+                m_udp.EnableBroadcast = true;
                 
                 //引数でもらった配信文字列を送信
                 m_udp.Send(EGBuf, EGBuf.Length, ipaddr, port);

@@ -5,12 +5,17 @@
  * written reads back, and the UDP search "MD8LAN DEVICE SEARCH" (DiscoveryResponder).
  *
  *   mono ReceiverStandIn.exe [--port 5020] [--id 1234] [--udp-port 60499]
- *                            [--address 127.0.0.1] [--udp-address <--address>]
+ *                            [--address 127.0.0.1] [--udp-address <--address>] [--sampling 6]
  *
  * --id is the receiver ID in hexadecimal as the program shows it. Its low 16 bits are taken and
  * the receiver byte FE is put in front (1234 -> FE1234). Both sockets bind only to the given
  * addresses. A UDP socket bound to a unicast address gets no broadcasts, so the search by
  * broadcast needs --udp-address 0.0.0.0, and that only inside a network namespace made for the run.
+ * --sampling is the transmitters' sampling code as ComMDTCPIP reads it (1 5 s, 2 10 s, 3 30 s,
+ * 4 1 min, 5 5 min, 6 10 min …): their logs gain a record at that interval.
+ * Lines on standard input control the transmitters (n = 1-3):
+ *   alarm n   transmitter n goes into alarm (CH1 reads 35.0 ℃, above its upper limit 30.0 ℃)
+ *   clear n   transmitter n leaves the alarm
  */
 using System;
 using System.Net;
@@ -27,6 +32,7 @@ namespace ReceiverStandIn
             int port = 5020;
             int udpPort = 60499;
             int id = 0x1234;
+            int sampling = 6;
             for (int i = 0; i < args.Length; i += 2)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : string.Empty;
@@ -37,18 +43,32 @@ namespace ReceiverStandIn
                     case "--port": port = int.Parse(value); break;
                     case "--udp-port": udpPort = int.Parse(value); break;
                     case "--id": id = Convert.ToInt32(value, 16); break;
+                    case "--sampling": sampling = int.Parse(value); break;
                     default:
-                        Console.Error.WriteLine("usage: ReceiverStandIn.exe [--port 5020] [--id 1234] [--udp-port 60499] [--address 127.0.0.1] [--udp-address ADDRESS]");
+                        Console.Error.WriteLine("usage: ReceiverStandIn.exe [--port 5020] [--id 1234] [--udp-port 60499] [--address 127.0.0.1] [--udp-address ADDRESS] [--sampling 6]");
                         return 2;
                 }
             }
             udpAddress = udpAddress ?? address;
 
-            var map = new RegisterMap(0xFE0000 | (id & 0xFFFF), address, port);
+            var map = new RegisterMap(0xFE0000 | (id & 0xFFFF), address, port, sampling);
             new ModbusServer(address, port, map).Start();
             new DiscoveryResponder(udpAddress, udpPort, map).Start();
             Console.WriteLine("receiver stand-in FE{0:X4}: Modbus/TCP on {1}:{2}, UDP search on {3}:{4}",
                 id & 0xFFFF, address, port, udpAddress, udpPort);
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Split(' ');
+                int n;
+                if (words.Length == 2 && (words[0] == "alarm" || words[0] == "clear") && int.TryParse(words[1], out n) && n >= 1 && n <= 3)
+                {
+                    map.Alarm(n - 1, words[0] == "alarm");
+                    Console.WriteLine("transmitter {0}: {1}", n, words[0]);
+                }
+                else
+                    Console.Error.WriteLine("commands: alarm n, clear n (n = 1-3)");
+            }
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

@@ -7,12 +7,19 @@
  * A request past the end of a space is answered with exception 02, and one with no register or
  * more than 125 with exception 03.
  * It starts with the receiver ID, network settings and clock, and three temperature/humidity
- * transmitters (type 06h, 2 CH) on direct routes. Each has settings, monitoring and alarm data
- * and a log buffer of 12 records at 10 min.
+ * transmitters (type 06h, 2 CH, upper/lower limits CH1 30.0/10.0 ℃, CH2 80.0/20.0 %RH) on direct
+ * routes. Each has settings, monitoring and alarm data and a log that has 12 records at the start
+ * and gains one each sampling interval (10 min, or the --sampling code) from the clock.
  * The device's jobs on its command registers are done at once. These are the settings read and
- * write triggers (10, 20), the log trigger (60), manual communication (200) and the route save (1844).
+ * write triggers (10, 20), the log trigger (60: ID, start date or zeros for the oldest, count),
+ * manual communication (200) and the route save (1844). The log trigger puts the transmitter's
+ * records from the start date on, at most the count, into the log buffer (49h).
  * Each job stamps its event time, which the program polls. The log buffer switch is a read of
  * 49h:5000.
+ * Alarm(t, on) puts transmitter t into alarm or out of it, as the device does on a reading beyond
+ * a limit: its records from the newest on read CH1 35.0 ℃ (above the upper limit), its status bit 2000h
+ * (input 3844 + t), the CH1 alarm kind 上限 (48h, first register of its alarm block) and its newest
+ * 6 readings in the monitoring and alarm data change, and its monitoring and alarm event times move.
  */
 using System;
 using System.Collections.Generic;
@@ -39,16 +46,23 @@ namespace ReceiverStandIn
         };
         private readonly int[] m_ids = new int[Transmitters];
         private readonly ushort[][] m_settings = new ushort[Transmitters][];  // as input 800-880 show them
-        private readonly ushort[][] m_logs = new ushort[Transmitters][];      // each transmitter's log buffer
+        private readonly int[][] m_views = new int[Transmitters][];           // first record and count on view in the log buffer
+        private readonly int[] m_alarmFrom = { int.MaxValue, int.MaxValue, int.MaxValue };  // first record in alarm
+        private readonly int m_sampling;
+        private readonly int m_seconds;
+        private readonly DateTime m_first;
         private DateTime m_lastEvent;
 
-        public RegisterMap(int receiverId, IPAddress address, int port)
+        public RegisterMap(int receiverId, IPAddress address, int port, int sampling)
         {
             ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
+            int[] seconds = { 0, 5, 10, 30, 60, 300, 600, 900, 1800, 3600, 7200, 10800 };
+            m_sampling = sampling;
+            m_seconds = seconds[sampling];
             DateTime now = DateTime.Now;
-            DateTime first = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute / 10 * 10, 0).AddMinutes(-10 * (Records - 1));
+            DateTime first = m_first = now.AddTicks(-(now.Ticks % (m_seconds * TimeSpan.TicksPerSecond))).AddSeconds(-m_seconds * (Records - 1));
             DateTime none = new DateTime(2000, 1, 1);
-            m_lastEvent = first.AddMinutes(10 * (Records - 1));
+            m_lastEvent = first.AddSeconds(m_seconds * (Records - 1));
 
             // receiver: version, ID (also at the security-ID place), terminal count, MAC 00-04-99 + ID
             input[4] = 0x0100;
@@ -95,24 +109,20 @@ namespace ReceiverStandIn
                 for (int kind = 0; kind < 5; kind++)
                     PutDate(input, 2001 + 360 * kind + 6 * t, kind == 0 || kind == 2 ? m_lastEvent : none);
 
-                // monitoring data (47h) and alarm data (48h): the newest 6 readings
-                ushort[] monitor = m_spaces[0x47], alarm = m_spaces[0x48];
-                PutHead(monitor, 70 * t, id);
-                PutDate(monitor, 70 * t + 9, first.AddMinutes(60));
-                PutHead(alarm, 80 * t + 3, id);
-                PutDate(alarm, 80 * t + 12, first.AddMinutes(60));
+                // monitoring data (47h) and alarm data (48h): the newest 6 readings, limits as set
+                ShowNewest(t);
                 for (int ch = 0; ch < 2; ch++)
                 {
-                    monitor[70 * t + 16 + 25 * ch] = alarm[80 * t + 19 + 25 * ch] = Unit(ch);
-                    for (int k = 0; k < 6; k++)
-                        monitor[70 * t + 33 + 25 * ch + k] = alarm[80 * t + 36 + 25 * ch + k] = Reading(t, ch, 6 + k);
+                    m_spaces[0x48][80 * t + 23 + 25 * ch] = 0x03;
+                    m_spaces[0x48][80 * t + 24 + 25 * ch] = (ushort)(ch == 0 ? 300 : 800);
+                    m_spaces[0x48][80 * t + 25 + 25 * ch] = (ushort)(ch == 0 ? 100 : 200);
                 }
 
                 // settings as the settings read shows them at input 800-880
                 ushort[] setting = m_settings[t] = new ushort[81];
                 setting[0] = (ushort)(0x0100 | (id >> 16));
                 setting[1] = (ushort)id;
-                PutRecording(setting, 10);
+                PutRecording(setting, 10, sampling);
                 setting[80] = 0x0100;
                 for (int ch = 0; ch < 2; ch++)
                 {
@@ -122,21 +132,24 @@ namespace ReceiverStandIn
                     setting[31 + 30 * ch] = (ushort)(ch == 0 ? 100 : 200);
                 }
 
-                // log buffer (49h): info 0-17, unique ID 18, CH info 20 + 2020 n, readings 37 + 2020 n
-                ushort[] log = m_logs[t] = new ushort[5001];
-                PutHead(log, 0, id);
-                PutDate(log, 9, first);
-                log[16] = Records;
-                log[18] = (ushort)(t + 1);
-                log[5000] = (ushort)t;
-                for (int ch = 0; ch < 2; ch++)
-                {
-                    log[20 + 2020 * ch] = Unit(ch);
-                    for (int k = 0; k < Records; k++)
-                        log[37 + 2020 * ch + k] = Reading(t, ch, k);
-                }
+                // log on view: from the oldest record
+                m_views[t] = new[] { 0, 2000 };
             }
             ShowLog(0);
+        }
+
+        /// <summary>Puts transmitter t (0-2) into alarm (on) or out of it, from its newest record on.</summary>
+        public void Alarm(int t, bool on)
+        {
+            lock (m_spaces)
+            {
+                m_alarmFrom[t] = on ? RecordCount() - 1 : int.MaxValue;
+                m_spaces[0x04][3844 + t] = (ushort)(on ? 0x2000 : 0);
+                m_spaces[0x48][80 * t] = (ushort)(on ? 0x0001 : 0);
+                ShowNewest(t);
+                Stamp(0, t);
+                Stamp(1, t);
+            }
         }
 
         /// <summary>Answers a read (3, 4, 46h-49h): 0 and the registers, or the exception code.</summary>
@@ -198,6 +211,13 @@ namespace ReceiverStandIn
             }
             else if (address == 60 && (t = Terminal(60)) >= 0)
             {
+                var date = new StringBuilder();
+                for (int a = 62; a < 68; a++)
+                    date.Append((char)(holding[a] >> 8)).Append((char)(holding[a] & 0xFF));
+                DateTime start;
+                int from = !DateTime.TryParseExact(date.ToString(), "yyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out start) ? 0
+                    : Math.Max(0, (int)Math.Ceiling((start - m_first).TotalSeconds / m_seconds));
+                m_views[t] = new[] { from, holding[69] };
                 ShowLog(t);
                 Stamp(2, t);
             }
@@ -235,25 +255,63 @@ namespace ReceiverStandIn
             PutDate(m_spaces[0x04], 3801 + 6 * kind, m_lastEvent);
         }
 
+        // The records recorded by now: 12 at the start and one more each sampling interval.
+        private int RecordCount()
+        {
+            return (int)((DateTime.Now - m_first).TotalSeconds / m_seconds) + 1;
+        }
+
+        // Log buffer (49h) with transmitter t's records on view: info 0-17 (start date 9, count 16),
+        // unique ID 18, CH info 20 + 2020 n, readings 37 + 2020 n; the transmitter's number at 5000.
         private void ShowLog(int t)
         {
-            Array.Copy(m_logs[t], m_spaces[0x49], m_logs[t].Length);
+            ushort[] log = m_spaces[0x49];
+            int from = m_views[t][0], count = Math.Max(0, Math.Min(m_views[t][1], Math.Min(2000, RecordCount() - from)));
+            Array.Clear(log, 0, log.Length);
+            PutHead(log, 0, m_ids[t], m_sampling);
+            PutDate(log, 9, m_first.AddSeconds(m_seconds * from));
+            log[16] = (ushort)count;
+            log[18] = (ushort)(t + 1);
+            log[5000] = (ushort)t;
+            for (int ch = 0; ch < 2; ch++)
+            {
+                log[20 + 2020 * ch] = Unit(ch);
+                for (int k = 0; k < count; k++)
+                    log[37 + 2020 * ch + k] = Reading(t, ch, from + k);
+            }
+        }
+
+        // Monitoring data (47h) and alarm data (48h) of transmitter t: the newest 6 records.
+        private void ShowNewest(int t)
+        {
+            ushort[] monitor = m_spaces[0x47], alarm = m_spaces[0x48];
+            int from = RecordCount() - 6;
+            PutHead(monitor, 70 * t, m_ids[t], m_sampling);
+            PutDate(monitor, 70 * t + 9, m_first.AddSeconds(m_seconds * from));
+            PutHead(alarm, 80 * t + 3, m_ids[t], m_sampling);
+            PutDate(alarm, 80 * t + 12, m_first.AddSeconds(m_seconds * from));
+            for (int ch = 0; ch < 2; ch++)
+            {
+                monitor[70 * t + 16 + 25 * ch] = alarm[80 * t + 19 + 25 * ch] = Unit(ch);
+                for (int k = 0; k < 6; k++)
+                    monitor[70 * t + 33 + 25 * ch + k] = alarm[80 * t + 36 + 25 * ch + k] = Reading(t, ch, from + k);
+            }
         }
 
         // Type byte and low 16 bits of the ID, then the recording settings.
-        private static void PutHead(ushort[] space, int a, int id)
+        private static void PutHead(ushort[] space, int a, int id, int sampling)
         {
             space[a] = (ushort)(id >> 16);
             space[a + 1] = (ushort)id;
-            PutRecording(space, a + 2);
+            PutRecording(space, a + 2, sampling);
         }
 
-        // Endless recording, 2 CH, 10min sampling, alarms watched at all times (7F00h) on every day.
-        private static void PutRecording(ushort[] space, int a)
+        // Endless recording, 2 CH, the sampling code, alarms watched at all times (7F00h) on every day.
+        private static void PutRecording(ushort[] space, int a, int sampling)
         {
             space[a] = 1;
             space[a + 1] = 2;
-            space[a + 2] = 6;
+            space[a + 2] = (ushort)sampling;
             space[a + 3] = space[a + 4] = 0x7F00;
             space[a + 5] = 0x7F;
         }
@@ -264,9 +322,12 @@ namespace ReceiverStandIn
             return (ushort)(((ch + 1) << 3) | 1);
         }
 
-        // A reading in tenths: about 22 ℃ and 50 %RH, a little different for each transmitter and time.
-        private static ushort Reading(int t, int ch, int k)
+        // A reading in tenths: about 22 ℃ and 50 %RH, a little different for each transmitter and time;
+        // CH1 35.0 ℃ once the transmitter is in alarm.
+        private ushort Reading(int t, int ch, int k)
         {
+            if (ch == 0 && k >= m_alarmFrom[t])
+                return 350;
             return (ushort)(ch == 0 ? 215 + 10 * t + k * 7 % 10 : 480 + 30 * t + k * 3 % 10);
         }
 
