@@ -16,9 +16,11 @@
  * records from the start date on, at most the count, into the log buffer (49h).
  * Each job stamps its event time, which the program polls. The log buffer switch is a read of
  * 49h:5000.
+ * The clock (300-306) runs on from the time last written there.
  * Alarm(t, on) puts transmitter t into alarm or out of it, as the device does on a reading beyond
  * a limit: its records from the newest on read CH1 35.0 ℃ (above the upper limit), its status bit 2000h
- * (input 3844 + t), the CH1 alarm kind 上限 (48h, first register of its alarm block) and its newest
+ * (input 3844 + t), the CH1 alarm kind 上限 (48h, first register of its alarm block, and the low
+ * byte of the second register of its equipment info, input 6001 + 21 t) and its newest
  * 6 readings in the monitoring and alarm data change, and its monitoring and alarm event times move.
  */
 using System;
@@ -52,6 +54,7 @@ namespace ReceiverStandIn
         private readonly int m_seconds;
         private readonly DateTime m_first;
         private DateTime m_lastEvent;
+        private TimeSpan m_clockOffset;   // the clock at 300-306 runs from the time last written there
 
         public RegisterMap(int receiverId, IPAddress address, int port, int sampling)
         {
@@ -146,6 +149,7 @@ namespace ReceiverStandIn
                 m_alarmFrom[t] = on ? RecordCount() - 1 : int.MaxValue;
                 m_spaces[0x04][3844 + t] = (ushort)(on ? 0x2000 : 0);
                 m_spaces[0x48][80 * t] = (ushort)(on ? 0x0001 : 0);
+                m_spaces[0x04][6001 + 21 * t] = (ushort)(on ? 0x0001 : 0);
                 ShowNewest(t);
                 Stamp(0, t);
                 Stamp(1, t);
@@ -165,6 +169,8 @@ namespace ReceiverStandIn
                 return 2;
             lock (m_spaces)
             {
+                if (function == 3 && address <= 306 && address + count > 300)
+                    PutClock(space, DateTime.Now + m_clockOffset);
                 if (function == 0x49 && address == 5000)
                     ShowLog((m_spaces[0x49][5000] + 1) % Transmitters);
                 values = new ushort[count];
@@ -199,6 +205,9 @@ namespace ReceiverStandIn
                 if (holding[a] == Invalid && holding[a + 1] == Invalid)
                     holding[a + 1] = 0;
             int t;
+            DateTime clock;
+            if (address <= 300 && address + count > 300 && DateTime.TryParseExact(Text(holding, 300, 12), "yyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out clock))
+                m_clockOffset = clock - DateTime.Now;
             if (address == 10 && (t = Terminal(10)) >= 0)
             {
                 Array.Copy(m_settings[t], 0, input, 800, 81);
@@ -211,11 +220,8 @@ namespace ReceiverStandIn
             }
             else if (address == 60 && (t = Terminal(60)) >= 0)
             {
-                var date = new StringBuilder();
-                for (int a = 62; a < 68; a++)
-                    date.Append((char)(holding[a] >> 8)).Append((char)(holding[a] & 0xFF));
                 DateTime start;
-                int from = !DateTime.TryParseExact(date.ToString(), "yyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out start) ? 0
+                int from = !DateTime.TryParseExact(Text(holding, 62, 12), "yyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out start) ? 0
                     : Math.Max(0, (int)Math.Ceiling((start - m_first).TotalSeconds / m_seconds));
                 m_views[t] = new[] { from, holding[69] };
                 ShowLog(t);
@@ -341,6 +347,14 @@ namespace ReceiverStandIn
         private static void PutClock(ushort[] space, DateTime dt)
         {
             PutText(space, 300, Encoding.ASCII.GetBytes(dt.ToString("yyMMddHHmmss") + "0" + (int)dt.DayOfWeek));
+        }
+
+        private static string Text(ushort[] space, int a, int length)
+        {
+            var text = new StringBuilder();
+            for (int i = 0; i < length; i++)
+                text.Append((char)(i % 2 == 0 ? space[a + i / 2] >> 8 : space[a + i / 2] & 0xFF));
+            return text.ToString();
         }
 
         private static void PutText(ushort[] space, int a, byte[] text)
