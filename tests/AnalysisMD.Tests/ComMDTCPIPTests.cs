@@ -39,7 +39,7 @@ namespace AnalysisMD.Tests
                 string exe = Path.Combine(Path.GetDirectoryName(typeof(ComMDTCPIPTests).Assembly.Location), "ReceiverStandIn.exe");
                 m_process = Process.Start(new ProcessStartInfo("mono",
                     $"\"{exe}\" --port {p_Port} --id 1234 --udp-port {udpPort}")
-                    { UseShellExecute = false, RedirectStandardOutput = true });
+                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
                 for (DateTime end = DateTime.Now.AddSeconds(20); ; Thread.Sleep(100))
                 {
                     try
@@ -50,6 +50,15 @@ namespace AnalysisMD.Tests
                     catch (SocketException) when (DateTime.Now < end && !m_process.HasExited)
                     {
                     }
+                }
+            }
+
+            /// <summary>Sends the stand-in a control line (alarm n, clear n) and waits until it has done it.</summary>
+            public void Send(string line)
+            {
+                m_process.StandardInput.WriteLine(line);
+                while (!m_process.StandardOutput.ReadLine().StartsWith("transmitter"))
+                {
                 }
             }
 

@@ -50,7 +50,7 @@ namespace AnalysisMD.Tests
         }
 
         /// <summary>the recorder's first start: tables (InitTableCheck), then its settings (InsertDataBase)</summary>
-        private static LogDataDb CreateDatabase(GlobalData data)
+        internal static LogDataDb CreateDatabase(GlobalData data)
         {
             LogDataDb db = new LogDataDb();
             db.InstanceName = @".\MD8ETH";
@@ -64,7 +64,7 @@ namespace AnalysisMD.Tests
         /// a typed table's rows in the order read (the typed tables derive from TypedTableBase of
         /// System.Data.DataSetExtensions, which the test project does not reference)
         /// </summary>
-        private static DataRow[] Rows(object table)
+        internal static DataRow[] Rows(object table)
         {
             return ((DataTable)table).Rows.Cast<DataRow>().ToArray();
         }
