@@ -441,6 +441,11 @@ namespace AnalysisMD
 
         private void SQLServerDb手動保存ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            frmManualSaveDB frm = new frmManualSaveDB();
+            frm.p_MenuForm = this;
+            frm.p_data = m_data;
+            frm.p_DBThread = m_dbthread;
+            frm.ShowDialog(this);
         }
 
         private void 履歴一括追加ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -449,6 +454,10 @@ namespace AnalysisMD
 
         private void SQLServer電子記録保存ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            frmManualSaveEleRecord frm = new frmManualSaveEleRecord();
+            frm.p_MenuForm = this;
+            frm.p_data = m_data;
+            frm.ShowDialog(this);
         }
 
         #endregion
