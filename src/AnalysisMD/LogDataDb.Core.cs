@@ -8,7 +8,8 @@
  * electronic-record file database); ConnectionInstance connects at server level (master) and
  * remembers the database named for KillUser, DROP and USE in m_DataBaseName. The check methods ask
  * the server whether the instance, a database or a table is there; NewSqlServerDBCreate attaches
- * or creates the main database on first start and creates its tables through CreateSqlTable.
+ * or creates the main database on first start and creates its tables through CreateSqlTable, then
+ * the electronic-record file database and its table (CreateSqlFIleDataBase, CreateSqlFileTable).
  * Failures are logged through m_debug and turned into false, 0 or an error message.
  */
 using System;
@@ -359,6 +360,7 @@ namespace AnalysisMD
         /// <summary>
         /// SQLServerデータベース新規作成（起動時のスレッド）
         /// データベースが無ければアタッチし、アタッチできなければ作成してからテーブルを作成する
+        /// 電子記録ファイル用のデータベースとテーブルも同様に作成する
         /// </summary>
         public void NewSqlServerDBCreate()
         {
@@ -370,6 +372,11 @@ namespace AnalysisMD
                     CreateSqlDataBase(dbname);
                 }
                 CreateSqlTable();
+                if (!SqlFIleDBCreateCheck())
+                {
+                    CreateSqlFIleDataBase();
+                }
+                CreateSqlFileTable();
             }
             catch (Exception ex)
             {
