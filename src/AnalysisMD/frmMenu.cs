@@ -1186,6 +1186,12 @@ namespace AnalysisMD
         {
             AllFormClose();
 
+            //ログイン画面のユーザ一覧(起動時には読み込まれていない)
+            using (LogDataDb db = new LogDataDb())
+            {
+                m_data.PC.TbUser = db.ReadUserData();
+            }
+
             m_frm.Login = new frmLogin();
             m_frm.Login.p_data = m_data;
             m_frm.Login.p_MenuForm = this;
