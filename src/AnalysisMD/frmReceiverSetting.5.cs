@@ -1,8 +1,10 @@
 /*
  * frmReceiverSetting's own members (受信器設定): the constructor, what the main window hands over
  * (Receiver, ReceiverNo, Transmitter) and reads back (WriteReadReceiver), the p* properties through
- * which the other pieces read and write the controls, and the fields they share. Load shows the
- * given receiver's settings with SetControl. The 接点割当, モニタリング割当 and 送信先割当 buttons
+ * which the other pieces read and write the controls, and the fields they share. Shown reads the
+ * receiver's settings (ReceiverDataRead) and shows them with SetControl; 設定適用 checks the entries,
+ * lists the changes (ReceiverSettingChangeCheck), writes them (ReceiverDataWrite) and records them
+ * in 操作履歴. The 接点割当, モニタリング割当 and 送信先割当 buttons
  * open frmTransmitterAllotment on the form's copy of the transmitters (m_transmitter).
  * PSR is the key of the receiver setting files (.rmd8); the real key is not in the code.
  */
@@ -267,8 +269,97 @@ namespace AnalysisMD
                 tabControl1.TabPages.Remove(tabEngineering);
             }
             m_ReadReceiver = m_Receiver;
-            SetControl(m_Receiver);
             ComStatus(StatusCom.WAIT);
+        }
+
+        /// <summary>
+        /// 受信器から設定を読み込んで表示する
+        /// </summary>
+        private void frmReceiverSetting_Shown(object sender, EventArgs e)
+        {
+            ControlEnable(false);
+            ComStatus(StatusCom.READBUSY);
+            string err = string.Empty;
+            if (p_MenuForm.ComWait(m_Receiver))
+            {
+                try
+                {
+                    err = p_ComMdTCPIP.ReceiverDataRead(m_data.PC, m_ReadReceiver);
+                }
+                finally
+                {
+                    p_MenuForm.ComEnd(m_Receiver);
+                }
+            }
+            else
+            {
+                err = "通信待ちがキャンセルされました。";
+            }
+            SetControl(m_ReadReceiver);
+            if (err != string.Empty)
+            {
+                ComStatus(StatusCom.CANCEL);
+                p_MenuForm.WatchComErrorLAN(m_Receiver, err);
+                m_msg.MessageShowDefault1(this, "受信器設定の読み込みに失敗しました。\r\n" + err, "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            ComStatus(StatusCom.READCOMP);
+            ControlEnable(true);
+        }
+
+        /// <summary>
+        /// 設定適用: 入力を確かめ、変更点を示して受信器へ書き込む
+        /// </summary>
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (!IPAddressCheck()) return;
+            string monitor = MonitorCheck();
+            if (monitor != string.Empty)
+            {
+                m_msg.MessageShowDefault1(this, "モニタリング周期は" + monitor + "以上に設定して下さい。", "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            SetReceiver();
+            string change = ReceiverSettingChangeCheck(m_ReadReceiver, m_WriteReceiver);
+            if (change == string.Empty)
+            {
+                m_msg.MessageShowDefault1(this, "変更された設定はありません。", "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if (m_msg.MessageShowDefault2(this, "受信器に設定を書き込みます。よろしいですか？\r\n\r\n" + change, "受信器設定", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+            {
+                return;
+            }
+
+            ControlEnable(false);
+            ComStatus(StatusCom.WRITEBUSY);
+            if (!p_MenuForm.ComWait(m_Receiver))
+            {
+                ComStatus(StatusCom.CANCEL);
+                ControlEnable(true);
+                return;
+            }
+            string err;
+            try
+            {
+                err = p_ComMdTCPIP.ReceiverDataWrite(m_WriteReceiver);
+            }
+            finally
+            {
+                p_MenuForm.ComEnd(m_Receiver);
+            }
+            if (err != string.Empty)
+            {
+                ComStatus(StatusCom.CANCEL);
+                p_MenuForm.WatchComErrorLAN(m_Receiver, err);
+                m_msg.MessageShowDefault1(this, "受信器設定の書き込みに失敗しました。\r\n" + err, "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ControlEnable(true);
+                return;
+            }
+            m_dbthread.OperationHistoryThread(m_data.User.UserID, m_data.User.FullName, "受信器設定",
+                m_Receiver.ID, m_Receiver.Name, "設定変更", string.Empty, change);
+            ComStatus(StatusCom.WRITECOMP);
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>

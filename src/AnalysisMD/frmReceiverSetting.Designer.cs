@@ -308,6 +308,7 @@ namespace AnalysisMD
             this.btnOk.Text = "設定適用";
             this.btnOk.UseVisualStyleBackColor = true;
             this.btnOk.TabIndex = 2;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // btnClose
             // 
@@ -1707,6 +1708,7 @@ namespace AnalysisMD
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "受信器設定";
             this.Load += new System.EventHandler(this.frmReceiverSetting_Load);
+            this.Shown += new System.EventHandler(this.frmReceiverSetting_Shown);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmReceiverSetting_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.dgvGroupName)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTransmitterName)).EndInit();

@@ -1,0 +1,51 @@
+/*
+ * Test of 受信器設定 (frmReceiverSetting) against the receiver stand-in: the settings read with
+ * ReceiverDataRead, changed as the form's SetReceiver does (network, mail, SNTP, transmitter name),
+ * written with ReceiverDataWrite and read back from the receiver.
+ */
+using Xunit;
+
+namespace AnalysisMD.Tests
+{
+    public class ReceiverSettingTests : IClassFixture<ComMDTCPIPTests.ReceiverStandIn>
+    {
+        private readonly ComMDTCPIP m_com;
+
+        public ReceiverSettingTests(ComMDTCPIPTests.ReceiverStandIn receiver)
+        {
+            m_com = new ComMDTCPIP("127.0.0.1", receiver.p_Port) { ID = 0xFE1234 };
+        }
+
+        private ReceiverData Read()
+        {
+            var receiver = new ReceiverData { Transmitter = new[] { new TransmitterData(), new TransmitterData(), new TransmitterData() } };
+            Assert.Equal(string.Empty, m_com.ReceiverDataRead(new PCData(), receiver));
+            return receiver;
+        }
+
+        [Fact]
+        public void SettingsWritten_ReadBack()
+        {
+            ReceiverData receiver = Read();
+            Assert.Equal("127.0.0.1", receiver.IP);
+            Assert.Equal("送信器1", receiver.TransmitterName[0]);
+
+            receiver.IsDHCP = true;
+            receiver.DnsPrimary = "192.168.10.1";
+            receiver.SmtpServer = "smtp.example.jp";
+            receiver.SmtpPort = 25;
+            receiver.FromAddress = "rcv@example.jp";
+            receiver.Mails[0].IsSendAddress = true;
+            receiver.Mails[0].SendAddress = "admin@example.jp";
+            receiver.IsSntp = true;
+            receiver.SntpServerPrimary = "ntp.example.jp";
+            receiver.TransmitterName[0] = "冷蔵庫A";
+            Assert.Equal(string.Empty, m_com.ReceiverDataWrite(receiver));
+
+            ReceiverData read = Read();
+            Assert.True(read.IsDHCP);
+            Assert.Equal(new object[] { "192.168.10.1", "smtp.example.jp", 25, "rcv@example.jp", true, "admin@example.jp", true, "ntp.example.jp", "冷蔵庫A" },
+                new object[] { read.DnsPrimary, read.SmtpServer, read.SmtpPort, read.FromAddress, read.Mails[0].IsSendAddress, read.Mails[0].SendAddress, read.IsSntp, read.SntpServerPrimary, read.TransmitterName[0] });
+        }
+    }
+}
