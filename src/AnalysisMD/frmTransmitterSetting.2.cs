@@ -77,7 +77,7 @@ namespace AnalysisMD
                     btnCancel.Text = "ツリーに戻る";
                     cLogDataDb.InsertOperationHistory(m_user.UserID, m_user.FullName, "送信器設定"
                        , "送信器ID：「" + m_transmitter.ID.ToString("X") + "」 設定変更 キャンセル",
-                       m_data.User.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
+                       m_user.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
                     return;
                 }
 
@@ -157,14 +157,14 @@ namespace AnalysisMD
                     btnWrite.Enabled = true;
                     cLogDataDb.InsertOperationHistory(m_user.UserID, m_user.FullName, "送信器設定"
                         , "送信器ID：「" + m_transmitter.ID.ToString("X") + "」 設定変更 キャンセル",
-                        m_data.User.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
+                        m_user.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
 
                 }
                 else
                 {
                     cLogDataDb.InsertOperationHistory(m_user.UserID, m_user.FullName, "送信器設定"
                         , "送信器ID：「" + m_transmitter.ID.ToString("X") + "」 設定変更 タイムアウト",
-                        m_data.User.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
+                        m_user.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
 
                     m_msg.MessageShowDefault1(this, "無線通信がタイムアウトしました。\n設定が書き込まれない可能性があります。"
                        , "送信器設定",
@@ -198,7 +198,7 @@ namespace AnalysisMD
             {
                 cLogDataDb.InsertOperationHistory(m_user.UserID, m_user.FullName, "送信器設定"
                     , "送信器ID：「" + m_transmitter.ID.ToString("X") + "」 設定変更",
-                    m_data.User.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
+                    m_user.Comment, "送信器名称：「" + pName + "」\r\n" + szBackSender);
             }
             #endregion
 
