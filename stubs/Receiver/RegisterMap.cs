@@ -13,6 +13,9 @@
  * write triggers (10, 20), the log trigger (60), manual communication (200) and the route save (1844).
  * Each job stamps its event time, which the program polls. The log buffer switch is a read of
  * 49h:5000.
+ * A test mail request (7100) and a clock write (300) each add a record to the mail or clock history
+ * (46h, rings of 30 records of 13 registers with the head number after them): the test mail as sent
+ * to destination 1 without error, the clock change by Modbus from this machine's time.
  */
 using System;
 using System.Collections.Generic;
@@ -181,6 +184,7 @@ namespace ReceiverStandIn
         private void Act(int address, int count)
         {
             ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
+            History(address);
             // route table: the program writes unused hops as 8003h/8003h; it reads them back as type 8003h with a valid ID
             for (int a = Math.Max(1000, address & ~1); a < Math.Min(1840, address + count); a += 2)
                 if (holding[a] == Invalid && holding[a + 1] == Invalid)
@@ -233,6 +237,24 @@ namespace ReceiverStandIn
             if (t >= 0)
                 PutDate(m_spaces[0x04], 2001 + 360 * kind + 6 * t, m_lastEvent);
             PutDate(m_spaces[0x04], 3801 + 6 * kind, m_lastEvent);
+        }
+
+        // The mail history record (date, kind 0 test mail, destinations 1, result 0) or the clock
+        // history record (old time, new time from 300-305, means 0 Modbus), at the head's next place.
+        private void History(int address)
+        {
+            if (address != 7100 && address != 300)
+                return;
+            ushort[] history = m_spaces[0x46];
+            int start = address == 7100 ? 0 : 8300, head = start + 390;
+            int a = start + 13 * (history[head] % 30);
+            history[head] = (ushort)(history[head] % 30 + 1);
+            Array.Clear(history, a, 13);
+            PutDate(history, a, DateTime.Now);
+            if (address == 7100)
+                history[a + 7] = 1;
+            else
+                Array.Copy(m_spaces[0x03], 300, history, a + 6, 6);
         }
 
         private void ShowLog(int t)
