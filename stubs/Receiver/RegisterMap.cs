@@ -9,8 +9,9 @@
  * It starts with the receiver ID, network settings and clock, and three temperature/humidity
  * transmitters (type 06h, 2 CH) on direct routes. Each has settings, monitoring and alarm data
  * and a log buffer of 12 records at 10 min.
- * The device's jobs on its command registers are done at once. These are the settings read and
- * write triggers (10, 20), the log trigger (60), manual communication (200) and the route save (1844).
+ * The device's jobs on its command registers are done at once (manual communication's event time
+ * 2 s later). These are the settings read and write triggers (10, 20), the log trigger (60), manual
+ * communication (200) and the route save (1844).
  * Each job stamps its event time, which the program polls. The log buffer switch is a read of
  * 49h:5000.
  * A test mail request (7100) and a clock write (300) each add a record to the mail or clock history
@@ -209,7 +210,9 @@ namespace ReceiverStandIn
             {
                 if ((t = Terminal(4000)) >= 0)
                     Array.Copy(input, 6000 + 21 * t, input, 8800, 21);
-                Stamp(6, -1);
+                // stamped a little later, as after the radio round: the program reads the manual event
+                // time right after its trigger and waits for it to move
+                System.Threading.Tasks.Task.Delay(2000).ContinueWith(_ => { lock (m_spaces) Stamp(6, -1); });
             }
             else if (address == 1844 && holding[1844] != 0)
             {
