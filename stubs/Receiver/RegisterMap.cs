@@ -140,6 +140,9 @@ namespace ReceiverStandIn
                         log[37 + 2020 * ch + k] = Reading(t, ch, k);
                 }
             }
+            // the unused route places hold no transmitter (8003h), as the device reads them back after a route save
+            for (int a = 1000 + 14 * Transmitters; a < 1840; a += 2)
+                holding[a] = Invalid;
             ShowLog(0);
         }
 
