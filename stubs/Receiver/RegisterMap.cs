@@ -10,7 +10,8 @@
  * transmitters (type 06h, 2 CH, upper/lower limits CH1 30.0/10.0 ℃, CH2 80.0/20.0 %RH) on direct
  * routes. Each has settings, monitoring and alarm data and a log that has 12 records at the start
  * and gains one each sampling interval (10 min, or the --sampling code) from the clock.
- * The device's jobs on its command registers are done at once. These are the settings read and
+ * The device's jobs on its command registers are done at once (manual communication's event time
+ * 2 s later). These are the settings read and
  * write triggers (10, 20), the log trigger (60: ID, start date or zeros for the oldest, count),
  * manual communication (200) and the route save (1844). The log trigger puts the transmitter's
  * records from the start date on, at most the count, into the log buffer (49h).
@@ -22,6 +23,9 @@
  * (input 3844 + t), the CH1 alarm kind 上限 (48h, first register of its alarm block, and the low
  * byte of the second register of its equipment info, input 6001 + 21 t) and its newest
  * 6 readings in the monitoring and alarm data change, and its monitoring and alarm event times move.
+ * A test mail request (7100) and a clock write (300) each add a record to the mail or clock history
+ * (46h, rings of 30 records of 13 registers with the head number after them): the test mail as sent
+ * to destination 1 without error, the clock change by Modbus from this machine's time.
  */
 using System;
 using System.Collections.Generic;
@@ -138,6 +142,9 @@ namespace ReceiverStandIn
                 // log on view: from the oldest record
                 m_views[t] = new[] { 0, 2000 };
             }
+            // the unused route places hold no transmitter (8003h), as the device reads them back after a route save
+            for (int a = 1000 + 14 * Transmitters; a < 1840; a += 2)
+                holding[a] = Invalid;
             ShowLog(0);
         }
 
@@ -200,6 +207,7 @@ namespace ReceiverStandIn
         private void Act(int address, int count)
         {
             ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
+            History(address);
             // route table: the program writes unused hops as 8003h/8003h; it reads them back as type 8003h with a valid ID
             for (int a = Math.Max(1000, address & ~1); a < Math.Min(1840, address + count); a += 2)
                 if (holding[a] == Invalid && holding[a + 1] == Invalid)
@@ -231,7 +239,9 @@ namespace ReceiverStandIn
             {
                 if ((t = Terminal(4000)) >= 0)
                     Array.Copy(input, 6000 + 21 * t, input, 8800, 21);
-                Stamp(6, -1);
+                // stamped a little later, as after the radio round: the program reads the manual event
+                // time right after its trigger and waits for it to move
+                System.Threading.Tasks.Task.Delay(2000).ContinueWith(_ => { lock (m_spaces) Stamp(6, -1); });
             }
             else if (address == 1844 && holding[1844] != 0)
             {
@@ -259,6 +269,24 @@ namespace ReceiverStandIn
             if (t >= 0)
                 PutDate(m_spaces[0x04], 2001 + 360 * kind + 6 * t, m_lastEvent);
             PutDate(m_spaces[0x04], 3801 + 6 * kind, m_lastEvent);
+        }
+
+        // The mail history record (date, kind 0 test mail, destinations 1, result 0) or the clock
+        // history record (old time, new time from 300-305, means 0 Modbus), at the head's next place.
+        private void History(int address)
+        {
+            if (address != 7100 && address != 300)
+                return;
+            ushort[] history = m_spaces[0x46];
+            int start = address == 7100 ? 0 : 8300, head = start + 390;
+            int a = start + 13 * (history[head] % 30);
+            history[head] = (ushort)(history[head] % 30 + 1);
+            Array.Clear(history, a, 13);
+            PutDate(history, a, DateTime.Now);
+            if (address == 7100)
+                history[a + 7] = 1;
+            else
+                Array.Copy(m_spaces[0x03], 300, history, a + 6, 6);
         }
 
         // The records recorded by now: 12 at the start and one more each sampling interval.
