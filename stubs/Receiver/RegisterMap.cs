@@ -30,7 +30,7 @@ using System.Text;
 
 namespace ReceiverStandIn
 {
-    public class RegisterMap
+    public partial class RegisterMap
     {
         private const int Transmitters = 3;
         private const int Records = 12;
@@ -107,6 +107,7 @@ namespace ReceiverStandIn
                 // equipment info of the route's 7 places: battery 4, recording, radio 4; the rest unused
                 input[6000 + 21 * t] = 0x0024;
                 input[6002 + 21 * t] = 0x0004;
+                input[9000 + t] = (ushort)(3 * t + 1);   // radio retry count (RegisterMap.Jobs.cs)
                 for (int i = 6003 + 21 * t; i < 6021 + 21 * t; i++)
                     input[i] = Invalid;
                 for (int kind = 0; kind < 5; kind++)
@@ -148,6 +149,7 @@ namespace ReceiverStandIn
             {
                 m_alarmFrom[t] = on ? RecordCount() - 1 : int.MaxValue;
                 m_spaces[0x04][3844 + t] = (ushort)(on ? 0x2000 : 0);
+                m_spaces[0x04][30] |= (ushort)(on ? 1 : 0);   // the contact alarm (RegisterMap.Jobs.cs)
                 m_spaces[0x48][80 * t] = (ushort)(on ? 0x0001 : 0);
                 m_spaces[0x04][6001 + 21 * t] = (ushort)(on ? 0x0001 : 0);
                 ShowNewest(t);
@@ -190,6 +192,7 @@ namespace ReceiverStandIn
             lock (m_spaces)
             {
                 Array.Copy(values, 0, space, address, values.Length);
+                ActOnJobs(function, address, values);   // RegisterMap.Jobs.cs
                 if (function != 5)
                     Act(address, values.Length);
             }
@@ -236,7 +239,7 @@ namespace ReceiverStandIn
             else if (address == 1844 && holding[1844] != 0)
             {
                 int routes = 0;
-                while (routes < 60 && holding[1000 + 14 * routes] != Invalid)
+                while (routes < 60 && holding[1000 + 14 * routes] != Invalid && holding[1000 + 14 * routes] != 0)   // an empty place ends the table too
                     routes++;
                 input[20] = (ushort)routes;
                 holding[1844] = 0;
