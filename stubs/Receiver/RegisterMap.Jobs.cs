@@ -9,10 +9,14 @@
  *   transmitter sets;
  * - a transmitter registered by its ID (holding 260-262) is put at the end of the route table on a
  *   direct route and counted (input 20). It has no settings, readings or log here;
- * - the radio retry counts (input 9000 + terminal) start at 1, 4 and 7.
+ * - the radio retry counts (input 9000 + terminal) start at 1, 4 and 7;
+ * - a manual communication (200) takes 3 seconds, as a radio exchange takes a while: its status
+ *   (input 3843) shows it running until the manual event time (3837) moves. Stamped at once, the
+ *   program's own status read after its trigger took the new time, and its watch never saw it move.
  * A history holds 30 records; its head is the number (1-30) of the newest.
  */
 using System;
+using System.Threading;
 
 namespace ReceiverStandIn
 {
@@ -43,6 +47,20 @@ namespace ReceiverStandIn
                 for (int hop = 1; hop < 7; hop++)
                     holding[a + 2 * hop] = Invalid;
             }
+        }
+
+        private void StampManualLater()
+        {
+            m_spaces[0x04][3843] = 1;
+            new Thread(() =>
+            {
+                Thread.Sleep(3000);
+                lock (m_spaces)
+                {
+                    m_spaces[0x04][3843] = 0;
+                    Stamp(6, -1);
+                }
+            }) { IsBackground = true }.Start();
         }
 
         // Writes a record (date, then the rest) after the newest of a history and makes it the newest.

@@ -234,7 +234,7 @@ namespace ReceiverStandIn
             {
                 if ((t = Terminal(4000)) >= 0)
                     Array.Copy(input, 6000 + 21 * t, input, 8800, 21);
-                Stamp(6, -1);
+                StampManualLater();   // RegisterMap.Jobs.cs
             }
             else if (address == 1844 && holding[1844] != 0)
             {
