@@ -1,9 +1,9 @@
 /*
  * Tests of the recorder's jobs with a receiver (issue 9) through the classes frmMenu joins, against
  * the receiver stand-in (stubs/Receiver) and the SQL Server stand-in in a temp folder: a receiver
- * registered by its IP address is read back from 受信器登録情報 (frmReceiverReg), a log collection
- * stores the stand-in's records in 収録データ (LogDataCollection), and an alarm on a transmitter
- * writes one 警報履歴 row (AlarmOutput).
+ * registered by its IP address is read back from 受信器登録情報 (frmReceiverReg) and a deleted one leaves
+ * it (受信器削除, issue 10), a log collection stores the stand-in's records in 収録データ
+ * (LogDataCollection), and an alarm on a transmitter writes one 警報履歴 row (AlarmOutput).
  */
 using System;
 using System.Data;
@@ -58,6 +58,18 @@ namespace AnalysisMD.Tests
             DataRow row = LogDataDbTests.Rows(m_db.ReadReceiverRegData()).Single();
             Assert.Equal(new object[] { 0xFE1234, "127.0.0.1", "000499FE1234", m_standIn.p_Port },
                 new[] { row["受信器ID"], row["IPアドレス"], row["MACアドレス"], row["ポート"] });
+        }
+
+        [Fact]
+        public void ReceiverDeleted_LeavesTheRegistryAndTheNextMovesUp()
+        {
+            // 受信器削除 (frmMenu.3.cs): the receiver's row goes and the rows after it are numbered down
+            m_db.InsertReceiverRegData(0xFE1234, "000499FE1234", "127.0.0.1", m_standIn.p_Port, 0);
+            m_db.InsertReceiverRegData(0xFE5678, "000499FE5678", "127.0.0.1", m_standIn.p_Port + 1, 0);
+            m_db.DeleteReceiverRegData(1, 0xFE1234);
+
+            DataRow row = LogDataDbTests.Rows(m_db.ReadReceiverRegData()).Single();
+            Assert.Equal(new object[] { 1, 0xFE5678 }, new[] { row["No"], row["受信器ID"] });
         }
 
         [Fact]
