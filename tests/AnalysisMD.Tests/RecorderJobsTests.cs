@@ -1,9 +1,9 @@
 /*
  * Tests of the recorder's jobs with a receiver (issue 9) through the classes frmMenu joins, against
  * the receiver stand-in (stubs/Receiver) and the SQL Server stand-in in a temp folder: a receiver
- * registered by its IP address is read back from 受信器登録情報 (frmReceiverReg) and a deleted one leaves
- * it (受信器削除, issue 10), a log collection stores the stand-in's records in 収録データ
- * (LogDataCollection), and an alarm on a transmitter writes one 警報履歴 row (AlarmOutput).
+ * registered by its IP address is read back from 受信器登録情報 (frmReceiverReg), with a new port
+ * (受信器接続再設定) and deleted (受信器削除, issue 10), a log collection stores the stand-in's
+ * records in 収録データ (LogDataCollection), and an alarm on a transmitter writes one 警報履歴 row (AlarmOutput).
  */
 using System;
 using System.Data;
@@ -58,6 +58,20 @@ namespace AnalysisMD.Tests
             DataRow row = LogDataDbTests.Rows(m_db.ReadReceiverRegData()).Single();
             Assert.Equal(new object[] { 0xFE1234, "127.0.0.1", "000499FE1234", m_standIn.p_Port },
                 new[] { row["受信器ID"], row["IPアドレス"], row["MACアドレス"], row["ポート"] });
+        }
+
+        [Fact]
+        public void ReceiverReconnected_ReadsBackWithItsNewPort()
+        {
+            // 受信器接続再設定 (frmReceiverReg.ReceiverEdit): the ID checked at the new address, then the row updated
+            m_db.InsertReceiverRegData(0xFE1234, "000499FE1234", "127.0.0.1", 502, 0);
+            Assert.Equal(string.Empty, m_com.TcpPortOpen());
+            Assert.Equal(string.Empty, m_com.ReceiverIDCheck(0xFE1234));
+            m_com.TcpPortClose();
+            m_db.UpdateReceiverRegData(0xFE1234, "000499FE1234", "127.0.0.1", m_standIn.p_Port);
+
+            DataRow row = LogDataDbTests.Rows(m_db.ReadReceiverRegData()).Single();
+            Assert.Equal(m_standIn.p_Port, row["ポート"]);
         }
 
         [Fact]
