@@ -10,8 +10,7 @@
  * transmitters (type 06h, 2 CH, upper/lower limits CH1 30.0/10.0 ℃, CH2 80.0/20.0 %RH) on direct
  * routes. Each has settings, monitoring and alarm data and a log that has 12 records at the start
  * and gains one each sampling interval (10 min, or the --sampling code) from the clock.
- * The device's jobs on its command registers are done at once (manual communication's event time
- * 2 s later). These are the settings read and
+ * The device's jobs on its command registers are done at once. These are the settings read and
  * write triggers (10, 20), the log trigger (60: ID, start date or zeros for the oldest, count),
  * manual communication (200) and the route save (1844). The log trigger puts the transmitter's
  * records from the start date on, at most the count, into the log buffer (49h).
@@ -23,9 +22,7 @@
  * (input 3844 + t), the CH1 alarm kind 上限 (48h, first register of its alarm block, and the low
  * byte of the second register of its equipment info, input 6001 + 21 t) and its newest
  * 6 readings in the monitoring and alarm data change, and its monitoring and alarm event times move.
- * A test mail request (7100) and a clock write (300) each add a record to the mail or clock history
- * (46h, rings of 30 records of 13 registers with the head number after them): the test mail as sent
- * to destination 1 without error, the clock change by Modbus from this machine's time.
+ * The jobs of the route tree's menus are in RegisterMap.Jobs.cs.
  */
 using System;
 using System.Collections.Generic;
@@ -34,7 +31,7 @@ using System.Text;
 
 namespace ReceiverStandIn
 {
-    public class RegisterMap
+    public partial class RegisterMap
     {
         private const int Transmitters = 3;
         private const int Records = 12;
@@ -111,6 +108,7 @@ namespace ReceiverStandIn
                 // equipment info of the route's 7 places: battery 4, recording, radio 4; the rest unused
                 input[6000 + 21 * t] = 0x0024;
                 input[6002 + 21 * t] = 0x0004;
+                input[9000 + t] = (ushort)(3 * t + 1);   // radio retry count (RegisterMap.Jobs.cs)
                 for (int i = 6003 + 21 * t; i < 6021 + 21 * t; i++)
                     input[i] = Invalid;
                 for (int kind = 0; kind < 5; kind++)
@@ -142,9 +140,6 @@ namespace ReceiverStandIn
                 // log on view: from the oldest record
                 m_views[t] = new[] { 0, 2000 };
             }
-            // the unused route places hold no transmitter (8003h), as the device reads them back after a route save
-            for (int a = 1000 + 14 * Transmitters; a < 1840; a += 2)
-                holding[a] = Invalid;
             ShowLog(0);
         }
 
@@ -155,6 +150,7 @@ namespace ReceiverStandIn
             {
                 m_alarmFrom[t] = on ? RecordCount() - 1 : int.MaxValue;
                 m_spaces[0x04][3844 + t] = (ushort)(on ? 0x2000 : 0);
+                m_spaces[0x04][30] |= (ushort)(on ? 1 : 0);   // the contact alarm (RegisterMap.Jobs.cs)
                 m_spaces[0x48][80 * t] = (ushort)(on ? 0x0001 : 0);
                 m_spaces[0x04][6001 + 21 * t] = (ushort)(on ? 0x0001 : 0);
                 ShowNewest(t);
@@ -197,6 +193,7 @@ namespace ReceiverStandIn
             lock (m_spaces)
             {
                 Array.Copy(values, 0, space, address, values.Length);
+                ActOnJobs(function, address, values);   // RegisterMap.Jobs.cs
                 if (function != 5)
                     Act(address, values.Length);
             }
@@ -207,7 +204,6 @@ namespace ReceiverStandIn
         private void Act(int address, int count)
         {
             ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
-            History(address);
             // route table: the program writes unused hops as 8003h/8003h; it reads them back as type 8003h with a valid ID
             for (int a = Math.Max(1000, address & ~1); a < Math.Min(1840, address + count); a += 2)
                 if (holding[a] == Invalid && holding[a + 1] == Invalid)
@@ -239,14 +235,12 @@ namespace ReceiverStandIn
             {
                 if ((t = Terminal(4000)) >= 0)
                     Array.Copy(input, 6000 + 21 * t, input, 8800, 21);
-                // stamped a little later, as after the radio round: the program reads the manual event
-                // time right after its trigger and waits for it to move
-                System.Threading.Tasks.Task.Delay(2000).ContinueWith(_ => { lock (m_spaces) Stamp(6, -1); });
+                StampManualLater();   // RegisterMap.Jobs.cs
             }
             else if (address == 1844 && holding[1844] != 0)
             {
                 int routes = 0;
-                while (routes < 60 && holding[1000 + 14 * routes] != Invalid)
+                while (routes < 60 && holding[1000 + 14 * routes] != Invalid && holding[1000 + 14 * routes] != 0)   // an empty place ends the table too
                     routes++;
                 input[20] = (ushort)routes;
                 holding[1844] = 0;
@@ -269,24 +263,6 @@ namespace ReceiverStandIn
             if (t >= 0)
                 PutDate(m_spaces[0x04], 2001 + 360 * kind + 6 * t, m_lastEvent);
             PutDate(m_spaces[0x04], 3801 + 6 * kind, m_lastEvent);
-        }
-
-        // The mail history record (date, kind 0 test mail, destinations 1, result 0) or the clock
-        // history record (old time, new time from 300-305, means 0 Modbus), at the head's next place.
-        private void History(int address)
-        {
-            if (address != 7100 && address != 300)
-                return;
-            ushort[] history = m_spaces[0x46];
-            int start = address == 7100 ? 0 : 8300, head = start + 390;
-            int a = start + 13 * (history[head] % 30);
-            history[head] = (ushort)(history[head] % 30 + 1);
-            Array.Clear(history, a, 13);
-            PutDate(history, a, DateTime.Now);
-            if (address == 7100)
-                history[a + 7] = 1;
-            else
-                Array.Copy(m_spaces[0x03], 300, history, a + 6, 6);
         }
 
         // The records recorded by now: 12 at the start and one more each sampling interval.
