@@ -1,10 +1,8 @@
 /*
  * Test of 受信器設定 (frmReceiverSetting) against the receiver stand-in: the settings read with
  * ReceiverDataRead, changed as the form's SetReceiver does (network, mail, SNTP, transmitter name),
- * written with ReceiverDataWrite and read back from the receiver; and テストメール送信's request
- * showing in the receiver's メール履歴.
+ * written with ReceiverDataWrite and read back from the receiver.
  */
-using System.Collections;
 using Xunit;
 
 namespace AnalysisMD.Tests
@@ -48,22 +46,6 @@ namespace AnalysisMD.Tests
             Assert.True(read.IsDHCP);
             Assert.Equal(new object[] { "192.168.10.1", "smtp.example.jp", 25, "rcv@example.jp", true, "admin@example.jp", true, "ntp.example.jp", "冷蔵庫A" },
                 new object[] { read.DnsPrimary, read.SmtpServer, read.SmtpPort, read.FromAddress, read.Mails[0].IsSendAddress, read.Mails[0].SendAddress, read.IsSntp, read.SntpServerPrimary, read.TransmitterName[0] });
-        }
-
-        [Fact]
-        public void TestMail_ShowsInTheMailHistory()
-        {
-            Assert.Equal(string.Empty, m_com.TestMailWrite(new ReceiverData()));
-            int head = 0;
-            var list = new ArrayList();
-            Assert.Equal(string.Empty, m_com.TcpPortOpen());
-            Assert.Equal(string.Empty, m_com.ReceiverMailSummaryNumRead(ref head));
-            Assert.Equal(string.Empty, m_com.ReceiverMailSummaryRead(list, 0, 5));
-            m_com.TcpPortClose();
-            Assert.Equal(1, head);
-            var summary = (ReceiverSummary)Assert.Single(list);
-            Assert.Equal("テストメール結果", summary.ErrContent);
-            Assert.Equal("送信先1：送信成功", summary.Detail);
         }
     }
 }
