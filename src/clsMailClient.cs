@@ -484,6 +484,8 @@ public class clsMailClient
         }
         mailbody += "Content-Type: text/plain; charset=\"" + m_enc + "\"\r\n";
         mailbody += "Content-Transfer-Encoding: 7bit\r\n\r\n";
+        // SMTP lines end in CRLF; the alarm texts join lines with Environment.NewLine, only "\n" under Mono
+        body = body.Replace("\r\n", "\n").Replace("\n", "\r\n");
         body = body.Replace("\r\n.\r\n", "\r\n..\r\n");
         mailbody += body+"\r\n";
         if (filename != string.Empty)

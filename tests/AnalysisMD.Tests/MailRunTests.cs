@@ -1,8 +1,9 @@
 /*
  * Tests of the recorder's mail (MailRun → clsMailClient) against an SMTP server on 127.0.0.1:
  * Debian's python3-aiosmtpd, started here with its Mailbox handler (each message kept as a file)
- * and a user md8/pass for SMTP AUTH: a message with a Japanese subject and an attached file
- * arrives, and a wrong SMTP AUTH password gives the server's refusal.
+ * and a user md8/pass for SMTP AUTH: a message with a Japanese subject, a body of many lines joined
+ * by Environment.NewLine as the alarm texts are ("\n" under Mono) and an attached file arrives, and
+ * a wrong SMTP AUTH password gives the server's refusal.
  */
 using System;
 using System.Diagnostics;
@@ -86,13 +87,14 @@ namespace AnalysisMD.Tests
         }
 
         [Fact]
-        public void DeliversJapaneseSubjectAndAttachmentWithSmtpAuth()
+        public void DeliversJapaneseSubjectLinesAndAttachmentWithSmtpAuth()
         {
+            string body = string.Join(Environment.NewLine, Enumerable.Repeat("「上限:30.0℃」", 80));
             string file = Path.Combine(Path.GetTempPath(), "Monitor_Data.csv");
             File.WriteAllText(file, "ID,温度\r\n61001,23.5\r\n", Encoding.GetEncoding("Shift_JIS"));
 
             string ret = new MailRun().SendMailData(Pc("pass"), "md8@example.com",
-                new[] { "a@example.com" }, "MD8srテストメール", "このメールはテストメールです。", file);
+                new[] { "a@example.com" }, "MD8srテストメール", body, file);
 
             Assert.Equal(string.Empty, ret);
             string mail = File.ReadAllText(Directory.GetFiles(Path.Combine(m_server.p_MailDir, "new")).Single(), Encoding.ASCII);
