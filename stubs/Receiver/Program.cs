@@ -6,6 +6,7 @@
  *
  *   mono ReceiverStandIn.exe [--port 5020] [--id 1234] [--udp-port 60499]
  *                            [--address 127.0.0.1] [--udp-address <--address>] [--sampling 6]
+ *                            [--type3 06]
  *
  * --id is the receiver ID in hexadecimal as the program shows it. Its low 16 bits are taken and
  * the receiver byte FE is put in front (1234 -> FE1234). Both sockets bind only to the given
@@ -13,6 +14,8 @@
  * broadcast needs --udp-address 0.0.0.0, and that only inside a network namespace made for the run.
  * --sampling is the transmitters' sampling code as ComMDTCPIP reads it (1 5 s, 2 10 s, 3 30 s,
  * 4 1 min, 5 5 min, 6 10 min …): their logs gain a record at that interval.
+ * --type3 is the type code (hexadecimal) of transmitter 3, 06h (temperature/humidity) by default;
+ * 05 or 15 makes it a voltage transmitter with scaling (ID 051003 or 151003; see RegisterMap).
  * Lines on standard input control the transmitters (n = 1-3):
  *   alarm n   transmitter n goes into alarm (CH1 reads 35.0 ℃, above its upper limit 30.0 ℃)
  *   clear n   transmitter n leaves the alarm
@@ -33,6 +36,7 @@ namespace ReceiverStandIn
             int udpPort = 60499;
             int id = 0x1234;
             int sampling = 6;
+            int type3 = 0x06;
             for (int i = 0; i < args.Length; i += 2)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : string.Empty;
@@ -44,14 +48,15 @@ namespace ReceiverStandIn
                     case "--udp-port": udpPort = int.Parse(value); break;
                     case "--id": id = Convert.ToInt32(value, 16); break;
                     case "--sampling": sampling = int.Parse(value); break;
+                    case "--type3": type3 = Convert.ToInt32(value, 16); break;
                     default:
-                        Console.Error.WriteLine("usage: ReceiverStandIn.exe [--port 5020] [--id 1234] [--udp-port 60499] [--address 127.0.0.1] [--udp-address ADDRESS] [--sampling 6]");
+                        Console.Error.WriteLine("usage: ReceiverStandIn.exe [--port 5020] [--id 1234] [--udp-port 60499] [--address 127.0.0.1] [--udp-address ADDRESS] [--sampling 6] [--type3 06]");
                         return 2;
                 }
             }
             udpAddress = udpAddress ?? address;
 
-            var map = new RegisterMap(0xFE0000 | (id & 0xFFFF), address, port, sampling);
+            var map = new RegisterMap(0xFE0000 | (id & 0xFFFF), address, port, sampling, type3);
             new ModbusServer(address, port, map).Start();
             new DiscoveryResponder(udpAddress, udpPort, map).Start();
             Console.WriteLine("receiver stand-in FE{0:X4}: Modbus/TCP on {1}:{2}, UDP search on {3}:{4}",

@@ -10,6 +10,10 @@
  * transmitters (type 06h, 2 CH, upper/lower limits CH1 30.0/10.0 ℃, CH2 80.0/20.0 %RH) on direct
  * routes. Each has settings, monitoring and alarm data and a log that has 12 records at the start
  * and gains one each sampling interval (10 min, or the --sampling code) from the clock.
+ * Transmitter 3 may be of another type (--type3). Types 05h and 15h are voltage transmitters with
+ * scaling: CH1 reads about 1.2 V (limits 5.000/1.000 V), CH2 the scaling value A V + B, scaling off at
+ * the start. Units (and a scaling unit text), decimal places and limits in the monitoring and alarm
+ * data and the log are those of the transmitter's settings, so a settings write shows there.
  * The device's jobs on its command registers are done at once. These are the settings read and
  * write triggers (10, 20), the log trigger (60: ID, start date or zeros for the oldest, count),
  * manual communication (200) and the route save (1844). The log trigger puts the transmitter's
@@ -57,7 +61,7 @@ namespace ReceiverStandIn
         private DateTime m_lastEvent;
         private TimeSpan m_clockOffset;   // the clock at 300-306 runs from the time last written there
 
-        public RegisterMap(int receiverId, IPAddress address, int port, int sampling)
+        public RegisterMap(int receiverId, IPAddress address, int port, int sampling, int type3)
         {
             ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
             int[] seconds = { 0, 5, 10, 30, 60, 300, 600, 900, 1800, 3600, 7200, 10800 };
@@ -94,13 +98,13 @@ namespace ReceiverStandIn
 
             for (int t = 0; t < Transmitters; t++)
             {
-                int id = m_ids[t] = 0x061001 + t;
+                int id = m_ids[t] = ((t == 2 ? type3 : 0x06) << 16) | (0x1001 + t);
                 // contacts, mails, group, monitoring, terminal (not relay), route, name
                 holding[510 + t] = 0x03;
                 holding[600 + t] = 0x1F;
                 holding[700 + t] = 1;
                 holding[800 + t] = 1;
-                holding[1000 + 14 * t] = 0x06;
+                holding[1000 + 14 * t] = (ushort)(id >> 16);
                 holding[1001 + 14 * t] = (ushort)id;
                 for (int hop = 1; hop < 7; hop++)
                     holding[1000 + 14 * t + 2 * hop] = Invalid;
@@ -113,15 +117,6 @@ namespace ReceiverStandIn
                     input[i] = Invalid;
                 for (int kind = 0; kind < 5; kind++)
                     PutDate(input, 2001 + 360 * kind + 6 * t, kind == 0 || kind == 2 ? m_lastEvent : none);
-
-                // monitoring data (47h) and alarm data (48h): the newest 6 readings, limits as set
-                ShowNewest(t);
-                for (int ch = 0; ch < 2; ch++)
-                {
-                    m_spaces[0x48][80 * t + 23 + 25 * ch] = 0x03;
-                    m_spaces[0x48][80 * t + 24 + 25 * ch] = (ushort)(ch == 0 ? 300 : 800);
-                    m_spaces[0x48][80 * t + 25 + 25 * ch] = (ushort)(ch == 0 ? 100 : 200);
-                }
 
                 // settings as the settings read shows them at input 800-880
                 ushort[] setting = m_settings[t] = new ushort[81];
@@ -136,6 +131,10 @@ namespace ReceiverStandIn
                     setting[30 + 30 * ch] = (ushort)(ch == 0 ? 300 : 800);
                     setting[31 + 30 * ch] = (ushort)(ch == 0 ? 100 : 200);
                 }
+                if (Scaling(t))
+                    PutScalingSettings(setting);
+                // monitoring data (47h) and alarm data (48h): the newest 6 readings, units and limits as set
+                ShowNewest(t);
 
                 // log on view: from the oldest record
                 m_views[t] = new[] { 0, 2000 };
@@ -220,7 +219,9 @@ namespace ReceiverStandIn
             else if (address == 20 && (t = Terminal(20)) >= 0)
             {
                 Array.Copy(holding, 5010, m_settings[t], 10, 63);
+                ShowNewest(t);
                 Stamp(4, t);
+                Stamp(0, t);
             }
             else if (address == 60 && (t = Terminal(60)) >= 0)
             {
@@ -285,7 +286,7 @@ namespace ReceiverStandIn
             log[5000] = (ushort)t;
             for (int ch = 0; ch < 2; ch++)
             {
-                log[20 + 2020 * ch] = Unit(ch);
+                Array.Copy(m_settings[t], 20 + 30 * ch, log, 20 + 2020 * ch, 3);
                 for (int k = 0; k < count; k++)
                     log[37 + 2020 * ch + k] = Reading(t, ch, from + k);
             }
@@ -302,7 +303,9 @@ namespace ReceiverStandIn
             PutDate(alarm, 80 * t + 12, m_first.AddSeconds(m_seconds * from));
             for (int ch = 0; ch < 2; ch++)
             {
-                monitor[70 * t + 16 + 25 * ch] = alarm[80 * t + 19 + 25 * ch] = Unit(ch);
+                Array.Copy(m_settings[t], 20 + 30 * ch, monitor, 70 * t + 16 + 25 * ch, 3);
+                Array.Copy(m_settings[t], 20 + 30 * ch, alarm, 80 * t + 19 + 25 * ch, 3);
+                Array.Copy(m_settings[t], 29 + 30 * ch, alarm, 80 * t + 23 + 25 * ch, 3);
                 for (int k = 0; k < 6; k++)
                     monitor[70 * t + 33 + 25 * ch + k] = alarm[80 * t + 36 + 25 * ch + k] = Reading(t, ch, from + k);
             }
@@ -332,12 +335,47 @@ namespace ReceiverStandIn
             return (ushort)(((ch + 1) << 3) | 1);
         }
 
+        // Types 05h and 15h: CH1 a voltage, CH2 the scaling value the receiver makes of it.
+        private bool Scaling(int t)
+        {
+            return m_ids[t] >> 16 == 0x05 || m_ids[t] >> 16 == 0x15;
+        }
+
+        // Such a transmitter's settings at the start: CH1 V with three decimal places, limits 5.000/1.000 V;
+        // CH2 one decimal place, no unit text, no limits; scaling off (coefficients 8003h).
+        private static void PutScalingSettings(ushort[] setting)
+        {
+            setting[20] = (4 << 3) | 3;
+            setting[21] = setting[22] = Invalid;
+            setting[30] = 5000;
+            setting[31] = 1000;
+            setting[50] = 1;
+            setting[59] = 0;
+        }
+
+        // CH1 about 1.2 V in thousandths; CH2 A V + B in its decimal places, the coefficients where
+        // ComMDTCPIP writes them: B and A raw in CH1's 2nd and 3rd register, their decimal places in the
+        // high byte of CH2's 2nd (B high nibble, A low; the unit text follows). Scaling off gives V itself.
+        private ushort ScalingReading(int t, int ch, int k)
+        {
+            ushort[] s = m_settings[t];
+            int millivolts = 1200 + 100 * t + k * 7 % 10;
+            if (ch == 0)
+                return (ushort)millivolts;
+            bool off = s[22] == Invalid;
+            double a = off ? 1 : (short)s[22] / Math.Pow(10, (s[51] >> 8) & 0xF);
+            double b = off ? 0 : (short)s[21] / Math.Pow(10, s[51] >> 12);
+            return (ushort)(short)Math.Round((a * millivolts / 1000 + b) * Math.Pow(10, s[50] & 3));
+        }
+
         // A reading in tenths: about 22 ℃ and 50 %RH, a little different for each transmitter and time;
         // CH1 35.0 ℃ once the transmitter is in alarm.
         private ushort Reading(int t, int ch, int k)
         {
             if (ch == 0 && k >= m_alarmFrom[t])
-                return 350;
+                return (ushort)(m_settings[t][30] + 50);
+            if (Scaling(t))
+                return ScalingReading(t, ch, k);
             return (ushort)(ch == 0 ? 215 + 10 * t + k * 7 % 10 : 480 + 30 * t + k * 3 % 10);
         }
 

@@ -20,13 +20,18 @@ namespace AnalysisMD.Tests
     public class ComMDTCPIPTests : IClassFixture<ComMDTCPIPTests.ReceiverStandIn>
     {
         /// <summary>The receiver stand-in, running while the tests of this class run.</summary>
-        public sealed class ReceiverStandIn : IDisposable
+        public class ReceiverStandIn : IDisposable
         {
             private readonly Process m_process;
 
             public int p_Port { get; }
 
-            public ReceiverStandIn()
+            public ReceiverStandIn() : this(string.Empty)
+            {
+            }
+
+            /// <summary>Starts it with further options (e.g. --type3 15).</summary>
+            protected ReceiverStandIn(string options)
             {
                 var tcp = new TcpListener(IPAddress.Loopback, 0);
                 var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
@@ -38,7 +43,7 @@ namespace AnalysisMD.Tests
 
                 string exe = Path.Combine(Path.GetDirectoryName(typeof(ComMDTCPIPTests).Assembly.Location), "ReceiverStandIn.exe");
                 m_process = Process.Start(new ProcessStartInfo("mono",
-                    $"\"{exe}\" --port {p_Port} --id 1234 --udp-port {udpPort}")
+                    $"\"{exe}\" --port {p_Port} --id 1234 --udp-port {udpPort} {options}")
                     { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
                 for (DateTime end = DateTime.Now.AddSeconds(20); ; Thread.Sleep(100))
                 {
