@@ -17,7 +17,7 @@
  * --type3 is the type code (hexadecimal) of transmitter 3, 06h (temperature/humidity) by default;
  * 05 or 15 makes it a voltage transmitter with scaling (ID 051003 or 151003; see RegisterMap).
  * Lines on standard input control the transmitters (n = 1-3):
- *   alarm n   transmitter n goes into alarm (CH1 reads 35.0 ℃, above its upper limit 30.0 ℃)
+ *   alarm n   transmitter n goes into alarm (CH1 reads 85.0 %RH, above its upper limit 80.0 %RH)
  *   clear n   transmitter n leaves the alarm
  */
 using System;

@@ -7,7 +7,7 @@
  * A request past the end of a space is answered with exception 02, and one with no register or
  * more than 125 with exception 03.
  * It starts with the receiver ID, network settings and clock, and three temperature/humidity
- * transmitters (type 06h, 2 CH, upper/lower limits CH1 30.0/10.0 ℃, CH2 80.0/20.0 %RH) on direct
+ * transmitters (type 06h, 2 CH, upper/lower limits CH1 80.0/20.0 %RH, CH2 30.0/10.0 ℃) on direct
  * routes. Each has settings, monitoring and alarm data and a log that has 12 records at the start
  * and gains one each sampling interval (10 min, or the --sampling code) from the clock.
  * Transmitter 3 may be of another type (--type3). Types 05h and 15h are voltage transmitters with
@@ -22,7 +22,7 @@
  * 49h:5000.
  * The clock (300-306) runs on from the time last written there.
  * Alarm(t, on) puts transmitter t into alarm or out of it, as the device does on a reading beyond
- * a limit: its records from the newest on read CH1 35.0 ℃ (above the upper limit), its status bit 2000h
+ * a limit: its records from the newest on read CH1 85.0 %RH (above the upper limit), its status bit 2000h
  * (input 3844 + t), the CH1 alarm kind 上限 (48h, first register of its alarm block, and the low
  * byte of the second register of its equipment info, input 6001 + 21 t) and its newest
  * 6 readings in the monitoring and alarm data change, and its monitoring and alarm event times move.
@@ -128,8 +128,8 @@ namespace ReceiverStandIn
                 {
                     setting[20 + 30 * ch] = Unit(ch);
                     setting[29 + 30 * ch] = 0x03;                       // upper and lower limit on
-                    setting[30 + 30 * ch] = (ushort)(ch == 0 ? 300 : 800);
-                    setting[31 + 30 * ch] = (ushort)(ch == 0 ? 100 : 200);
+                    setting[30 + 30 * ch] = (ushort)(ch == 0 ? 800 : 300);
+                    setting[31 + 30 * ch] = (ushort)(ch == 0 ? 200 : 100);
                 }
                 if (Scaling(t))
                     PutScalingSettings(setting);
@@ -329,10 +329,12 @@ namespace ReceiverStandIn
             space[a + 5] = 0x7F;
         }
 
-        // CH1 ℃, CH2 %RH, both with one decimal place: unit code << 3 | decimals.
+        // CH1 %RH, CH2 ℃, both with one decimal place: unit code << 3 | decimals. The program takes a type
+        // 06h/16h transmitter's CH1 for the humidity (frmTransmitterSetting's 湿度小数点位置 is CH1's, and
+        // 送信器一括設定 writes the humidity settings to CH1).
         private static ushort Unit(int ch)
         {
-            return (ushort)(((ch + 1) << 3) | 1);
+            return (ushort)(((2 - ch) << 3) | 1);
         }
 
         // Types 05h and 15h: CH1 a voltage, CH2 the scaling value the receiver makes of it.
@@ -368,15 +370,15 @@ namespace ReceiverStandIn
             return (ushort)(short)Math.Round((a * millivolts / 1000 + b) * Math.Pow(10, s[50] & 3));
         }
 
-        // A reading in tenths: about 22 ℃ and 50 %RH, a little different for each transmitter and time;
-        // CH1 35.0 ℃ once the transmitter is in alarm.
+        // A reading in tenths: about 50 %RH and 22 ℃, a little different for each transmitter and time;
+        // CH1 5.0 above its upper limit (85.0 %RH) once the transmitter is in alarm.
         private ushort Reading(int t, int ch, int k)
         {
             if (ch == 0 && k >= m_alarmFrom[t])
                 return (ushort)(m_settings[t][30] + 50);
             if (Scaling(t))
                 return ScalingReading(t, ch, k);
-            return (ushort)(ch == 0 ? 215 + 10 * t + k * 7 % 10 : 480 + 30 * t + k * 3 % 10);
+            return (ushort)(ch == 1 ? 215 + 10 * t + k * 7 % 10 : 480 + 30 * t + k * 3 % 10);
         }
 
         // yyMMddHHmmss as 12 ASCII characters in 6 registers.

@@ -111,11 +111,11 @@ namespace AnalysisMD.Tests
             const int id = 0x061001;   // the stand-in's first transmitter (terminal 1)
             TransmitterData transmitter = ReadSettings(id);
             Assert.Equal("10min", transmitter.Sampling.Text);
-            Assert.Equal(30.0f, transmitter.GetChs()[0].HiValue);
+            Assert.Equal(80.0f, transmitter.GetChs()[0].HiValue);
 
             // as frmTransmitterSetting writes: data, write trigger, then wait for the setting-write event
             transmitter.Sampling = new Samplings { Text = "1min", TotalSec = 60 };
-            transmitter.GetChs()[0].HiValue = 28.5f;
+            transmitter.GetChs()[0].HiValue = 78.5f;
             Assert.Equal(string.Empty, m_com.TcpPortOpen());
             Assert.Equal(string.Empty, m_com.TransmitterDataWrite(transmitter));
             RunSettingJob(false, () => m_com.SettingWriteTrigger(id));
@@ -124,7 +124,7 @@ namespace AnalysisMD.Tests
             TransmitterData read = ReadSettings(id);
             CHData[] chs = read.GetChs();
             Assert.Equal("1min", read.Sampling.Text);
-            Assert.Equal(new[] { 28.5f, 10.0f, 80.0f, 20.0f }, new[] { chs[0].HiValue, chs[0].LowValue, chs[1].HiValue, chs[1].LowValue });
+            Assert.Equal(new[] { 78.5f, 20.0f, 30.0f, 10.0f }, new[] { chs[0].HiValue, chs[0].LowValue, chs[1].HiValue, chs[1].LowValue });
         }
 
         [Fact]
@@ -139,10 +139,10 @@ namespace AnalysisMD.Tests
             Assert.Equal(2, monitor.ChNum);
             CHData[] chs = monitor.GetChs();
             // RegisterMap.Reading(0, ch, 6 + k), k = 0-5, in tenths
-            Assert.Equal("℃", chs[0].Unit);
-            Assert.Equal(new[] { 21.7f, 22.4f, 22.1f, 21.8f, 21.5f, 22.2f }, chs[0].Data.Cast<float>());
-            Assert.Equal("%RH", chs[1].Unit);
-            Assert.Equal(new[] { 48.8f, 48.1f, 48.4f, 48.7f, 48.0f, 48.3f }, chs[1].Data.Cast<float>());
+            Assert.Equal("%RH", chs[0].Unit);
+            Assert.Equal(new[] { 48.8f, 48.1f, 48.4f, 48.7f, 48.0f, 48.3f }, chs[0].Data.Cast<float>());
+            Assert.Equal("℃", chs[1].Unit);
+            Assert.Equal(new[] { 21.7f, 22.4f, 22.1f, 21.8f, 21.5f, 22.2f }, chs[1].Data.Cast<float>());
         }
 
         // frmTransmitterSetting's read: read trigger, wait for the setting-read event, then TransmitterDataRead

@@ -104,7 +104,7 @@ namespace AnalysisMD.Tests
             Assert.Equal(transmitter.LogData.DataNum, rows.Length);
             Assert.Equal(transmitter.LogData.StartDate, (DateTime)rows[0]["日付"]);
             // RegisterMap.Reading(0, ch, 0) in tenths, 10 min apart
-            Assert.Equal(new object[] { 21.5f, "℃", 48.0f, "%RH", 600 },
+            Assert.Equal(new object[] { 48.0f, "%RH", 21.5f, "℃", 600 },
                 new[] { rows[0]["CH1"], rows[0]["単位1"], rows[0]["CH2"], rows[0]["単位2"], rows[0]["収録間隔"] });
         }
 
@@ -125,7 +125,7 @@ namespace AnalysisMD.Tests
 
             Assert.True(m_db.InsertWarningHistory(receiver, warning));
             DataRow row = LogDataDbTests.Rows(m_db.ReadWarningHistory()).Single();
-            Assert.Equal(new object[] { 0xFE1234, Transmitter1, 1, 35.0f, "℃" },
+            Assert.Equal(new object[] { 0xFE1234, Transmitter1, 1, 85.0f, "%RH" },
                 new[] { row["受信器ID"], row["送信器ID"], row["CH1測定警報"], row["CH1"], row["単位1"] });
         }
     }
