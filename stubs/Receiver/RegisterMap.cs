@@ -370,15 +370,17 @@ namespace ReceiverStandIn
             return (ushort)(short)Math.Round((a * millivolts / 1000 + b) * Math.Pow(10, s[50] & 3));
         }
 
-        // A reading in tenths: about 50 %RH and 22 ℃, a little different for each transmitter and time;
-        // CH1 5.0 above its upper limit (85.0 %RH) once the transmitter is in alarm.
+        // A reading: about 50 %RH and 22 ℃, a little different for each transmitter and time, in the decimal
+        // places set (a settings write may change them); once the transmitter is in alarm CH1 reads its upper
+        // limit + 50 in its last decimal place (85.0 %RH at the start).
         private ushort Reading(int t, int ch, int k)
         {
             if (ch == 0 && k >= m_alarmFrom[t])
                 return (ushort)(m_settings[t][30] + 50);
             if (Scaling(t))
                 return ScalingReading(t, ch, k);
-            return (ushort)(ch == 1 ? 215 + 10 * t + k * 7 % 10 : 480 + 30 * t + k * 3 % 10);
+            int tenths = ch == 1 ? 215 + 10 * t + k * 7 % 10 : 480 + 30 * t + k * 3 % 10;
+            return (ushort)Math.Round(tenths * Math.Pow(10, (m_settings[t][20 + 30 * ch] & 3) - 1));
         }
 
         // yyMMddHHmmss as 12 ASCII characters in 6 registers.
