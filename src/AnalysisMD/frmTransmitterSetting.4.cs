@@ -541,7 +541,7 @@ namespace AnalysisMD
                         this.dgvSelect.Rows[5].Visible = true;
                     }
                     this.gpScaling.Enabled = true;
-                    if (chdata[0].CoefficientA != 32771)
+                    if (chdata[1].CoefficientA != 32771)
                     {
                         txtA.Text = chdata[1].CoefficientA.ToString();
                         txtA.FormatPrepares();
