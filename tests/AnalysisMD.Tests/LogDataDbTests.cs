@@ -29,25 +29,17 @@ namespace AnalysisMD.Tests
             "設定データ", "グループ設定",
         };
 
+        private readonly TempDataRoot m_temp = new TempDataRoot("LogDataDbTests");
         private readonly string m_root;
-        private readonly string m_oldRoot;
-        private readonly string m_oldConfig;
 
         public LogDataDbTests()
         {
-            m_oldRoot = Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_DIR");
-            m_oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            m_root = Path.Combine(Path.GetTempPath(), "LogDataDbTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(m_root, "MD8ETH"));
-            Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_DIR", m_root);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_root, "config"));
+            m_root = m_temp.p_Path;
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_DIR", m_oldRoot);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_oldConfig);
-            Directory.Delete(m_root, true);
+            m_temp.Dispose();
         }
 
         /// <summary>the recorder's first start: tables (InitTableCheck), then its settings (InsertDataBase)</summary>

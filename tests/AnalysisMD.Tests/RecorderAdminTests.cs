@@ -17,19 +17,13 @@ namespace AnalysisMD.Tests
     [Collection("SQL Server stand-in")]
     public class RecorderAdminTests : IDisposable
     {
+        private readonly TempDataRoot m_temp = new TempDataRoot("RecorderAdminTests");
         private readonly string m_root;
-        private readonly string m_oldRoot;
-        private readonly string m_oldConfig;
         private readonly GlobalData m_data = new GlobalData();
 
         public RecorderAdminTests()
         {
-            m_oldRoot = Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_DIR");
-            m_oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            m_root = Path.Combine(Path.GetTempPath(), "RecorderAdminTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(m_root, "MD8ETH"));
-            Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_DIR", m_root);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_root, "config"));
+            m_root = m_temp.p_Path;
 
             // the recorder's first start (InitTableCheck, InsertDataBase)
             LogDataDb db = new LogDataDb();
@@ -41,9 +35,7 @@ namespace AnalysisMD.Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_DIR", m_oldRoot);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_oldConfig);
-            Directory.Delete(m_root, true);
+            m_temp.Dispose();
         }
 
         private static DataRow[] Rows(object table)

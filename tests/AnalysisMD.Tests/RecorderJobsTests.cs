@@ -7,7 +7,6 @@
  */
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -19,29 +18,19 @@ namespace AnalysisMD.Tests
         private const int Transmitter1 = 0x061001;
         private readonly ComMDTCPIPTests.ReceiverStandIn m_standIn;
         private readonly ComMDTCPIP m_com;
-        private readonly string m_root;
-        private readonly string m_oldRoot;
-        private readonly string m_oldConfig;
+        private readonly TempDataRoot m_temp = new TempDataRoot("RecorderJobsTests");
         private readonly LogDataDb m_db;
 
         public RecorderJobsTests(ComMDTCPIPTests.ReceiverStandIn standIn)
         {
             m_standIn = standIn;
             m_com = new ComMDTCPIP("127.0.0.1", standIn.p_Port);
-            m_oldRoot = Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_DIR");
-            m_oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            m_root = Path.Combine(Path.GetTempPath(), "RecorderJobsTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(m_root, "MD8ETH"));
-            Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_DIR", m_root);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_root, "config"));
             m_db = LogDataDbTests.CreateDatabase(new GlobalData());
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_DIR", m_oldRoot);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_oldConfig);
-            Directory.Delete(m_root, true);
+            m_temp.Dispose();
         }
 
         [Fact]
