@@ -417,6 +417,7 @@ namespace AnalysisMD
 
             frmStartWait fsw = new frmStartWait();
             fsw.TopMost = true;
+            fsw.ShowInTaskbar = false;
             fsw.Show();
 
             if (m_startmode != STARTMODE.Restore)
