@@ -302,6 +302,13 @@ namespace AnalysisMD
             {
                 string current = System.Environment.CurrentDirectory;
                 p.StartInfo.FileName = current + "/MD8App.pdf";
+                // Mono opens no document with Process.Start on Linux (it gives up when the file is not
+                // executable, before trying xdg-open): hand the file to xdg-open there
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    p.StartInfo.Arguments = "\"" + p.StartInfo.FileName + "\"";
+                    p.StartInfo.FileName = "xdg-open";
+                }
                 try
                 {
                     p.Start();

@@ -136,6 +136,13 @@ namespace AnalysisMD
 			{
 				string currentDirectory = Environment.CurrentDirectory;
 				process.StartInfo.FileName = currentDirectory + "/MD8ViewerEthApp.pdf";
+				// Mono opens no document with Process.Start on Linux (it gives up when the file is not
+				// executable, before trying xdg-open): hand the file to xdg-open there
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+				{
+					process.StartInfo.Arguments = "\"" + process.StartInfo.FileName + "\"";
+					process.StartInfo.FileName = "xdg-open";
+				}
 				try
 				{
 					process.Start();
