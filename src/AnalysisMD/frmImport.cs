@@ -43,6 +43,16 @@ namespace AnalysisMD
             {
                 e.Cancel = true;
             }
+            else
+            {
+                // Mono leaves each message box shown over this form among its owned forms, undisposed;
+                // finalized later (the main window keeps this form), one lays this form out again, and
+                // txtPath's height then reads its already finalized font
+                foreach (Form owned in OwnedForms)
+                {
+                    owned.Dispose();
+                }
+            }
         }
 
         /// <summary>

@@ -101,6 +101,27 @@ namespace AnalysisMD.Tests
         }
 
         [Fact]
+        public void JoinWindow_Closed_KeepsNoMessageBoxItShowed()
+        {
+            // shown as the main window shows it; 結合 with no file chosen, its warning box closed, then the window
+            frmImport import = new frmImport();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Array.ForEach(import.OwnedForms, f => f.Close());
+            import.Shown += (s, e) =>
+            {
+                timer.Start();
+                typeof(frmImport).GetMethod("btnImport_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(import, new object[] { null, EventArgs.Empty });
+                timer.Stop();
+                import.Close();
+            };
+            import.ShowDialog();
+
+            // a box left owned (Mono) is finalized at the end with the window and lays it out after its fonts
+            Assert.Empty(import.OwnedForms);
+        }
+
+        [Fact]
         public void ElectronicRecord_IsStoredListedReadAndDeleted()
         {
             string path = Path.Combine(m_root, "a.mdes");
