@@ -9,7 +9,9 @@
  * It starts with the receiver ID, network settings and clock, and three temperature/humidity
  * transmitters (type 06h, 2 CH, upper/lower limits CH1 80.0/20.0 %RH, CH2 30.0/10.0 ℃) on direct
  * routes. Each has settings, monitoring and alarm data and a log that has 12 records at the start
- * and gains one each sampling interval (10 min, or the --sampling code) from the clock.
+ * and gains one each sampling interval (10 min, or the --sampling code) from the clock. At that
+ * interval each transmitter sends the new reading: its monitoring and alarm data show it among the
+ * newest 6 and its monitoring event time moves (Sample), so the program reads its current readings.
  * Transmitter 3 may be of another type (--type3). Types 05h and 15h are voltage transmitters with
  * scaling: CH1 reads about 1.2 V (limits 5.000/1.000 V), CH2 the scaling value A V + B, scaling off at
  * the start. Units (and a scaling unit text), decimal places and limits in the monitoring and alarm
@@ -60,6 +62,7 @@ namespace ReceiverStandIn
         private readonly DateTime m_first;
         private DateTime m_lastEvent;
         private TimeSpan m_clockOffset;   // the clock at 300-306 runs from the time last written there
+        private readonly System.Threading.Timer m_sampler;   // a new reading each sampling interval
 
         public RegisterMap(int receiverId, IPAddress address, int port, int sampling, int type3)
         {
@@ -140,6 +143,18 @@ namespace ReceiverStandIn
                 m_views[t] = new[] { 0, 2000 };
             }
             ShowLog(0);
+            m_sampler = new System.Threading.Timer(_ => Sample(), null, m_first.AddSeconds(m_seconds * Records + 0.1) - now, TimeSpan.FromSeconds(m_seconds));
+        }
+
+        // The transmitters' new readings: the newest 6 records shown and the monitoring event times moved.
+        private void Sample()
+        {
+            lock (m_spaces)
+                for (int t = 0; t < Transmitters; t++)
+                {
+                    ShowNewest(t);
+                    Stamp(0, t);
+                }
         }
 
         /// <summary>Puts transmitter t (0-2) into alarm (on) or out of it, from its newest record on.</summary>
