@@ -268,7 +268,7 @@ namespace AnalysisMD
             {
                 tabControl1.TabPages.Remove(tabEngineering);
             }
-            m_ReadReceiver = m_Receiver;
+            m_ReadReceiver = m_Receiver.Clone();   // the read must not move the address the main window talks to
             ComStatus(StatusCom.WAIT);
         }
 

@@ -56,7 +56,7 @@ namespace ReceiverStandIn
             }
             udpAddress = udpAddress ?? address;
 
-            var map = new RegisterMap(0xFE0000 | (id & 0xFFFF), address, port, sampling, type3);
+            var map = new RegisterMap(0xFE0000 | (id & 0xFFFF), port, sampling, type3);
             new ModbusServer(address, port, map).Start();
             new DiscoveryResponder(udpAddress, udpPort, map).Start();
             Console.WriteLine("receiver stand-in FE{0:X4}: Modbus/TCP on {1}:{2}, UDP search on {3}:{4}",

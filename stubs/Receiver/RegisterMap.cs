@@ -6,12 +6,13 @@
  * device's own function codes. 5 writes coils that nothing reads.
  * A request past the end of a space is answered with exception 02, and one with no register or
  * more than 125 with exception 03.
- * It starts with the receiver ID, network settings and clock, and three temperature/humidity
- * transmitters (type 06h, 2 CH, upper/lower limits CH1 80.0/20.0 %RH, CH2 30.0/10.0 ℃) on direct
- * routes. Each has settings, monitoring and alarm data and a log that has 12 records at the start
- * and gains one each sampling interval (10 min, or the --sampling code) from the clock. At that
- * interval each transmitter sends the new reading: its monitoring and alarm data show it among the
- * newest 6 and its monitoring event time moves (Sample), so the program reads its current readings.
+ * It starts with the receiver ID, network settings (a device's factory ones, not the address it
+ * listens on) and clock, and three temperature/humidity transmitters (type 06h, 2 CH, upper/lower
+ * limits CH1 80.0/20.0 %RH, CH2 30.0/10.0 ℃) on direct routes. Each has settings, monitoring and
+ * alarm data and a log that has 12 records at the start and gains one each sampling interval (10
+ * min, or the --sampling code) from the clock. At that interval each transmitter sends the new
+ * reading: its monitoring and alarm data show it among the newest 6 and its monitoring event time
+ * moves (Sample), so the program reads its current readings.
  * Transmitter 3 may be of another type (--type3). Types 05h and 15h are voltage transmitters with
  * scaling: CH1 reads about 1.2 V (limits 5.000/1.000 V), CH2 the scaling value A V + B, scaling off at
  * the start. Units (and a scaling unit text), decimal places and limits in the monitoring and alarm
@@ -32,7 +33,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Text;
 
 namespace ReceiverStandIn
@@ -64,7 +64,7 @@ namespace ReceiverStandIn
         private TimeSpan m_clockOffset;   // the clock at 300-306 runs from the time last written there
         private readonly System.Threading.Timer m_sampler;   // a new reading each sampling interval
 
-        public RegisterMap(int receiverId, IPAddress address, int port, int sampling, int type3)
+        public RegisterMap(int receiverId, int port, int sampling, int type3)
         {
             ushort[] holding = m_spaces[0x03], input = m_spaces[0x04];
             int[] seconds = { 0, 5, 10, 30, 60, 300, 600, 900, 1800, 3600, 7200, 10800 };
@@ -87,15 +87,16 @@ namespace ReceiverStandIn
             for (int kind = 0; kind < 6; kind++)
                 PutDate(input, 3801 + kind * 6, kind == 0 || kind == 2 ? m_lastEvent : none);
             PutDate(input, 3837, none);
-            // clock, monitoring interval 10min, receiver name, IP address, mask, TCP port and timeout
+            // clock, monitoring interval 10min, receiver name; IP address, mask and gateway a device has from
+            // the factory (192.168.1.254/24, 192.168.1.1), not the address it listens on; TCP port and timeout
             PutClock(holding, now);
             holding[399] = 0x08;
             PutText(holding, 430, Encoding.GetEncoding(932).GetBytes("受信器" + receiverId.ToString("X")));
-            byte[] ip = address.GetAddressBytes();
-            holding[6000] = (ushort)((ip[0] << 8) | ip[1]);
-            holding[6001] = (ushort)((ip[2] << 8) | ip[3]);
+            holding[6000] = holding[6004] = 0xC0A8;
+            holding[6001] = 0x01FE;
             holding[6002] = 0xFFFF;
             holding[6003] = 0xFF00;
+            holding[6005] = 0x0101;
             holding[6150] = (ushort)port;
             holding[6151] = 60;
 

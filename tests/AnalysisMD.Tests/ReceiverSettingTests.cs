@@ -9,17 +9,24 @@ namespace AnalysisMD.Tests
 {
     public class ReceiverSettingTests : IClassFixture<ComMDTCPIPTests.ReceiverStandIn>
     {
-        private readonly ComMDTCPIP m_com;
+        private readonly int m_port;
 
         public ReceiverSettingTests(ComMDTCPIPTests.ReceiverStandIn receiver)
         {
-            m_com = new ComMDTCPIP("127.0.0.1", receiver.p_Port) { ID = 0xFE1234 };
+            m_port = receiver.p_Port;
+        }
+
+        // A connection to the registered address, as each opening of 受信器設定 makes (ReceiverDataWrite
+        // moves its own to the IP address written, which the stand-in only holds).
+        private ComMDTCPIP Com()
+        {
+            return new ComMDTCPIP("127.0.0.1", m_port) { ID = 0xFE1234 };
         }
 
         private ReceiverData Read()
         {
             var receiver = new ReceiverData { Transmitter = new[] { new TransmitterData(), new TransmitterData(), new TransmitterData() } };
-            Assert.Equal(string.Empty, m_com.ReceiverDataRead(new PCData(), receiver));
+            Assert.Equal(string.Empty, Com().ReceiverDataRead(new PCData(), receiver));
             return receiver;
         }
 
@@ -27,7 +34,8 @@ namespace AnalysisMD.Tests
         public void SettingsWritten_ReadBack()
         {
             ReceiverData receiver = Read();
-            Assert.Equal("127.0.0.1", receiver.IP);
+            // a device's network setting, which 設定適用 takes as it is (no loopback address)
+            Assert.Equal(new[] { "192.168.1.254", "255.255.255.0", "192.168.1.1" }, new[] { receiver.IP, receiver.SubnetMask, receiver.DefaultGatewayIP });
             Assert.Equal("送信器1", receiver.TransmitterName[0]);
 
             receiver.IsDHCP = true;
@@ -40,7 +48,7 @@ namespace AnalysisMD.Tests
             receiver.IsSntp = true;
             receiver.SntpServerPrimary = "ntp.example.jp";
             receiver.TransmitterName[0] = "冷蔵庫A";
-            Assert.Equal(string.Empty, m_com.ReceiverDataWrite(receiver));
+            Assert.Equal(string.Empty, Com().ReceiverDataWrite(receiver));
 
             ReceiverData read = Read();
             Assert.True(read.IsDHCP);
