@@ -2,7 +2,7 @@
  * Starts the viewer. It stops at once for members of the Windows Guest role, then sets up visual
  * styles and a last-resort UI exception handler and loads the saved settings. It asks for a
  * database server only when no saved name comes back. The chosen server name is written back to
- * settings and passed to the main menu form, which runs modally until closed and is then disposed.
+ * settings and passed to the main menu form, which runs until closed and is then disposed.
  */
 using System;
 using System.Windows.Forms;
@@ -121,9 +121,10 @@ namespace AnalysisMD
             if (mf.Height > System.Windows.Forms.SystemInformation.WorkingArea.Height)
                 mf.Height = System.Windows.Forms.SystemInformation.WorkingArea.Height;
 
-            // The modal call blocks until the menu closes, and Dispose then releases the form
-            // before Main returns.
-            mf.ShowDialog();
+            // Run blocks until the menu closes, and Dispose then releases the form before Main
+            // returns. Not ShowDialog: under Mono a modal menu keeps the keyboard from the windows
+            // it opens and its wait windows' Close() does nothing.
+            Application.Run(mf);
 
             mf.Dispose();
         }
