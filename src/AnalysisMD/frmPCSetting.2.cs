@@ -423,7 +423,8 @@ namespace AnalysisMD
       dsLogData.送信器設定Row[] trow = (dsLogData.送信器設定Row[])pc.TbTrn.Select();
       ArrayList saveWatch = new ArrayList();
 
-      DataGridViewCellStyle defstyle = new DataGridViewCellStyle();
+      // a copy of the grid's style keeps its colours: Mono paints with an empty ForeColor as given (no text)
+      DataGridViewCellStyle defstyle = new DataGridViewCellStyle(dgvTransmitter.DefaultCellStyle);
       defstyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
       defstyle.Font = new Font("MS UI Gothic", 9);
       dgvTransmitter.DefaultCellStyle = defstyle;

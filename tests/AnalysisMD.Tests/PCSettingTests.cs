@@ -1,0 +1,30 @@
+/*
+ * Test of PC設定 (frmPCSetting): its 送信器設定 grid, filled from the transmitter table when the form
+ * loads, paints the transmitters' IDs in a colour (issue 19: Mono painted them with the empty
+ * ForeColor of the cell style the form sets, so the rows showed no text).
+ */
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AnalysisMD.Tests
+{
+    public class PCSettingTests
+    {
+        [Fact]
+        public void TransmitterGrid_PaintsTheIdsInAColour()
+        {
+            GlobalData data = new GlobalData();
+            ((DataTable)(object)data.PC.TbTrn).Rows.Add(0x61001, "", 1, "%RH", "℃", DateTime.Now, DateTime.Now, 10, 12, 1, 1);
+            using (frmPCSetting form = new frmPCSetting { p_data = data })
+            {
+                form.Show();
+                DataGridViewCell cell = ((DataGridView)form.Controls.Find("dgvTransmitter", true)[0]).Rows[0].Cells["col送信器ID"];
+                Assert.Equal("61001", cell.FormattedValue);
+                Assert.NotEqual(0, cell.InheritedStyle.ForeColor.A);
+            }
+        }
+    }
+}
