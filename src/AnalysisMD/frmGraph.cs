@@ -170,6 +170,11 @@ namespace AnalysisMD
         public frmGraph()
         {
             InitializeComponent();
+            // Mono draws no button text whose line is taller than the button less 4 px a side (see FlushButton)
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                btnBack.Padding = btnNext.Padding = new Padding(0, -2, 0, -2);
+            }
         }
         #endregion
         #region　イベント

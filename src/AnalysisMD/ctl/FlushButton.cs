@@ -84,6 +84,12 @@ namespace AnalysisMD.ctl
 		/// </summary>
 		public FlushButton()
 		{
+			// Mono lays out a button's text in its client area less 4 px a side and draws nothing when
+			// the whole line does not fit; 2 px less above and below lets the 11.25 pt status line fit
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				Padding = new Padding(0, -2, 0, -2);
+			}
 		}
 
 		public void FlushStart()
