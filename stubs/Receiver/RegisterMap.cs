@@ -21,14 +21,20 @@
  * write triggers (10, 20), the log trigger (60: ID, start date or zeros for the oldest, count),
  * manual communication (200) and the route save (1844). The log trigger puts the transmitter's
  * records from the start date on, at most the count, into the log buffer (49h).
+ * The registers of a terminal (its event times, status, equipment info, retry count, monitoring and alarm
+ * data) stand at its place in the route table (terminal number - 1). The route save numbers the terminals
+ * by the table the program wrote: each transmitter's registers follow its ID to its new place; one left
+ * out of the table is no terminal (no readings, no jobs) until a later save puts it back, then with its
+ * own settings and log.
  * Each job stamps its event time, which the program polls. The log buffer switch is a read of
  * 49h:5000.
  * The clock (300-306) runs on from the time last written there.
  * Alarm(t, on) puts transmitter t into alarm or out of it, as the device does on a reading beyond
  * a limit: its records from the newest on read CH1 85.0 %RH (above the upper limit), its status bit 2000h
- * (input 3844 + t), the CH1 alarm kind 上限 (48h, first register of its alarm block, and the low
- * byte of the second register of its equipment info, input 6001 + 21 t) and its newest
+ * (input 3844 + place), the CH1 alarm kind 上限 (48h, first register of its alarm block, and the low
+ * byte of the second register of its equipment info, input 6001 + 21 place) and its newest
  * 6 readings in the monitoring and alarm data change, and its monitoring and alarm event times move.
+ * A transmitter left out of the route table only reads so from then on.
  * The jobs of the route tree's menus are in RegisterMap.Jobs.cs.
  */
 using System;
@@ -57,6 +63,13 @@ namespace ReceiverStandIn
         private readonly ushort[][] m_settings = new ushort[Transmitters][];  // as input 800-880 show them
         private readonly int[][] m_views = new int[Transmitters][];           // first record and count on view in the log buffer
         private readonly int[] m_alarmFrom = { int.MaxValue, int.MaxValue, int.MaxValue };  // first record in alarm
+        private readonly int[] m_places = { 0, 1, 2 };   // place in the route table (terminal number - 1), -1 when left out
+        // A terminal's registers: space, first register of the first place, registers per place
+        private static readonly int[][] TerminalBlocks =
+        {
+            new[] { 0x04, 2001, 6 }, new[] { 0x04, 2361, 6 }, new[] { 0x04, 2721, 6 }, new[] { 0x04, 3081, 6 }, new[] { 0x04, 3441, 6 },
+            new[] { 0x04, 3844, 1 }, new[] { 0x04, 6000, 21 }, new[] { 0x04, 9000, 1 }, new[] { 0x47, 0, 70 }, new[] { 0x48, 0, 80 },
+        };
         private readonly int m_sampling;
         private readonly int m_seconds;
         private readonly DateTime m_first;
@@ -113,14 +126,6 @@ namespace ReceiverStandIn
                 for (int hop = 1; hop < 7; hop++)
                     holding[1000 + 14 * t + 2 * hop] = Invalid;
                 PutText(holding, 2000 + 16 * t, Encoding.GetEncoding(932).GetBytes("送信器" + (t + 1)));
-                // equipment info of the route's 7 places: battery 4, recording, radio 4; the rest unused
-                input[6000 + 21 * t] = 0x0024;
-                input[6002 + 21 * t] = 0x0004;
-                input[9000 + t] = (ushort)(3 * t + 1);   // radio retry count (RegisterMap.Jobs.cs)
-                for (int i = 6003 + 21 * t; i < 6021 + 21 * t; i++)
-                    input[i] = Invalid;
-                for (int kind = 0; kind < 5; kind++)
-                    PutDate(input, 2001 + 360 * kind + 6 * t, kind == 0 || kind == 2 ? m_lastEvent : none);
 
                 // settings as the settings read shows them at input 800-880
                 ushort[] setting = m_settings[t] = new ushort[81];
@@ -137,8 +142,7 @@ namespace ReceiverStandIn
                 }
                 if (Scaling(t))
                     PutScalingSettings(setting);
-                // monitoring data (47h) and alarm data (48h): the newest 6 readings, units and limits as set
-                ShowNewest(t);
+                PutTerminal(t);
 
                 // log on view: from the oldest record
                 m_views[t] = new[] { 0, 2000 };
@@ -152,10 +156,60 @@ namespace ReceiverStandIn
         {
             lock (m_spaces)
                 for (int t = 0; t < Transmitters; t++)
-                {
-                    ShowNewest(t);
-                    Stamp(0, t);
-                }
+                    if (m_places[t] >= 0)
+                    {
+                        ShowNewest(t);
+                        Stamp(0, t);
+                    }
+        }
+
+        // Transmitter t's terminal registers as it joins the route table: equipment info of the route's 7 places
+        // (battery 4, recording, radio 4; the rest unused), radio retry count, event times (monitoring and log at
+        // the last event), its alarm state and newest readings.
+        private void PutTerminal(int t)
+        {
+            ushort[] input = m_spaces[0x04];
+            int p = m_places[t];
+            input[6000 + 21 * p] = 0x0024;
+            input[6002 + 21 * p] = 0x0004;
+            input[9000 + p] = (ushort)(3 * t + 1);   // radio retry count (RegisterMap.Jobs.cs)
+            for (int i = 6003 + 21 * p; i < 6021 + 21 * p; i++)
+                input[i] = Invalid;
+            for (int kind = 0; kind < 5; kind++)
+                PutDate(input, 2001 + 360 * kind + 6 * p, kind == 0 || kind == 2 ? m_lastEvent : new DateTime(2000, 1, 1));
+            ShowAlarm(t);
+        }
+
+        // The route save: each transmitter's terminal registers move to the place of its ID in the table, those of
+        // one left out are dropped, and one put back joins anew.
+        private void Renumber(int routes)
+        {
+            ushort[] holding = m_spaces[0x03];
+            var moving = new ushort[Transmitters][][];
+            for (int t = 0; t < Transmitters; t++)
+                if (m_places[t] >= 0)
+                    moving[t] = Array.ConvertAll(TerminalBlocks, b => Copy(m_spaces[(byte)b[0]], b[1] + b[2] * m_places[t], b[2]));
+            foreach (int[] b in TerminalBlocks)
+                Array.Clear(m_spaces[(byte)b[0]], b[1], 60 * b[2]);
+            for (int t = 0; t < Transmitters; t++)
+            {
+                m_places[t] = -1;
+                for (int p = 0; p < routes && m_places[t] < 0; p++)
+                    if ((holding[1000 + 14 * p] & 0xFF) == m_ids[t] >> 16 && holding[1001 + 14 * p] == (ushort)m_ids[t])
+                        m_places[t] = p;
+                if (m_places[t] >= 0 && moving[t] == null)
+                    PutTerminal(t);
+                else if (m_places[t] >= 0)
+                    for (int i = 0; i < TerminalBlocks.Length; i++)
+                        Array.Copy(moving[t][i], 0, m_spaces[(byte)TerminalBlocks[i][0]], TerminalBlocks[i][1] + TerminalBlocks[i][2] * m_places[t], TerminalBlocks[i][2]);
+            }
+        }
+
+        private static ushort[] Copy(ushort[] space, int a, int count)
+        {
+            var values = new ushort[count];
+            Array.Copy(space, a, values, 0, count);
+            return values;
         }
 
         /// <summary>Puts transmitter t (0-2) into alarm (on) or out of it, from its newest record on.</summary>
@@ -164,14 +218,24 @@ namespace ReceiverStandIn
             lock (m_spaces)
             {
                 m_alarmFrom[t] = on ? RecordCount() - 1 : int.MaxValue;
-                m_spaces[0x04][3844 + t] = (ushort)(on ? 0x2000 : 0);
+                if (m_places[t] < 0)
+                    return;   // no terminal: the receiver does not hear it
                 m_spaces[0x04][30] |= (ushort)(on ? 1 : 0);   // the contact alarm (RegisterMap.Jobs.cs)
-                m_spaces[0x48][80 * t] = (ushort)(on ? 0x0001 : 0);
-                m_spaces[0x04][6001 + 21 * t] = (ushort)(on ? 0x0001 : 0);
-                ShowNewest(t);
+                ShowAlarm(t);
                 Stamp(0, t);
                 Stamp(1, t);
             }
+        }
+
+        // Transmitter t's alarm state: status bit, CH1 alarm kind, and the newest readings.
+        private void ShowAlarm(int t)
+        {
+            int p = m_places[t];
+            bool on = m_alarmFrom[t] != int.MaxValue;
+            m_spaces[0x04][3844 + p] = (ushort)(on ? 0x2000 : 0);
+            m_spaces[0x48][80 * p] = (ushort)(on ? 0x0001 : 0);
+            m_spaces[0x04][6001 + 21 * p] = (ushort)(on ? 0x0001 : 0);
+            ShowNewest(t);
         }
 
         /// <summary>Answers a read (3, 4, 46h-49h): 0 and the registers, or the exception code.</summary>
@@ -251,7 +315,7 @@ namespace ReceiverStandIn
             else if (address == 200)
             {
                 if ((t = Terminal(4000)) >= 0)
-                    Array.Copy(input, 6000 + 21 * t, input, 8800, 21);
+                    Array.Copy(input, 6000 + 21 * m_places[t], input, 8800, 21);
                 StampManualLater();   // RegisterMap.Jobs.cs
             }
             else if (address == 1844 && holding[1844] != 0)
@@ -260,25 +324,27 @@ namespace ReceiverStandIn
                 while (routes < 60 && holding[1000 + 14 * routes] != Invalid && holding[1000 + 14 * routes] != 0)   // an empty place ends the table too
                     routes++;
                 input[20] = (ushort)routes;
+                Renumber(routes);
                 holding[1844] = 0;
             }
         }
 
-        // The terminal whose ID (type byte, low 16 bits) stands in two holding registers, or -1.
+        // The transmitter whose ID (type byte, low 16 bits) stands in two holding registers, or -1 when none is a terminal.
         private int Terminal(int a)
         {
             ushort[] holding = m_spaces[0x03];
-            return Array.IndexOf(m_ids, ((holding[a] & 0xFF) << 16) | holding[a + 1]);
+            int t = Array.IndexOf(m_ids, ((holding[a] & 0xFF) << 16) | holding[a + 1]);
+            return t >= 0 && m_places[t] >= 0 ? t : -1;
         }
 
-        // Stamps the event time of a kind for a terminal (-1: the receiver's only) with a time later than the last.
+        // Stamps the event time of a kind for transmitter t's terminal (-1: the receiver's only) with a time later than the last.
         private void Stamp(int kind, int t)
         {
             DateTime now = DateTime.Now;
             now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
             m_lastEvent = now > m_lastEvent ? now : m_lastEvent.AddSeconds(1);
             if (t >= 0)
-                PutDate(m_spaces[0x04], 2001 + 360 * kind + 6 * t, m_lastEvent);
+                PutDate(m_spaces[0x04], 2001 + 360 * kind + 6 * m_places[t], m_lastEvent);
             PutDate(m_spaces[0x04], 3801 + 6 * kind, m_lastEvent);
         }
 
@@ -312,18 +378,18 @@ namespace ReceiverStandIn
         private void ShowNewest(int t)
         {
             ushort[] monitor = m_spaces[0x47], alarm = m_spaces[0x48];
-            int from = RecordCount() - 6;
-            PutHead(monitor, 70 * t, m_ids[t], m_sampling);
-            PutDate(monitor, 70 * t + 9, m_first.AddSeconds(m_seconds * from));
-            PutHead(alarm, 80 * t + 3, m_ids[t], m_sampling);
-            PutDate(alarm, 80 * t + 12, m_first.AddSeconds(m_seconds * from));
+            int from = RecordCount() - 6, p = m_places[t];
+            PutHead(monitor, 70 * p, m_ids[t], m_sampling);
+            PutDate(monitor, 70 * p + 9, m_first.AddSeconds(m_seconds * from));
+            PutHead(alarm, 80 * p + 3, m_ids[t], m_sampling);
+            PutDate(alarm, 80 * p + 12, m_first.AddSeconds(m_seconds * from));
             for (int ch = 0; ch < 2; ch++)
             {
-                Array.Copy(m_settings[t], 20 + 30 * ch, monitor, 70 * t + 16 + 25 * ch, 3);
-                Array.Copy(m_settings[t], 20 + 30 * ch, alarm, 80 * t + 19 + 25 * ch, 3);
-                Array.Copy(m_settings[t], 29 + 30 * ch, alarm, 80 * t + 23 + 25 * ch, 3);
+                Array.Copy(m_settings[t], 20 + 30 * ch, monitor, 70 * p + 16 + 25 * ch, 3);
+                Array.Copy(m_settings[t], 20 + 30 * ch, alarm, 80 * p + 19 + 25 * ch, 3);
+                Array.Copy(m_settings[t], 29 + 30 * ch, alarm, 80 * p + 23 + 25 * ch, 3);
                 for (int k = 0; k < 6; k++)
-                    monitor[70 * t + 33 + 25 * ch + k] = alarm[80 * t + 36 + 25 * ch + k] = Reading(t, ch, from + k);
+                    monitor[70 * p + 33 + 25 * ch + k] = alarm[80 * p + 36 + 25 * ch + k] = Reading(t, ch, from + k);
             }
         }
 
