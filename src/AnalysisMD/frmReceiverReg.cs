@@ -147,6 +147,9 @@ namespace AnalysisMD
                 p[1].Visible = true;
 
                 dgvSelect.Rows.Add(new string[] { "受信器接続再設定" });
+                // .NET drops the current cell with its hidden row and makes the added row current;
+                // Mono leaves it on the hidden row 0, so the search page (panel1) stayed on top
+                dgvSelect.CurrentCell = dgvSelect.Rows[1].Cells[0];
                 btnReg2.Text = "更新";
 
                 btnReg2.Visible = false;
