@@ -13,7 +13,7 @@ namespace AnalysisMD.Tests
         [Fact]
         public void Reconnect_OpensOnItsOwnPage()
         {
-            var receiver = new ReceiverData { ID = 0xFE1234, IP = "10.0.0.2", TCPPort = 502, MAC = "000499FE1234" };
+            var receiver = new ReceiverData { ID = 0xFE1234, IP = "127.0.0.1", TCPPort = 502, MAC = "000499FE1234" };
             using (frmReceiverReg form = new frmReceiverReg { IsRegEdit = false, Receiver = receiver, p_data = new GlobalData() })
             {
                 form.Show();
