@@ -202,7 +202,7 @@ namespace AnalysisMD.Tests
                 }
             });
             device.Start();
-            var com = new ComMDTCPIP("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port) { pTimeOut = 1, pRetryCount = 1 };
+            var com = new ComMDTCPIP("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port) { pTimeOut = 3, pRetryCount = 1 };   // 3 s: a cold Mono start under parallel tests once took over 1 s to connect
             var receiver = new ReceiverData();
 
             Assert.Equal(string.Empty, com.TcpPortOpen());
