@@ -34,8 +34,9 @@ namespace AnalysisMD.Tests
             Status[] before = { new Status() }, after = { new Status() };
             BufferData.MonitorData first = new BufferData.MonitorData(), next = new BufferData.MonitorData();
             Assert.Equal(string.Empty, m_com.TcpPortOpen());
-            Assert.Equal(string.Empty, m_com.EventDateMonitorRead(before, 1));
+            // the data first: a reading between the two reads then still moves the event time later
             Assert.Equal(string.Empty, new ComData().ComLANMonitorData(m_com, 1, Transmitter1, first));
+            Assert.Equal(string.Empty, m_com.EventDateMonitorRead(before, 1));
             for (DateTime end = DateTime.Now.AddSeconds(10); after[0].dtMonitor <= before[0].dtMonitor; Thread.Sleep(200))
             {
                 Assert.True(DateTime.Now < end, "the monitoring event time did not move");

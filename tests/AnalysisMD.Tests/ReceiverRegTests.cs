@@ -8,6 +8,7 @@ using Xunit;
 
 namespace AnalysisMD.Tests
 {
+    [Collection("Windows Forms")]   // one form test at a time: under Mono, drawing on two threads at once crashed the test host
     public class ReceiverRegTests
     {
         [Fact]
