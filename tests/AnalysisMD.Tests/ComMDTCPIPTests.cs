@@ -138,11 +138,14 @@ namespace AnalysisMD.Tests
             Assert.Equal(0x061001, monitor.ID);
             Assert.Equal(2, monitor.ChNum);
             CHData[] chs = monitor.GetChs();
-            // RegisterMap.Reading(0, ch, 6 + k), k = 0-5, in tenths
+            // RegisterMap.Reading(0, ch, 6 + k), k = 0-5, in tenths; 7 + k once the stand-in's first new
+            // reading (at the next 10-minute mark) came before the read
+            float[] ch1 = { 48.8f, 48.1f, 48.4f, 48.7f, 48.0f, 48.3f, 48.6f }, ch2 = { 21.7f, 22.4f, 22.1f, 21.8f, 21.5f, 22.2f, 21.9f };
+            int next = chs[0].Data.Cast<float>().First() == ch1[0] ? 0 : 1;
             Assert.Equal("%RH", chs[0].Unit);
-            Assert.Equal(new[] { 48.8f, 48.1f, 48.4f, 48.7f, 48.0f, 48.3f }, chs[0].Data.Cast<float>());
+            Assert.Equal(ch1.Skip(next).Take(6), chs[0].Data.Cast<float>());
             Assert.Equal("℃", chs[1].Unit);
-            Assert.Equal(new[] { 21.7f, 22.4f, 22.1f, 21.8f, 21.5f, 22.2f }, chs[1].Data.Cast<float>());
+            Assert.Equal(ch2.Skip(next).Take(6), chs[1].Data.Cast<float>());
         }
 
         // frmTransmitterSetting's read: read trigger, wait for the setting-read event, then TransmitterDataRead
