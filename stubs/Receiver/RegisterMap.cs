@@ -197,9 +197,11 @@ namespace ReceiverStandIn
                 for (int p = 0; p < routes && m_places[t] < 0; p++)
                     if ((holding[1000 + 14 * p] & 0xFF) == m_ids[t] >> 16 && holding[1001 + 14 * p] == (ushort)m_ids[t])
                         m_places[t] = p;
-                if (m_places[t] >= 0 && moving[t] == null)
+                if (m_places[t] < 0)
+                    continue;
+                if (moving[t] == null)
                     PutTerminal(t);
-                else if (m_places[t] >= 0)
+                else
                     for (int i = 0; i < TerminalBlocks.Length; i++)
                         Array.Copy(moving[t][i], 0, m_spaces[(byte)TerminalBlocks[i][0]], TerminalBlocks[i][1] + TerminalBlocks[i][2] * m_places[t], TerminalBlocks[i][2]);
             }

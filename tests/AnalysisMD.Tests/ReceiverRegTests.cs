@@ -3,7 +3,6 @@
  * opens on the reconnect page (ID, IP address, port, 接続テスト), not on the search page (issue 26:
  * Mono left the current cell on the hidden 受信器検索登録 row, so the search page stayed on top).
  */
-using System.Windows.Forms;
 using Xunit;
 
 namespace AnalysisMD.Tests
