@@ -313,7 +313,7 @@ namespace AnalysisMD
 						var  defaultdate = new  DateTime();
 						if ( DateTime.Compare(defaultdate , transmitter[losterml].Warning.EndDate ) == 0 )
 						{
-							return  true;
+							continue;
 						}
 						
 						//メール処理
@@ -507,6 +507,11 @@ namespace AnalysisMD
 														);
 								//送信失敗を記録
 								m_dbthread.OperationHistoryThread( "自動動作" , string.Empty , "警報メール" , receiver.ID , receiver.Name ,  "警報メール送信失敗" , string.Empty , errmsg );
+								for ( var  lostrch = 0 ;  lostrch < transmitter.Length ;  lostrch++ )
+								{
+									transmitter[lostrch].Status.IsNewWarning = false;
+								}
+								IsGetWarningData = false;
 								break;
 							}
 							else
@@ -1194,6 +1199,7 @@ namespace AnalysisMD
 				proc.StartInfo.CreateNoWindow = true;
 				proc.StartInfo.UseShellExecute = false;
 				proc.Start();
+				proc.Dispose();
 			}
 			catch ( Exception ex)
 			{
@@ -1216,6 +1222,7 @@ namespace AnalysisMD
 				proc.StartInfo.CreateNoWindow = true;
 				proc.StartInfo.UseShellExecute = false;
 				proc.Start();
+				proc.Dispose();
 			}
 			catch ( Exception ex)
 			{
