@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace AnalysisMD
 {
@@ -835,7 +836,7 @@ namespace AnalysisMD
                     {
                         x = "-" + adds + x.Replace("-", string.Empty);
                     }
-                    f = Convert.ToSingle(x);
+                    f = Convert.ToSingle(x, CultureInfo.InvariantCulture);
                 }
             }
             else
@@ -862,7 +863,7 @@ namespace AnalysisMD
                         x = data.ToString();
                         break;
                 }
-                f = Convert.ToSingle(x);
+                f = Convert.ToSingle(x, CultureInfo.InvariantCulture);
             }
 
             return f;
