@@ -229,8 +229,8 @@ namespace AnalysisMD
 
             receiver.p_TotalStatus.IsNearCollect = b1;
             receiver.p_TotalStatus.IsLogCollect = b2;
-            receiver.p_TotalStatus.IsMonitorTimeout = b3;
-            receiver.p_TotalStatus.IsSettingReadTimeout = b4;
+            receiver.p_TotalStatus.IsMonitor = b3;
+            receiver.p_TotalStatus.IsSettingRead = b4;
             receiver.p_TotalStatus.IsWarningRootTimeout = b5;
 
             receiver.p_TotalStatus.IsWarningBefore = receiver.p_TotalStatus.IsWarning;
