@@ -731,6 +731,7 @@ namespace AnalysisMD
             }
             //ホスト名
             char cHostName;
+            receiver.Hostname = string.Empty;
             for (int i = 0; i < 64; i++)
             {
                 if (bytArray[69 + i] > 0x00)
