@@ -56,7 +56,7 @@ namespace AnalysisMD
             }
             else if (tempdata < 1500)
             {
-                ts = new TimeSpan(0, tempdata, 0);
+                ts = new TimeSpan(0, tempdata % 1440, 0);
 
                 receiver.SntpTime = DateTime.ParseExact(ts.ToString(), "HH:mm:ss", null);
             }
