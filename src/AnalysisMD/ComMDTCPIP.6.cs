@@ -579,11 +579,13 @@ public partial class ComMDTCPIP
 			text = ReceiverIDCheck(m_id);
 			if (text != string.Empty)
 			{
+				TcpPortClose();
 				return text;
 			}
 			text = ManualStatusRead(receiver);
 			if (text != string.Empty)
 			{
+				TcpPortClose();
 				return text;
 			}
 			TcpPortClose();
@@ -762,7 +764,7 @@ public partial class ComMDTCPIP
 				Array.Copy(array2, 9, array3, 0, 42);
 				ReciveEquipmentInfo(array3, _infos);
 			}
-			return string.Empty;
+			return result;
 		}
 	
 		public string ReadWarningData(int terminalno, int id, BufferData.WarningData _warning)
