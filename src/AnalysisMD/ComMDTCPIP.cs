@@ -178,7 +178,7 @@ namespace AnalysisMD {
                                     if (m_rcvCount >= 6) {
                                         m_receiveOk = true;
                                     }
-                                } else {
+                                } else if (m_rcvCount >= 6) {
                                     byte lenth = Convert.ToByte(m_bytbuf[13]);
                                     if (m_rcvCount + 5 >= lenth + 1) {
                                         m_receiveOk = true;
