@@ -44,6 +44,7 @@ namespace AnalysisMD
 					if(ret == DialogResult.OK){
 						m_pc = frm.PC;
 					}
+					frm.Dispose();
 					m_iskey = false;
 				}
 				
@@ -53,6 +54,7 @@ namespace AnalysisMD
 					frmFTPExtraction frm = new frmFTPExtraction();
 					frm.p_data = m_data.Clone();
 					frm.ShowDialog(this);
+					frm.Dispose();
 					m_iskey = false;
 				}
 			
@@ -143,6 +145,7 @@ namespace AnalysisMD
 			ArrayList l_tolist = new ArrayList();
 			ucSendAddress[] l_ucSndArr = new ucSendAddress[] { ucSendAddress1, ucSendAddress2, ucSendAddress3, ucSendAddress4, ucSendAddress5 };
 			
+			testpc.SmtpPort = Convert.ToInt32(this.txtSmtpPort.Text);
 			this.Enabled = false;
 			frmWaitForm frmWait = new frmWaitForm();
 			frmWait.Message = "メール送信中";
@@ -151,7 +154,6 @@ namespace AnalysisMD
 			frmWait.Show(this);
 			
 			testpc.SmtpServer = this.pSmtpServer;
-			testpc.SmtpPort = Convert.ToInt32(this.txtSmtpPort.Text);
 			testpc.IsSmtpAuth = this.pSmtpAuth;
 			testpc.IsSmtpPop = this.pSmtpPop;
 			testpc.SSLTSL = this.pSSLTSL;
