@@ -171,14 +171,15 @@ namespace AnalysisMD
 			int i, j;
 			int terminalno = 0;
 			ArrayList totalterminalcollection = new ArrayList();
-			for (i = 0; i < receivercnt; i++)
+			ExTreeNode receiver = nodreceiver;
+			for (i = 0; i < receivercnt && receiver != null; i++)
 			{
-				ArrayList terminalcollection = this.GetAllNodes(nodreceiver.Nodes);
+				ArrayList terminalcollection = this.GetAllNodes(receiver.Nodes);
 				for (j = 0; j < terminalcollection.Count; j++)
 				{
 					ExTreeNode nodtrans = terminalcollection[j] as ExTreeNode;
 					terminalno++;
-					nodtrans.Transmitter.ReceiverNo = nodreceiver.Receiver.ReceiverNo;
+					nodtrans.Transmitter.ReceiverNo = receiver.Receiver.ReceiverNo;
 					nodtrans.Transmitter.TerminalNo = terminalno;
 					nodtrans.Transmitter.Level = nodtrans.Level;
 					DataRow[] rows = m_pc.TbTrn.Select("送信器ID = '" + nodtrans.Transmitter.ID.ToString() + "'");
@@ -188,6 +189,7 @@ namespace AnalysisMD
 					}	
 					totalterminalcollection.Add(nodtrans.Transmitter);
 				}
+				receiver = receiver.NextNode as ExTreeNode;
 			}
 
 			TransmitterData[] td = new TransmitterData[totalterminalcollection.Count];
