@@ -839,6 +839,7 @@ namespace AnalysisMD
                                         if(logtransmitter[i].LogData.TotalNum > 0)
                                         {
                                             logtransmitter[i].LogData.TotalNum = 0;
+                                            logtransmitter[i].LogData.IsTotalEnd = true;
                                             logtransmitter[i].Status.IsLogEnd = true;
                                             logtransmitter[i].LogData.LogStatus = BufferData.LogData.LogStatusIndex.Deficit;
                                             cnt++;
