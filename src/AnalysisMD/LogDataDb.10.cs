@@ -50,6 +50,7 @@ namespace AnalysisMD
             catch (Exception excp)
             {
                 m_debug.DebugLog("InsertImportTable", excp);
+                reader.Close();
                 return 0;
             }
             finally
@@ -127,9 +128,9 @@ namespace AnalysisMD
 
                 //送信器数分の詳細データのインサート
                 TransmitterData[] td = new TransmitterData[1];
-                td[0] = new TransmitterData();
                 for (int i = 0; i < ids.Count; i++)
                 {
+                    td[0] = new TransmitterData();
                     dsLogData.結合データRow[] rows = ( dsLogData.結合データRow[])dataTable1.Select("送信器ID = '" + ids[i].ToString() + "'");
                     BufferData.LogData ld = td[0].LogData;
                     var os = td[0].LogData.GetChs();
@@ -162,7 +163,7 @@ namespace AnalysisMD
                         if (rows[j]["単位1"] != DBNull.Value )
                         {
                             os[0].UnitList.Add(rows[j].単位1);
-                            os[0].Unit = rows[0].単位1;
+                            os[0].Unit = rows[j].単位1;
                             os[0].Enabled = true;
                             if (rows[j].単位1 == "V")
                                 isVLargeResistanceCh1 = true;
@@ -173,7 +174,7 @@ namespace AnalysisMD
                         if (rows[j]["単位2"] != DBNull.Value)
                         {
                             os[1].UnitList.Add(rows[j].単位2);
-                            os[1].Unit = rows[0].単位2;
+                            os[1].Unit = rows[j].単位2;
                             os[1].Enabled = true;
                         }
                         else if (isVLargeResistanceCh1 == true)
@@ -580,7 +581,14 @@ namespace AnalysisMD
         {
             SqlDataAdapter DA = new SqlDataAdapter();
             DA = LogDataAdapterCreate(id);
-            DA.Update(dt);
+            try
+            {
+                DA.Update(dt);
+            }
+            finally
+            {
+                DA.SelectCommand.Connection.Close();
+            }
         }
 
         /// <summary>
@@ -600,7 +608,14 @@ namespace AnalysisMD
 
             SqlCommand cm = new SqlCommand(sqldel, cn);
             cm.CommandTimeout = m_dbtimeout.ndbLogWriteTimeOut;
-            cm.ExecuteNonQuery();
+            try
+            {
+                cm.ExecuteNonQuery();
+            }
+            finally
+            {
+                cn.Close();
+            }
             
             cn.Close();
         }
