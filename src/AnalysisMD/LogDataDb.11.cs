@@ -59,6 +59,7 @@ namespace AnalysisMD
             }
             catch (System.Exception ex)
             {
+                errmsg = ex.Message;
                 m_debug.DebugLog("LogDataPeriodAllExtractEx", ex);
             }
             finally
@@ -861,6 +862,8 @@ namespace AnalysisMD
             {  
                 return ex.Message;
             }
+            finally
+            { cnn.Close(); }
             return string.Empty;
         }
 
@@ -886,6 +889,8 @@ namespace AnalysisMD
             {  
                 return ex.Message;
             }
+            finally
+            { cnn.Close(); }
             return string.Empty;
         }
 
@@ -918,6 +923,8 @@ namespace AnalysisMD
             {  
                 return ex.Message;
             }
+            finally
+            { cnn.Close(); }
             return string.Empty;
         }
 
