@@ -214,9 +214,17 @@ namespace AnalysisMD
             }
             catch (Exception)
             {
+                return false;
+            }
+            finally
+            {
+                if (conn.State == ConnectionState.Open)
+                {
+                    conn.Close();
+                }
             }
 
-            // This value is true on every path, including after an exception has been caught.
+            // This value is true on every path that completes without an exception.
             return true;
         }
 
@@ -526,7 +534,7 @@ namespace AnalysisMD
                 cmd.ExecuteNonQuery();
 
                 //トランザクション開始
-                cmd.CommandText = "SELECT Chart.PathName() FROM dbo.収録データファイル WHERE filename = test";
+                cmd.CommandText = "SELECT Chart.PathName() FROM dbo.収録データファイル WHERE filename = 'test'";
                 object pathObj = cmd.ExecuteScalar();
 
                 string sPathName;
@@ -815,6 +823,7 @@ namespace AnalysisMD
             finally
             {
                 cmd.Connection = null;
+                if (conn.State == ConnectionState.Open) conn.Close();
             }
             return Propertys;
         }
