@@ -646,8 +646,6 @@ namespace AnalysisMD
                 SettingInsertData(tbsetting, "SMTP-AUTH CRAM-MD5", m_data.PC.IsSmtpAuthCramMd5);
                 SettingInsertData(tbsetting, "SMTPWaitTime", m_data.PC.SmtpWaitTime);
                 SettingInsertData(tbsetting, "SMTPTimeOut", m_data.PC.SmtpTimeOut);
-                SettingInsertData(tbsetting, "SMTPSSLPermit", m_data.PC.IsSSLPermit);
-                SettingInsertData(tbsetting, "SMTPAllLine", m_data.PC.IsAllLine);
                 SettingInsertData(tbsetting, "設定データDBタイムアウト", m_data.PC.DBTimeOut.ndbSettingTimeOut);
                 SettingInsertData(tbsetting, "収録データ読み込みDBタイムアウト", m_data.PC.DBTimeOut.ndbLogReadTimeOut);
                 SettingInsertData(tbsetting, "収録データ書き込みDBタイムアウト", m_data.PC.DBTimeOut.ndbLogWriteTimeOut);
