@@ -276,9 +276,11 @@ namespace AnalysisMD
                     try
                     {
                         tbsetting = setAdapter.GetData();
+                        break;
                     }
                     catch (SqlException ex)
                     {
+                        if (i == 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
@@ -296,6 +298,7 @@ namespace AnalysisMD
                     }
                     catch (SqlException ex)
                     {
+                        if (i == 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
@@ -336,9 +339,11 @@ namespace AnalysisMD
                     try
                     {
                         tbsetting = setAdapter.GetData();
+                        break;
                     }
                     catch (SqlException ex)
                     {
+                        if (i == 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
@@ -356,6 +361,7 @@ namespace AnalysisMD
                     }
                     catch (SqlException ex)
                     {
+                        if (i == 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
@@ -396,9 +402,11 @@ namespace AnalysisMD
                     try
                     {
                         tbsetting = setAdapter.GetData();
+                        break;
                     }
                     catch (SqlException ex)
                     {
+                        if (i == 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
@@ -415,6 +423,7 @@ namespace AnalysisMD
                     }
                     catch (SqlException ex)
                     {
+                        if (i == 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
