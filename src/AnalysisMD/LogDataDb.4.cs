@@ -432,6 +432,9 @@ namespace AnalysisMD
             catch (System.Exception e) {
                 sSql = e.Message;
             }
+            finally {
+                if (con.State == ConnectionState.Open) con.Close();
+            }
             return sSql;
         }
 
@@ -533,6 +536,7 @@ namespace AnalysisMD
             }
             catch (System.Exception e) {
                 m_debug.DebugLog("UpdateColorData", e);
+                return e.Message;
             }
             finally {
                 if (tbsetting.Connection.State == ConnectionState.Open) tbsetting.Connection.Close();
