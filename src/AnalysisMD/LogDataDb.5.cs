@@ -27,6 +27,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("UpdateReciverData", ex);
+                throw;
             }
             finally
             {
@@ -207,6 +208,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("DeleteReceiverRegData", ex);
+                throw;
             }
             finally
             {
@@ -724,11 +726,11 @@ namespace AnalysisMD
                         {
                             drTrn.収録間隔 = Convert.ToInt32(dtLogData.Rows[0]["収録間隔"]);
                         }
-                        drTrn.小数点位置1 = (byte)decimal1;
-                        drTrn.小数点位置2 = (byte)decimal2;
                     }
 
                 }
+                drTrn.小数点位置1 = (byte)decimal1;
+                drTrn.小数点位置2 = (byte)decimal2;
 
                 if (dtsltdatanum.Rows[0]["最古日付"] != DBNull.Value)
                 {
@@ -788,7 +790,10 @@ namespace AnalysisMD
                 else {
                    drtrn = tbtrn.New送信器設定Row();
                     drtrn.送信器ID = id;
+                    drtrn.送信器名称 = string.Empty;
                     drtrn.グループ番号 = 1;
+                    drtrn.収録データ数 = 0;
+                    tbtrn.Add送信器設定Row(drtrn);
                 }
 
                 drtrn.単位2 = unit;
