@@ -306,7 +306,12 @@ namespace AnalysisMD
                         cnn.Close();
                     }
 
-                    if (index <= 30)
+                    if (index >= 30)
+                    {
+                        return false;
+                    }
+
+                    if (index < 30)
                     {
                         int no = 0;
 
@@ -992,6 +997,7 @@ namespace AnalysisMD
             catch (Exception e)
             {
                 m_debug.DebugLog("UpdateMailAddress", e);
+                throw;
             }
             finally
             {
