@@ -196,6 +196,7 @@ namespace AnalysisMD
                     }
                     catch (SqlException ex)
                     {
+                        if (aa >= 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
@@ -289,6 +290,7 @@ namespace AnalysisMD
                         }
                         catch (SqlException ex)
                         {
+                            if (cnt >= 4) throw;
                             System.Threading.Thread.Sleep(500);
                             Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                         }
@@ -351,33 +353,43 @@ namespace AnalysisMD
 
             SqlConnection sqlCon = new SqlConnection();
             sqlCon.ConnectionString = ConnectionSQLServer();
-            sqlCon.Open();
-
-            strsql = @"SELECT * FROM ユーザ一覧";
-            fcmd = new SqlCommand(strsql, sqlCon);
-            SqlDataReader sqlRead = fcmd.ExecuteReader();
-            DataTable columns = sqlRead.GetSchemaTable();
-            DataRow[] selectrows;
-            selectrows = columns.Select("ColumnName = '電子署名権限'");
-            if (selectrows.Length <= 0)
+            SqlDataReader sqlRead = null;
+            try
             {
-                if (sqlCon.State == ConnectionState.Open)
-                    sqlCon.Close();
-
                 sqlCon.Open();
 
-                strsql = @"ALTER TABLE ユーザ一覧 add 電子署名権限 tinyint DEFAULT '15'";
+                strsql = @"SELECT * FROM ユーザ一覧";
                 fcmd = new SqlCommand(strsql, sqlCon);
-                fcmd.ExecuteNonQuery();
+                sqlRead = fcmd.ExecuteReader();
+                DataTable columns = sqlRead.GetSchemaTable();
+                DataRow[] selectrows;
+                selectrows = columns.Select("ColumnName = '電子署名権限'");
+                if (selectrows.Length <= 0)
+                {
+                    if (sqlCon.State == ConnectionState.Open)
+                        sqlCon.Close();
+
+                    sqlCon.Open();
+
+                    strsql = @"ALTER TABLE ユーザ一覧 add 電子署名権限 tinyint DEFAULT '15'";
+                    fcmd = new SqlCommand(strsql, sqlCon);
+                    fcmd.ExecuteNonQuery();
+
+                    if (sqlCon.State == ConnectionState.Open)
+                        sqlCon.Close();
+
+                }
+                sqlRead.Close();
 
                 if (sqlCon.State == ConnectionState.Open)
                     sqlCon.Close();
-
             }
-            sqlRead.Close();
-
-            if (sqlCon.State == ConnectionState.Open)
-                sqlCon.Close();
+            finally
+            {
+                if (sqlRead != null)
+                    sqlRead.Close();
+                sqlCon.Dispose();
+            }
         }
 
 
