@@ -119,7 +119,14 @@ namespace AnalysisMD
         {
             SqlDataAdapter tbAdapter = new SqlDataAdapter();
             tbAdapter = ItiranAdapterCreate();
-            tbAdapter.Update(tb);
+            try
+            {
+                tbAdapter.Update(tb);
+            }
+            finally
+            {
+                tbAdapter.SelectCommand.Connection.Close();
+            }
         }
 
         private SqlDataAdapter ItiranAdapterCreate()
@@ -673,7 +680,7 @@ namespace AnalysisMD
                                     }
                                     if (j > 1)
                                     {
-                                        stream.Write(tb.Columns[j - 1] + ",");
+                                        stream.Write(tb.Columns[j] + ",");
                                     }
                                     else
                                     {
@@ -702,6 +709,7 @@ namespace AnalysisMD
             finally
             {
                 stream.Close();
+                connection.Close();
             }
             return No;
         }
@@ -786,6 +794,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("DeleteExportData", ex);
+                connection.Close();
             }
 
             UpdateAllTransmitterData(pc.TbTrn);
@@ -864,6 +873,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("DeletePeriodExportData", ex);
+                connection.Close();
             }
 
             UpdateAllTransmitterData(pc.TbTrn);
