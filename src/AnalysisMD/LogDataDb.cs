@@ -257,6 +257,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("CreateSqlTable", ex);
+                return false;
             }
             finally
             {
@@ -358,6 +359,14 @@ namespace AnalysisMD
                         {
                             unit2dp = 1;
                         }
+                        else if (unit2 == "%RH")
+                        {
+                            unit2dp = 0;
+                        }
+                        else if (unit2 == "V")
+                        {
+                            unit2dp = 3;
+                        }
 
                         // SQLコマンドを作成
                         strSQL = "UPDATE 送信器設定 SET 小数点位置1 = '" + unit1dp.ToString() + "', 小数点位置2 = '" + unit2dp.ToString() + "'"
@@ -377,6 +386,14 @@ namespace AnalysisMD
             {
                 strSql = e.Message;
 
+            }
+            finally
+            {
+                // データベースを切断
+                if (conn.State == ConnectionState.Open)
+                {
+                    conn.Close();
+                }
             }
 
 
@@ -447,6 +464,14 @@ namespace AnalysisMD
             {
                 strReturn = e.Message;
 
+            }
+            finally
+            {
+                // データベースを切断
+                if (conn.State == ConnectionState.Open)
+                {
+                    conn.Close();
+                }
             }
 
             return;
