@@ -136,9 +136,9 @@ namespace AnalysisMD
                     return str;
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                return str;
+                return ex.Message;
             }
 
             return str;
