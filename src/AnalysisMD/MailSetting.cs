@@ -40,7 +40,10 @@ namespace AnalysisMD
 		/// <returns>生成した新しい MailSetting インスタンス</returns>
 		public MailSetting Clone()
 		{
-			return (MailSetting)this.MemberwiseClone();
+			MailSetting copy = (MailSetting)this.MemberwiseClone();
+			if (m_isgroup != null)
+				copy.m_isgroup = (bool[])m_isgroup.Clone();
+			return copy;
 		}
 	}
 }
