@@ -115,11 +115,12 @@ namespace AnalysisMD
             clsDrawText drTxt = new clsDrawText();
             Pen pnBlack = new Pen(Brushes.Black);
             Bitmap bitmap = m_graph[m_nPageNumber - 1].BmpGraph;
+            Font ftTimecom = null;
             try
             {
                 int nPageWidth = e.PageBounds.Width;
                 int nPageHeight = e.PageBounds.Height;
-                Font ftTimecom = new Font("MS UI Gothic", 12);
+                ftTimecom = new Font("MS UI Gothic", 12);
                 float x = 90f;
                 float y = 110f;
                 BmpDraw(e, bitmap, x, y, m_graph[m_nPageNumber - 1].GraphWidth, m_graph[m_nPageNumber - 1].GraphHeight);
@@ -157,6 +158,7 @@ namespace AnalysisMD
                     e.HasMorePages = false;
                 }
 
+                ftTimecom.Dispose();
                 ftTimecom = new Font("MS UI Gothic", 10);
                 //フッタ
                 drTxt.DrawAlignString(e.Graphics, m_nPageNumber.ToString(), 0, nPageHeight - 50, nPageWidth, 50f,
@@ -168,7 +170,17 @@ namespace AnalysisMD
             catch (System.Exception ex)
             {
                 m_debug.DebugLog("PrintDoc_PrintPage", ex);
+                e.HasMorePages = m_nPageNumber < m_graph.Length;
+                ++m_nPageNumber;
                 return;
+            }
+            finally
+            {
+                pnBlack.Dispose();
+                if (ftTimecom != null)
+                {
+                    ftTimecom.Dispose();
+                }
             }
         }
 
