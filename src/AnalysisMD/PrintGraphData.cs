@@ -105,6 +105,7 @@ namespace AnalysisMD
                     e.HasMorePages = false;
                 }
                 //footer
+                font1.Dispose();
                 font1 = new Font("MS UI Gothic", 10);
                 dt.DrawAlignString(e.Graphics, m_nPageNumber.ToString(), 0, height - 87, width, 50, font1, Brushes.Black, clsDrawText.WidthAlign.Center, clsDrawText.HeightAlign.Bottom);
                 m_nPageNumber++;
@@ -112,6 +113,10 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("PrintDoc_PrintPage", ex);
+            }
+            finally
+            {
+                font1.Dispose();
             }
 
         }
@@ -239,7 +244,7 @@ namespace AnalysisMD
                     rowEnd += 10;
                     rowcount++;
 
-                    if (rowcount >= m_maxpagenum)
+                    if (rowcount >= m_maxpagenum && n + 1 < Mdata.Length)
                     {
                         isEnd = true;
                         break;
@@ -271,6 +276,9 @@ namespace AnalysisMD
                 _arname.Add(tdata[i].ID);
                 _ar.Add(Mdata);
             }
+            LinePen.Dispose();
+            font1.Dispose();
+            ff.Dispose();
             return isEnd;
 
         }
