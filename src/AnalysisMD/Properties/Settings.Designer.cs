@@ -200,8 +200,7 @@ namespace AnalysisMD.Properties
 		[global::System.Configuration.ApplicationScopedSettingAttribute()]
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 		[global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
-		[global::System.Configuration.DefaultSettingValueAttribute("Data Source=db-host.example\\MD8SECURITYETH;Initial Catalog=MD8SecurityEth;Persist Secu" +
-			"rity Info=True;User ID=sa;Password=<password>")]
+		[global::System.Configuration.DefaultSettingValueAttribute("Data Source=db-host.example\\MD8SECURITYETH;Initial Catalog=MD8SecurityEth")]
 		public string MD8SecurityLanConnectionString
 		{
 			get
