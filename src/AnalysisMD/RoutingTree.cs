@@ -42,6 +42,8 @@ namespace AnalysisMD
 
         Cursor m_cursor = null;
 
+        Cursor m_dragCursor = null;
+
         int m_linelength = 0;
 
         frmReceiverSetting m_frmBaseSetting = new frmReceiverSetting();
@@ -178,6 +180,19 @@ namespace AnalysisMD
                 lstRooting.ContextMenuStrip = null;
             }
         }
+        private Cursor GetDragCursor()
+        {
+            if (m_dragCursor == null)
+            {
+                using (Icon ico = AnalysisMD.Properties.Resources.icon_送)
+                using (Bitmap bmp = ico.ToBitmap())
+                using (Bitmap icoimage = new Bitmap(bmp, bmp.Width / 2, bmp.Height / 2))
+                {
+                    m_dragCursor = new Cursor(icoimage.GetHicon());
+                }
+            }
+            return m_dragCursor;
+        }
         private void lstRooting_ItemDrag(object sender, ItemDragEventArgs e)
         {
             if (e.Button != System.Windows.Forms.MouseButtons.Left)
@@ -185,9 +200,7 @@ namespace AnalysisMD
                 return;
             }
             ListView lv = (ListView)sender;
-            Icon ico = AnalysisMD.Properties.Resources.icon_送;
-            Bitmap icoimage = new Bitmap(ico.ToBitmap(), ico.ToBitmap().Width / 2, ico.ToBitmap().Height / 2);
-            this.m_cursor = new Cursor(icoimage.GetHicon());
+            this.m_cursor = GetDragCursor();
             ExListViewItem nod = (ExListViewItem)e.Item;
 
             lv.DoDragDrop(nod, DragDropEffects.All);
@@ -345,9 +358,7 @@ namespace AnalysisMD
                     }
                     else if (treeNetwork.SelectedNode.ImageIndex == 2)
                     {
-                        Icon ico = AnalysisMD.Properties.Resources.icon_送;
-                        Bitmap icoimage = new Bitmap(ico.ToBitmap(), ico.ToBitmap().Width / 2, ico.ToBitmap().Height / 2);
-                        m_cursor = new Cursor(icoimage.GetHicon());
+                        m_cursor = GetDragCursor();
                     }
                     else
                     {
@@ -709,6 +720,7 @@ namespace AnalysisMD
                 if (_nod.Transmitter.Terminal)
                 {
                     cmsTransmitterMenu.Items[2].Text = "中継器に変更";
+                    cmsTransmitterMenu.Items[5].Enabled = true;
                 }
                 else
                 {
@@ -1033,15 +1045,18 @@ namespace AnalysisMD
                     linePen.Color = Color.Red;
                     e.Graphics.DrawLine(linePen, _lineleft + 5, e.Bounds.Y + OffsetY + 3, _lineleft + 22, e.Bounds.Y + OffsetY + 18);
                     e.Graphics.DrawLine(linePen, _lineleft + 22, e.Bounds.Y + OffsetY + 3, _lineleft + 5, e.Bounds.Y + OffsetY + 18);
+                    linePen.Dispose();
 
                     return;
                 }
+                linePen.Dispose();
             }
             else if (_nod.ImageIndex == 2)
             {
                 Pen linePen = new Pen(Color.Black);
                 linePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 linePen.Width = 2;
+                linePen.Dispose();
                 switch (_nod.Transmitter.Info.Denpa)
                 {
                     case 0:
@@ -1123,6 +1138,7 @@ namespace AnalysisMD
             Pen linePen = new Pen(Color.Black);
             Color lineColor = Color.Black;
             Brush fillBrush;
+            Brush ownBrush = null;
             Font nodeFont = treeNetwork.Font;
             Brush textBrush = Brushes.Black;
             Rectangle rect = e.Node.Bounds;
@@ -1146,7 +1162,7 @@ namespace AnalysisMD
                 }
                 if ((e.State & TreeNodeStates.Selected) != 0)
                 {
-                    fillBrush = new SolidBrush(System.Drawing.SystemColors.Highlight);
+                    fillBrush = ownBrush = new SolidBrush(System.Drawing.SystemColors.Highlight);
                     e.Graphics.FillRectangle(fillBrush, rect);
                     lineColor = Color.White;
                     linePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
@@ -1181,7 +1197,7 @@ namespace AnalysisMD
                     {
                         ExTreeNode nodTransmitter = (ExTreeNode)e.Node;
 
-                        fillBrush = new SolidBrush(this.GroupColor(nodTransmitter));
+                        fillBrush = ownBrush = new SolidBrush(this.GroupColor(nodTransmitter));
                         ExTreeNode _receiver = GetReceiverNode(nodTransmitter);
                         if (_receiver.Receiver.IsRootChange)
                         {
@@ -1250,6 +1266,14 @@ namespace AnalysisMD
             catch (Exception err)
             {
                 m_debug.DebugLog("TreeDrawNode", err);
+            }
+            finally
+            {
+                if (ownBrush != null)
+                {
+                    ownBrush.Dispose();
+                }
+                linePen.Dispose();
             }
 
         }
@@ -1358,6 +1382,7 @@ namespace AnalysisMD
             catch
             {
             }
+            linePen.Dispose();
             if (e.Node.Nodes.Count > 0)
             {
                 if (!e.Node.IsExpanded)
@@ -1473,10 +1498,11 @@ namespace AnalysisMD
             {
                 list.Terminal.Transmitter.ReceiverNo = target.Transmitter.ReceiverNo;
             }
-            target.Nodes.Add((ExTreeNode)list.Terminal.Clone());
+            ExTreeNode added = (ExTreeNode)list.Terminal.Clone();
+            target.Nodes.Add(added);
             treeNetwork.ResumeLayout(false);
             target.Expand();
-            tv.SelectedNode = list.Terminal;
+            tv.SelectedNode = added;
             ExTreeNode nod = (ExTreeNode)tv.SelectedNode;
             nod.Transmitter.Terminal = true;
             this.IsComTextRelay(nod);
