@@ -47,7 +47,7 @@ namespace AnalysisMD
 
 		public void EncFileDelete()
 		{
-			if( File.Exists(m_ini_path)) File.Delete(m_ini_path);
+			if( File.Exists(m_iniviwer_path)) File.Delete(m_iniviwer_path);
 		}
 
         #endregion
