@@ -643,7 +643,7 @@ namespace AnalysisMD
         /// <param name="strerr"></param>
         public DataTable LogDataPeriodThread(DateTime dtstart, DateTime dtend, TransmitterData terminal, LogDataDb.DATABASETYPE dbtype, ref string strerr)
         {
-            object[] parameter = { dtstart, dtend, terminal, dbtype };
+            object[] parameter = { dtstart, dtend, terminal, dbtype, new DataTable() };
 
             m_isLogDataPeriod = true;
 
@@ -653,7 +653,7 @@ namespace AnalysisMD
             WaitDB(ref m_isLogDataPeriod);
 
             strerr = m_strerr;
-            return m_tb;
+            return (DataTable)parameter[4];
         }
 
         /// <summary>
@@ -673,7 +673,7 @@ namespace AnalysisMD
             logdb.InstanceName = m_InstanceName;
             logdb.DbType = dbtype;
             logdb.DBTimeOut = m_dbtimeout;
-            m_tb = logdb.LogDataPeriodExtractEx(dtstart, dtend, terminal, ref m_strerr);
+            parameter[4] = logdb.LogDataPeriodExtractEx(dtstart, dtend, terminal, ref m_strerr);
 
             m_isLogDataPeriod = false;
         }
@@ -688,7 +688,7 @@ namespace AnalysisMD
         /// <param name="transmitter">送信器</param>
         public DataTable LogDataPeriodLessThread(DateTime dtstart, DateTime dtend, TransmitterData transmitter)
         {
-            object[] parameter = { dtstart, dtend, transmitter, LogDataDb.DATABASETYPE.MAIN };
+            object[] parameter = { dtstart, dtend, transmitter, LogDataDb.DATABASETYPE.MAIN, new DataTable() };
 
             m_isLogDataPeriodLess = true;
 
@@ -697,7 +697,7 @@ namespace AnalysisMD
 
             WaitDB(ref m_isLogDataPeriodLess);
 
-            return m_tb;
+            return (DataTable)parameter[4];
         }
 
         /// <summary>
@@ -716,7 +716,7 @@ namespace AnalysisMD
 
             logdb.DbType = dbtype;
             logdb.DBTimeOut = m_dbtimeout;
-            m_tb = logdb.LogDataPeriodExtractLess(dtstart, dtend, transmitter, ref m_strerr);
+            parameter[4] = logdb.LogDataPeriodExtractLess(dtstart, dtend, transmitter, ref m_strerr);
 
             m_isLogDataPeriodLess = false;
         }
@@ -1229,7 +1229,7 @@ namespace AnalysisMD
                 }
             }
             
-            m_tb = new DataTable();
+            m_tb = new dsLogData.送信器設定DataTable();
 
             m_isReadTransmitterData = true;
             Thread thrsub = new Thread(ReadTransmitterData);
@@ -1262,7 +1262,7 @@ namespace AnalysisMD
         /// <returns>受信器登録情報テーブル</returns>
         public dsLogData.受信器登録情報DataTable ReadReceiverRegDataThread(ref string strerr)
         {            
-            m_tb = new DataTable();
+            m_tb = new dsLogData.受信器登録情報DataTable();
 
             m_isReadReceiverRegDataa = true;
             Thread thrsub = new Thread(ReadReceiverRegData);
@@ -1561,7 +1561,10 @@ namespace AnalysisMD
                 thrsub.Start(parameter);
             }
 
-            WaitDB(ref m_isBackUp, 3600);
+            if (WaitDB(ref m_isBackUp, 3600) == false)
+            {
+                return "TimeOut";
+            }
 
             return parameter[1].ToString();
         }
