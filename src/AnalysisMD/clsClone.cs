@@ -25,8 +25,9 @@ namespace AnalysisMD
 			}
 			catch (Exception e)
 			{
-				// Failures are only printed, so clonedObj stays null.
+				// Failures are printed and then passed on to the caller.
 				Console.WriteLine(e);
+				throw;
 
 			}
 
