@@ -163,7 +163,17 @@ namespace AnalysisMD
             ICryptoTransform encTransform = rijndael.CreateEncryptor();
             CryptoStream encStream = new CryptoStream(writer, encTransform, CryptoStreamMode.Write);
 
-            FileStream reader = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
+            FileStream reader;
+            try
+            {
+                reader = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
+            }
+            catch
+            {
+                encTransform.Dispose();
+                writer.Close();
+                throw;
+            }
 
             byte[] buff = new byte[1024];
 
@@ -214,7 +224,17 @@ namespace AnalysisMD
             ICryptoTransform decTransform = rijndael.CreateDecryptor();
             CryptoStream decStream = new CryptoStream(reader, decTransform, CryptoStreamMode.Read);
 
-            FileStream writer = new FileStream(destFile, FileMode.Create, FileAccess.Write);
+            FileStream writer;
+            try
+            {
+                writer = new FileStream(destFile, FileMode.Create, FileAccess.Write);
+            }
+            catch
+            {
+                reader.Close();
+                decTransform.Dispose();
+                throw;
+            }
 
             byte[] buff = new byte[1024];
 
@@ -281,27 +301,38 @@ namespace AnalysisMD
             FileStream oFsOut = new FileStream(outfilepath, FileMode.Create, FileAccess.Write);
             oFsOut.Write(iv, 0, 16);
             CryptoStream oOut = new CryptoStream(oFsOut, ct, CryptoStreamMode.Write);
-            FileStream oFsIn = new FileStream(filepath, FileMode.Open, FileAccess.Read);
-
-            //Read from the input file , then encrypt and write to the output file.
-            byte[] data = new byte[1024];
-            m_count = 0;
-            int readSize;
-            while ((readSize = oFsIn.Read(data, 0, data.Length)) > 0)
+            FileStream oFsIn = null;
+            try
             {
-                oOut.Write(data, 0, readSize);
-                m_count += (long)readSize;
-                if (m_isCancel == true)
-                {
-                    m_isCancel = false;
-                    break;
-                }
-            }
+                oFsIn = new FileStream(filepath, FileMode.Open, FileAccess.Read);
 
-            oFsIn.Close();
-            oOut.Close();
-            ct.Dispose();
-            oFsOut.Close();
+                //Read from the input file , then encrypt and write to the output file.
+                byte[] data = new byte[1024];
+                m_count = 0;
+                int readSize;
+                while ((readSize = oFsIn.Read(data, 0, data.Length)) > 0)
+                {
+                    oOut.Write(data, 0, readSize);
+                    m_count += (long)readSize;
+                    if (m_isCancel == true)
+                    {
+                        m_isCancel = false;
+                        break;
+                    }
+                }
+
+                oFsIn.Close();
+                oOut.Close();
+            }
+            finally
+            {
+                if (oFsIn != null)
+                {
+                    oFsIn.Close();
+                }
+                ct.Dispose();
+                oFsOut.Close();
+            }
         }
         public void DecryptFileAes(string filepath, string outfilepath, string password)
         {
@@ -337,21 +368,30 @@ namespace AnalysisMD
 
             FileStream oFsOut = new FileStream(outfilepath, FileMode.Create, FileAccess.Write);
             CryptoStream oOut = new CryptoStream(oFsOut, ct, CryptoStreamMode.Write);
-            byte[] data = new byte[1024];
-            int readSize;
-            while ((readSize = oFsIn.Read(data, 0, data.Length)) > 0)
+            try
             {
-                oOut.Write(data, 0, readSize);
-                if (m_isCancel == true)
+                byte[] data = new byte[1024];
+                m_count = 0;
+                int readSize;
+                while ((readSize = oFsIn.Read(data, 0, data.Length)) > 0)
                 {
-                    m_isCancel = false;
-                    break;
+                    oOut.Write(data, 0, readSize);
+                    m_count += (long)readSize;
+                    if (m_isCancel == true)
+                    {
+                        m_isCancel = false;
+                        break;
+                    }
                 }
+                oFsIn.Close();
+                oOut.Close();
             }
-            oFsIn.Close();
-            oOut.Close();
-            ct.Dispose();
-            oFsOut.Close();
+            finally
+            {
+                oFsIn.Close();
+                ct.Dispose();
+                oFsOut.Close();
+            }
         }
     }
 }
