@@ -71,7 +71,7 @@ namespace AnalysisMD
         /// <param name="defaultint">見つからなかった場合の返却値</param>
         /// <param name="fileName">INIファイル</param>
         /// <returns>読み込んだ値</returns>
-        [DllImport("KERNEL32.DLL", CharSet = CharSet.Auto)]
+        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileInt", CharSet = CharSet.Auto)]
         public static extern int GetPrivateProfile(
             string appName,
             string keyName,
@@ -153,8 +153,7 @@ namespace AnalysisMD
 			bool Retu=false;
 			try
 			{
-				WritePrivateProfileString(strSectionName,strKeyName,strValue,iniPath);
-				Retu = true;
+				Retu = WritePrivateProfileString(strSectionName,strKeyName,strValue,iniPath) != 0;
 			}
 			catch(Exception e)
 			{
