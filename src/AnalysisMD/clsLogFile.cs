@@ -47,14 +47,15 @@ namespace AnalysisMD
 
                 }
 
-                StreamWriter sw = new StreamWriter(filePath,
-                    isAppend, System.Text.Encoding.GetEncoding("shift_jis"));
+                using (StreamWriter sw = new StreamWriter(filePath,
+                    isAppend, System.Text.Encoding.GetEncoding("shift_jis")))
+                {
+                    //ファイルに書き込む
+                    sw.Write(DateTime.Now.ToString() + ":[" + title + "]\r\n" + content + "\r\n");
 
-                //ファイルに書き込む
-                sw.Write(DateTime.Now.ToString() + ":[" + title + "]\r\n" + content + "\r\n");
-
-                //閉じる
-                sw.Close();
+                    //閉じる
+                    sw.Close();
+                }
             }
             catch
             {
@@ -92,14 +93,15 @@ namespace AnalysisMD
 
                 }
 
-                StreamWriter sw = new StreamWriter(filePath,
-                    isAppend, System.Text.Encoding.GetEncoding("shift_jis"));
+                using (StreamWriter sw = new StreamWriter(filePath,
+                    isAppend, System.Text.Encoding.GetEncoding("shift_jis")))
+                {
+                    //ファイルに書き込む
+                    sw.Write(DateTime.Now.ToString() + ":" + transmittername + ":" + ch + ":" + value + ":" + unit + ":" + content + "\n");
 
-                //ファイルに書き込む
-                sw.Write(DateTime.Now.ToString() + ":" + transmittername + ":" + ch + ":" + value + ":" + unit + ":" + content + "\n");
-
-                //閉じる
-                sw.Close();
+                    //閉じる
+                    sw.Close();
+                }
             }
             catch
             {
