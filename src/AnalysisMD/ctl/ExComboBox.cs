@@ -232,6 +232,8 @@ namespace AnalysisMD.ctl
         /// </summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
+            base.OnKeyPress(e);
+
             // 数値入力モード時は数字とバックスペース以外を無効
             if (mNumMode)
             {
