@@ -98,9 +98,12 @@ namespace AnalysisMD.ctl
 			{
 				return;
 			}
-			m_timer = new System.Windows.Forms.Timer();
+			if (m_timer == null)
+			{
+				m_timer = new System.Windows.Forms.Timer();
+				m_timer.Tick += new EventHandler(OnTimer);
+			}
 			m_timer.Interval = m_interval;
-			m_timer.Tick += new EventHandler(OnTimer);
 			m_timer.Start();
 			m_isStart = true;
 		}
@@ -108,8 +111,23 @@ namespace AnalysisMD.ctl
 		public void FlushStop()
 		{
 			this.ForeColor = this.TextColor;
-			m_timer.Stop();
+			if (m_timer != null)
+			{
+				m_timer.Stop();
+			}
 			m_isStart = false;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && m_timer != null)
+			{
+				m_timer.Stop();
+				m_timer.Dispose();
+				m_timer = null;
+				m_isStart = false;
+			}
+			base.Dispose(disposing);
 		}
 
 		private void OnTimer(Object sender, EventArgs e)
