@@ -210,6 +210,8 @@ namespace AnalysisMD
             }
             finally
             {
+                dbCon.Dispose();
+
                 //日付入力欄を日時変数に合わせて設定
                 System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.CreateSpecificCulture("ja-JP");
                 ci.DateTimeFormat.Calendar = new System.Globalization.GregorianCalendar();
@@ -228,9 +230,9 @@ namespace AnalysisMD
                 {
                     m_dtend = ucPeriod1.dtEnd.MinDate;
                 }
-                ucPeriod1.dtEnd.Value = m_dtend;
-                ucPeriod1.ucEndTime.cmbHour.Text = m_dtend.Hour.ToString("00");
-                ucPeriod1.ucEndTime.cmbMin.Text = (m_dtend.Minute + 1).ToString("00");
+                ucPeriod1.dtEnd.Value = m_dtend.AddMinutes(1);
+                ucPeriod1.ucEndTime.cmbHour.Text = m_dtend.AddMinutes(1).Hour.ToString("00");
+                ucPeriod1.ucEndTime.cmbMin.Text = m_dtend.AddMinutes(1).Minute.ToString("00");
 
                 //ini値の書き込み
                 chkPeriod.Checked = Properties.Settings.Default.IsWarningPeriod;
@@ -404,6 +406,7 @@ namespace AnalysisMD
                 {
                     if (withBlock != null)
                         withBlock.Dispose();
+                    this.Enabled = true;
                 }
             }
 
