@@ -687,8 +687,8 @@ namespace AnalysisMD
 
             try
             {
-                StreamWriter sw = new StreamWriter(path, false, enc);
-
+                using (StreamWriter sw = new StreamWriter(path, false, enc))
+                {
                 for (int i = 0; i < dgvAlarm.Rows.Count; i++)
                 {
                     if (i == 0)
@@ -733,6 +733,7 @@ namespace AnalysisMD
                     sw.Write(dgvAlarm.Rows[i].Cells["col警報内容"].Value.ToString() + "\r\n");
                 }
                 sw.Close();
+                }
             }
             catch (Exception e)
             {
@@ -757,8 +758,8 @@ namespace AnalysisMD
 
             try
             {
-                StreamWriter sw = new StreamWriter(path, false, enc);
-
+                using (StreamWriter sw = new StreamWriter(path, false, enc))
+                {
                 for (int i = 0; i < dgvAlarm.Rows.Count; i++)
                 {
                     //タイトル行
@@ -780,6 +781,7 @@ namespace AnalysisMD
                     sw.Write(dgvAlarm.Rows[i].Cells["col警報内容"].Value.ToString() + "\r\n");
                 }
                 sw.Close();
+                }
             }
             catch (Exception e)
             {
