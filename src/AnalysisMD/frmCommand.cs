@@ -54,7 +54,7 @@ namespace AnalysisMD {
         UserSetting us = null;
 
         private void frmDebugWindow_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
-            Rectangle r = this.Bounds;
+            Rectangle r = this.ClientRectangle;
 
             r.Height = 30;
             r.Width = this.ClientRectangle.Right - e.X;
