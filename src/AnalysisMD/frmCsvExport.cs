@@ -167,7 +167,7 @@ namespace AnalysisMD
                 return;
             }
 
-            if (!m_savepath.Contains(".csv"))
+            if (!m_savepath.EndsWith(".csv"))
             {
                 m_savepath = m_savepath + ".csv";
             }
@@ -683,6 +683,7 @@ namespace AnalysisMD
             if (!_sabe)
             {
                 string _shotage = "保存先の空き容量が足りません。\r\n\r\n";
+                sw.Close();
                 return _shotage;
             }
 
@@ -776,7 +777,7 @@ namespace AnalysisMD
                         {
                             if (_obj.ToString() != string.Empty)
                             {
-                                sw.Write("送信器名称," + _obj.ToString() + ",,");
+                                sw.Write("送信器名称," + EscapeCsv(_obj.ToString()) + ",,");
                             }
                             else
                             {
@@ -945,11 +946,30 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog(@"WriteCSV", ex);
+                try
+                {
+                    sw.Close();
+                }
+                catch (Exception)
+                {
+                }
                 return ex.Message;
             }
             #endregion
 
             return string.Empty;
+        }
+
+        /// <summary>
+        /// CSV値の囲み処理
+        /// </summary>
+        internal static string EscapeCsv(string value)
+        {
+            if (value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return value;
+            }
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         /// <summary>
