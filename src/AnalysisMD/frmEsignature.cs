@@ -230,6 +230,7 @@ namespace AnalysisMD
 
             string backUpName = string.Empty;
             string backUpList = string.Empty;
+            bool isWriteError = false;
             //フルパスにして、ファイルをコピー
             for (int i = 0; i < lsvFile.Items.Count; i++)
             {
@@ -249,9 +250,12 @@ namespace AnalysisMD
                 }
                 catch (Exception ex)
                 {
-                    // A failed write is only logged and the loop goes on, so the record is still
-                    // renamed below and still named in the history list.
+                    // A failed write is logged and the record is skipped, so it is neither
+                    // renamed below nor named in the history list.
                     m_debug.DebugLog("データベースからファイル復元", ex);
+                    log.Dispose();
+                    isWriteError = true;
+                    continue;
                 }
 
                 //既にバックアップされているかチェック
@@ -263,6 +267,7 @@ namespace AnalysisMD
                     // renamed.
                     log.FileNameUpdate(backUpName, backUpName.Replace("&1", "").Replace(".mdes", "") + "&2.mdes");
                 }
+                log.Dispose();
 
                 // The list keeps the names as they were before renaming, one per CRLF-terminated
                 // line.
@@ -277,6 +282,13 @@ namespace AnalysisMD
             // has been processed.
             m_dbthread.OperationHistoryThread(m_data.User.UserID, m_data.User.FullName, "電子記録・署名", "電子記録のアーカイブ", 
                 m_data.User.Comment, "[アーカイブしたファイル名]\r\n" + backUpList);
+
+            if (isWriteError)
+            {
+                m_msg.MessageShowDefault1(this, "電子記録のアーカイブに失敗したファイルがあります", 
+                    "電子記録・署名", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             m_msg.MessageShowDefault1(this, "電子記録のアーカイブを完了しました", 
                 "電子記録・署名", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -421,6 +433,7 @@ namespace AnalysisMD
             LogDataDb log = new LogDataDb();
             DataTable dt = new DataTable();
             dt = log.FileInfoRead();
+            log.Dispose();
 
             if (dt.Rows.Count > 0)
             {
@@ -505,6 +518,7 @@ namespace AnalysisMD
             LogDataDb log = new LogDataDb();
             byte[] readData = new byte[0];
             log.FileRead(fileName, ref readData);
+            log.Dispose();
 
             try
             {
@@ -533,6 +547,7 @@ namespace AnalysisMD
             frmGraph.p_MenuForm = p_MenuForm;
             frmGraph.EsignatureForm = this;
             frmGraph.ShowDialog(this);
+            frmGraph.Dispose();
 
             //復元したファイルを削除
             FileInfo file = new FileInfo(path);
