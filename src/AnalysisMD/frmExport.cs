@@ -22,6 +22,8 @@ namespace AnalysisMD
 
         private bool m_isLogDataRead = false;
         private bool m_isLogDataExport = false;
+        private bool m_isExportError = false;
+        private bool m_isEncryptError = false;
         private int m_percent;
 
         private System.ComponentModel.IContainer components = null;
@@ -313,6 +315,7 @@ namespace AnalysisMD
                         acc[2] = accList[transmitternum];
 
                         this.m_isLogDataExport = true;
+                        this.m_isExportError = false;
                         this.m_percent = 0;
                         t2.Start(acc);
                         while(m_isLogDataExport)
@@ -322,6 +325,13 @@ namespace AnalysisMD
                             if((100 + this.m_percent) <= this.progbar.Maximum)
                                 this.progbar.Value = 100 + this.m_percent;
                             Application.DoEvents();
+                        }
+
+                        if(m_isExportError)
+                        {
+                            this.ExportStatus(enExportStatus.Stop);
+                            CancelOpHistory(markerpath, transmitterid);
+                            return;
                         }
 
                         //分割中止なら出る
@@ -399,6 +409,7 @@ namespace AnalysisMD
                                 string savefilepath = savefolderpath + "\\" + accList[transmitternum].Transmitter.ID.ToString("X") + "_" + savedt.ToString("yyyyMMddHHmm") + "～" + savedt2.ToString("yyyyMMddHHmm");
              
                                 savenum = 0;
+                                string basefilepath = savefilepath;
                                 for(int i = 0; i < 100; i++)
                                 {
                                     if(!File.Exists(savefilepath + kakutyousi))
@@ -408,7 +419,7 @@ namespace AnalysisMD
                                     else
                                     {
                                         savenum++;
-                                        savefilepath = savefilepath + "_" + savenum.ToString();
+                                        savefilepath = basefilepath + "_" + savenum.ToString();
                                     }
                                 }
 
@@ -431,6 +442,7 @@ namespace AnalysisMD
                                 acc[1] = savefilepath + kakutyousi;
 
                                 m_IsDecrypt = true;
+                                m_isEncryptError = false;
                                 th.Start(acc);
                                 while(m_IsDecrypt)
                                 {
@@ -450,6 +462,13 @@ namespace AnalysisMD
                                 if(m_isCancel)
                                 {
                                     this.ExportStatus(enExportStatus.Cancel);
+                                    CancelOpHistory(markerpath, transmitterid);
+                                    return;
+                                }
+
+                                if(m_isEncryptError)
+                                {
+                                    this.ExportStatus(enExportStatus.Stop);
                                     CancelOpHistory(markerpath, transmitterid);
                                     return;
                                 }
@@ -930,7 +949,7 @@ namespace AnalysisMD
                                 }
                                 if(j > 1)
                                 {
-                                    sw.Write(tb.Columns[j - 1] + ",");
+                                    sw.Write(tb.Columns[j] + ",");
                                 }
                                 else
                                 {
@@ -965,6 +984,7 @@ namespace AnalysisMD
             }
             catch(Exception ex)
             {
+                m_isExportError = true;
                 m_debug.DebugLog("ExportData", ex);
             }
             finally
@@ -997,6 +1017,7 @@ namespace AnalysisMD
                 bool ret = m_common.EncryptFile(pcfilepath, psfilepath, PSF);
                 if(!ret)
                 {
+                    m_isEncryptError = true;
                     m_IsDecrypt = false;
                     return;
                 }
@@ -1007,6 +1028,7 @@ namespace AnalysisMD
             }
             catch(Exception ex)
             {
+                m_isEncryptError = true;
                 m_IsDecrypt = false;
                 m_debug.DebugLog("DecryptFileDB", ex);
             }
