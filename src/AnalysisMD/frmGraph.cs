@@ -610,6 +610,7 @@ namespace AnalysisMD
 
                     //グラフ印刷データにイメージ等を設定
                     print.BmpGraph = (Bitmap)bmp.Clone();
+                    bmp.Dispose();
                     print.GraphWidth = panel.Width;
                     print.GraphHeight = panel.Height;
                     m_ucGraph[i].Visible = isGraphVisible;
@@ -677,6 +678,7 @@ namespace AnalysisMD
 
                     //グラフ印刷データにイメージ等を設定
                     print.BmpGraph = (Bitmap)bmp.Clone();
+                    bmp.Dispose();
                     print.GraphWidth = panel.Width;
                     print.GraphHeight = panel.Height;
                     m_ucGraph[i].Visible = isGraphVisible;
@@ -704,6 +706,7 @@ namespace AnalysisMD
 		    catch (Exception ex)
 		    {
 			m_debug.DebugLog("印刷ToolStripMenuItem_Click", ex);
+			m_msg.MessageShowDefault1(this, ex.Message, str, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		    }
 		    finally
 		    {
@@ -739,9 +742,13 @@ namespace AnalysisMD
             //グラフの表示領域を消す
             for (int i = 0; i < m_ucGraph.Length; i++)
             {
-                if (i < m_ucGraph.Length - 1)
+                if (i < m_ucGraph.Length - 1 && m_ucGraph[i+1] != null)
                 {
                     this.Controls.Remove(m_ucGraph[i+1]);
+                    m_ucGraph[i+1].GraphBeforeEvent -= new ucGraph.GraphBeforeEventHandler(this.GraphBeforeEvent);
+                    m_ucGraph[i+1].GraphAfterEvent -= new ucGraph.GraphAfterEventHandler(this.GraphAfterEvent);
+                    m_ucGraph[i+1].GraphLineColorChangeEvent -= new ucGraph.GraphLineColorChangeEventHandler(this.GraphLineColorChangeEvent);
+                    m_ucGraph[i+1].Dispose();
                 }
             }
             numPage.Minimum = 1;
@@ -1140,9 +1147,12 @@ namespace AnalysisMD
             {
                 m_debug.DebugLog("GraphDataOutPut", ex);
                 iserror = true;
+                m_msg.MessageShowDefault1(this, "電子記録・署名用トレンドグラフファイルが保存できません。"
+                            , "電子記録・署名用トレンドグラフファイル作成", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             {
+                sw.Close();
                 if (File.Exists(file))
                 {
                     File.Delete(file);
