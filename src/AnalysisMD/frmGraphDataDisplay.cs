@@ -281,6 +281,7 @@ namespace AnalysisMD
                         }
             ));
             }
+            frmcsv.Dispose();
             //行データの設定
             this.BeginInvoke(
                 new MethodInvoker
@@ -305,6 +306,7 @@ namespace AnalysisMD
                                     }
                                 }
                                 this.progGraphData.Value = r + 1;
+                                Application.DoEvents();
                             }
                             if (this.dgvGraphData.Rows.Count > 0)
                             {
