@@ -148,9 +148,9 @@ namespace AnalysisMD
                 //送信器選択チェック
                 for (int i = 0; i < dgvGraph.Rows.Count; i++)
                 {
-                    if (m_isCheck.Length > i)
+                    int j = Convert.ToInt32(dgvGraph.Rows[i].Cells["colNo"].Value);
+                    if (m_isCheck.Length > j)
                     {
-                        int j = Convert.ToInt32(dgvGraph.Rows[i].Cells["colNo"].Value);
                         dgvGraph.Rows[i].Cells[0].Value = m_isCheck[j];
                     }
                 }
