@@ -135,7 +135,7 @@ namespace AnalysisMD
 
 					try
 					{
-						this.BeginInvoke((MethodInvoker)delegate()
+						this.Invoke((MethodInvoker)delegate()
 						{
 							if (Directory.Exists(_savepth))
 							{
@@ -622,7 +622,7 @@ namespace AnalysisMD
 									string _value = dgvItiran.Rows[i].Cells[i2].ToolTipText;
 									_tblcolorstr = string.Format("#{0:X2}{1:X2}{2:X2}", Color.White.R, Color.White.G, Color.White.B);
 									_fontcolorstr = string.Format("#{0:X2}{1:X2}{2:X2}", Color.Red.R, Color.Red.G, Color.Red.B);
-									sw.WriteLine("<td bgcolor=\"" + _tblcolorstr + "\" style=\"color:" + _fontcolorstr + "\"\" title=\"" + _value + "\">" + dgvItiran.Rows[i].Cells[i2].Value.ToString() + "</td>");
+									sw.WriteLine("<td bgcolor=\"" + _tblcolorstr + "\" style=\"color:" + _fontcolorstr + "\" title=\"" + _value + "\">" + dgvItiran.Rows[i].Cells[i2].Value.ToString() + "</td>");
 								}
 								else
 								{
