@@ -184,6 +184,7 @@ namespace AnalysisMD {
 							f.p_MenuForm = this.p_MenuForm;
 							f.p_data = this.m_data;
 							DialogResult ret = f.ShowDialog();
+							f.Dispose();
 							if (ret != DialogResult.OK) {
 								// Okボタン以外で、一旦終了
 								return;
