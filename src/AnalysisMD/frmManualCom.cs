@@ -122,6 +122,7 @@ namespace AnalysisMD
             isFlag = p_MenuForm.ComWait(m_Receiver);
             if(!isFlag)
             {
+                m_Receiver.IsManual = false;
                 return;
             }
 
@@ -135,11 +136,15 @@ namespace AnalysisMD
                 if (_strStatus != string.Empty)
                 {
                     p_MenuForm.WatchComErrorLAN(m_Receiver, _strStatus);
+                    m_Receiver.IsManual = false;
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_debug.DebugLog("マニュアル通信", ex);
+                m_Receiver.IsManual = false;
+                return;
             }
             finally
             {
@@ -150,7 +155,10 @@ namespace AnalysisMD
             while (m_Receiver.p_TotalStatus.IsManualCollect)
             {
                 if (m_iscancel)
+                {
+                    m_Receiver.IsManual = false;
                     return;
+                }
                 System.Threading.Thread.Sleep(100);
                 Application.DoEvents();
             }
@@ -159,6 +167,7 @@ namespace AnalysisMD
             isFlag = p_MenuForm.ComWait(m_Receiver);
             if (!isFlag)
             {
+                m_Receiver.IsManual = false;
                 return;
             }
             try
@@ -170,6 +179,7 @@ namespace AnalysisMD
                 if (_strStatus != string.Empty)
                 {
                     p_MenuForm.WatchComErrorLAN(m_Receiver, _strStatus);
+                    m_Receiver.IsManual = false;
                     return;
                 }
 
@@ -177,6 +187,8 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("マニュアル通信", ex);
+                m_Receiver.IsManual = false;
+                return;
             }
             finally
             {
@@ -198,6 +210,7 @@ namespace AnalysisMD
             isFlag = p_MenuForm.ComWait(m_Receiver);
             if (!isFlag)
             {
+                m_Receiver.IsManual = false;
                 return;
             }
             try
@@ -253,6 +266,8 @@ namespace AnalysisMD
                 if (_strStatus != string.Empty)
                 {
                     p_MenuForm.WatchComErrorLAN(m_Receiver, _strStatus);
+                    m_Receiver.IsManual = false;
+                    btnCancel.Text = "閉じる";
                 }
                 p_MenuForm.ComEnd(m_Receiver);
             }
