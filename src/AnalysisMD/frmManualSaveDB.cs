@@ -444,10 +444,11 @@ namespace AnalysisMD
         private void btnSaveDB_Click(object sender, EventArgs e)
         {
             btnSaveMdb.Enabled = false;
-            int transiver = Convert.ToInt32(txtnum.Text);
-            TransmitterData[] transmitters = new TransmitterData[transiver];
+            bool saved = false;
             try
             {
+                int transiver = Convert.ToInt32(txtnum.Text);
+                TransmitterData[] transmitters = new TransmitterData[transiver];
 
                 gpDB.Enabled = false;
                 SaveStatus(1);
@@ -631,20 +632,27 @@ namespace AnalysisMD
                 p_MenuForm.UpdateTerminalsData(m_data.Transmitter);
                 p_MenuForm.UpdateItiran(true);
                 p_MenuForm.UpdateDataRead(true);
+                saved = true;
 
             }
             catch (Exception ex)
             {
                 m_debug.DebugLog("SQLServerDB手動保存", ex);
+                m_msg.MessageShow(this, "保存に失敗しました。", "SQLServerDB手動保存",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error,
+                                    MessageBoxDefaultButton.Button1);
             }
             finally
             {
-                m_msg.MessageShow(this, "保存しました。", "SQLServerDB手動保存",
-                                    MessageBoxButtons.OK, MessageBoxIcon.Information,
-                                    MessageBoxDefaultButton.Button1);
+                if (saved)
+                {
+                    m_msg.MessageShow(this, "保存しました。", "SQLServerDB手動保存",
+                                        MessageBoxButtons.OK, MessageBoxIcon.Information,
+                                        MessageBoxDefaultButton.Button1);
+                }
                 btnSaveMdb.Enabled = true;
                 gpDB.Enabled = true;
-                SaveStatus(2);
+                SaveStatus(saved ? 2 : 3);
             }
 
         }
