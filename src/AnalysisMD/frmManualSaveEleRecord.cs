@@ -210,6 +210,12 @@ namespace AnalysisMD
             System.IO.FileInfo fi = new System.IO.FileInfo(filePath);
             if (fi.Exists)
             {
+                int maxNum;
+                if (!int.TryParse(txtnum.Text, out maxNum))
+                {
+                    return;
+                }
+
                 #region ステータス監視開始
 
                 lblStatus.Text = "ファイル保存中";
@@ -226,7 +232,6 @@ namespace AnalysisMD
                 #endregion
 
                 string fileName = System.IO.Path.GetFileName(filePath);
-                int maxNum = Convert.ToInt32(txtnum.Text);
 
                 // 引数設定
                 object[] param = new object[4];
