@@ -158,7 +158,8 @@ namespace AnalysisMD
 
         private bool DataLossCheck(ReceiverData receiver, TransmitterData transmitter, DateTime dt)
         {
-            LogDataDb db = new LogDataDb();
+            using (LogDataDb db = new LogDataDb())
+            {
             DateTime basetime = m_data.PC.BaseTime;
             //ロスのスレッド開始時間をLogDataから取得してシステム時間から１００的になっているのかを確認する
             TimeSpan ts = basetime - dt;
@@ -173,7 +174,7 @@ namespace AnalysisMD
                     {
                         transmitter.Status.IsLossLogDataMail = true;
                         db.InsertDataLossHistory(m_data.PC.TbTrn, DateTime.Now, receiver, transmitter, true);
-                        if (m_data.PC.AlarmUpdateCnt > 32767)
+                        if (m_data.PC.AlarmUpdateCnt >= 32767)
                         {
                             m_data.PC.AlarmUpdateCnt = 0;
                         }
@@ -213,6 +214,7 @@ namespace AnalysisMD
                 transmitter.Status.IsLossLogDataMail = false;
             }
             return false;
+            }
         }
 
         private string DataLossComLAN(ComMDTCPIP commdtcp, ReceiverData receiver)
@@ -429,6 +431,7 @@ namespace AnalysisMD
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+            db.Dispose();
             return true;
         }
 
@@ -522,6 +525,10 @@ namespace AnalysisMD
                    MessageBoxButtons.OK,
                    MessageBoxIcon.Warning);
                 return false;
+            }
+            finally
+            {
+                db.Dispose();
             }
             return true;
         }
