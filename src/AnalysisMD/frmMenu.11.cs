@@ -144,6 +144,7 @@ namespace AnalysisMD
 
                     logwarningCount = 0;
                     csvautocount = 0;
+                    ftpcount = 0;
                     userlogoutcount = 0;
                     userlockcount = 0;
                     isWatch = false;
@@ -225,6 +226,7 @@ namespace AnalysisMD
                                                            "データベースファイルサイズ以上の\r\n" + 
                                                            "ハードディスクの空き容量を確保して下さい。";
                                     msg.ShowDialog(frm);
+                                    msg.Dispose();
                                 }
                                 else
                                 {
