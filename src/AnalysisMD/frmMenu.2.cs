@@ -14,7 +14,7 @@ namespace AnalysisMD
         /// <summary>開いてるフォームをすべて閉じる</summary>
         private void AllFormClose()
         {
-            if (m_frm.DataRead.Visible)
+            if (m_frm.DataRead.Visible && !m_islogmanualcollected)
             {
                 m_frm.DataRead.Close();
             }
@@ -803,13 +803,15 @@ namespace AnalysisMD
                         TransmitterData[] transmitter = selectedTree.Receiver.Transmitter;
                         selectedTree.Receiver.IsRootChange = false;
                         InsertData();
-                        LogDataDb db = new LogDataDb();
-                        db.ReadEventTime(selectedTree.Receiver);
-                        SaveUnRegTransmitterLAN();
-                        UpdateWirelessComCount();
-                        LogDataLossWarningAll(transmitter, m_data.PC);
-                        // 無線経路保存時に一覧の古いデータを削除
-                        db.DeleteItiranData();
+                        using (LogDataDb db = new LogDataDb())
+                        {
+                            db.ReadEventTime(selectedTree.Receiver);
+                            SaveUnRegTransmitterLAN();
+                            UpdateWirelessComCount();
+                            LogDataLossWarningAll(transmitter, m_data.PC);
+                            // 無線経路保存時に一覧の古いデータを削除
+                            db.DeleteItiranData();
+                        }
                         // 一覧データ再読込
                         UpdateItiran(true);
                         // 収録データ収集Ｄのツリー更新
@@ -819,6 +821,12 @@ namespace AnalysisMD
                 catch (Exception ex)
                 {
                     m_debug.DebugLog(ex);
+                    selectedTree.Receiver.IsRootChange = true;
+                    m_msg.MessageShowDefault1(this, "無線経路の保存に失敗しました。",
+                            "無線経路保存",
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Error);
+                    return;
                 }
                 finally
                 {
