@@ -280,13 +280,14 @@ namespace AnalysisMD {
             }
             //消失受信器の更新
             TransmitterData[] _tr = m_data.Transmitter;
-            LogDataDb _logdb = new LogDataDb();
-            _logdb.Data = m_data;
-            _logdb.CheckTransmitterData(_tr);
-            //異常履歴の更新
-            LogDataLossWarningAll(_tr, m_data.PC);
-            //保存データの表示
-            _logdb.DeleteItiranData();
+            using (LogDataDb _logdb = new LogDataDb()) {
+                _logdb.Data = m_data;
+                _logdb.CheckTransmitterData(_tr);
+                //異常履歴の更新
+                LogDataLossWarningAll(_tr, m_data.PC);
+                //保存データの表示
+                _logdb.DeleteItiranData();
+            }
             //一覧 表示更新
             UpdateItiran(false);
             //データ読み出し 表示更新
@@ -487,9 +488,10 @@ namespace AnalysisMD {
             //エラーが発生していても一度端末状態を把握しているので、その状態で更新をかける
             if(diagstr != string.Empty)
                 GlobalTerminalsDataUpdate(receiver);
-            LogDataDb db = new LogDataDb();
-            db.InsertReceiverData(id);
-            m_data.PC.TbRcv = db.ReadReciverData();
+            using (LogDataDb db = new LogDataDb()) {
+                db.InsertReceiverData(id);
+                m_data.PC.TbRcv = db.ReadReciverData();
+            }
             InsertData();
             return diagstr;
         }
@@ -730,8 +732,9 @@ namespace AnalysisMD {
                 if (_ret != string.Empty) {
                     return _ret;
                 }
-                LogDataDb _logdb = new LogDataDb();
-                _logdb.ReadEventTime(receiver);
+                using (LogDataDb _logdb = new LogDataDb()) {
+                    _logdb.ReadEventTime(receiver);
+                }
                 ReceiverData m_copyrecevier = (ReceiverData)receiver.Clone();
                 TransmitterData[] m_copytrn = receiver.Transmitter;
                 TransmitterData[] _newtr = new TransmitterData[m_copytrn.Length];
