@@ -935,6 +935,7 @@ namespace AnalysisMD
                 catch (Exception ex)
                 {
                     m_debug.DebugLog(ex);
+                    errmsg = ex.Message;
                 }
             }
 
@@ -963,9 +964,10 @@ namespace AnalysisMD
                     //コールバック礼法が実行されているかのフラグ
                     rcv.IsWatch = true;
 
+                    ComMDTCPIP tcp = null;
                     try
                     {
-                        var tcp = rcv.GetTcpIpConnect();
+                        tcp = rcv.GetTcpIpConnect();
                         tcp.ID = rcv.ID;
                         tcp.pRetryCount = m_data.PC.TcpRetry;
                         tcp.pTimeOut = m_data.PC.TcpTimeOut;
@@ -1042,7 +1044,6 @@ namespace AnalysisMD
                         }
 
                         FlushWarning(false);
-                        tcp.TcpPortClose();
 
                         //ポーリング間隔のカウンターを初期化する
                         m_counter.Count[i] = 0;
@@ -1054,6 +1055,8 @@ namespace AnalysisMD
                     }
                     finally
                     {
+                        if (tcp != null)
+                            tcp.TcpPortClose();
                         ComEnd(rcv);
                         ThreadingMonitorExit();
                     }
