@@ -152,7 +152,7 @@ namespace AnalysisMD
             //======================================
             // ⑧ログデータ
             //======================================
-            errmsg = m_logdatacollection.LogTriggerProcessLAN(comtcpip, transmitter, m_data.PC, this);
+            errmsg = m_logdatacollection.LogTriggerProcessLAN(comtcpip, receiver.Transmitter, m_data.PC, this);
             if (errmsg != string.Empty)
                 return errmsg;
 
@@ -285,6 +285,8 @@ namespace AnalysisMD
             errmsg = commdtcp.RootingRead(startterminal, addTransmitter);
             if (errmsg != string.Empty)
                 return errmsg;
+            if (addTransmitter.Count == 0)
+                return string.Empty;
 
             //=======================================================================
             //折返し送信器中継出力情報取得
@@ -411,6 +413,7 @@ namespace AnalysisMD
                 catch (Exception ex)
                 {
                     m_debug.DebugLog("AddRootingTreeNodeLAN", ex);
+                    return ex.Message;
                 }
             }
             return string.Empty;
