@@ -45,6 +45,7 @@ namespace AnalysisMD
                         string iconfilepath = iconfiledir + @"\" + tmp[i];
                         //ファイルが存在しない場合は書き込む
                         if (!File.Exists(iconfilepath)) bmp[i].Save(iconfilepath);
+                        bmp[i].Dispose();
                     }
                 }
             }
@@ -340,7 +341,7 @@ namespace AnalysisMD
                     {
                         whitecol = String.Format("#{0:X2}{1:X2}{2:X2}", Color.White.R, Color.White.G, Color.White.B);
                         blackcol = String.Format("#{0:X2}{1:X2}{2:X2}", Color.Red.R, Color.Red.G, Color.Red.B);
-                        sw.WriteLine(@"<td bgcolor=""" + whitecol + @""" style=""color:" + blackcol + @""""" " + @"title=""" + toolmessageAbnormal + @""">" + warningidtemp + "</td>");
+                        sw.WriteLine(@"<td bgcolor=""" + whitecol + @""" style=""color:" + blackcol + @""" " + @"title=""" + toolmessageAbnormal + @""">" + warningidtemp + "</td>");
                     }
                     else
                     {
