@@ -386,7 +386,7 @@ namespace AnalysisMD
                         if (i >= delgeneration)
                             break;
 
-                        Directory.Delete(paths[i], true);
+                        Directory.Delete(drs[i]["filename"].ToString(), true);
                     }
                 }
             }
@@ -459,7 +459,7 @@ namespace AnalysisMD
                     if (i >= delgeneration)
                         break;
 
-                    File.Delete(paths[i]);
+                    File.Delete(drs[i]["filename"].ToString());
                 }
             }
         }
@@ -506,7 +506,11 @@ namespace AnalysisMD
                 if(max1 >= m_data.PC.BackupGeneration)
                 {
                     // 最大世代を超えた場合は上書きする
-                    File.Delete(mess);            
+                    File.Delete(_fullbackuppath);            
+                }
+                if(max2 >= m_data.PC.BackupGeneration)
+                {
+                    File.Delete(_diffbackuppath);
                 }
 
                 if (max1 > max2)
@@ -648,16 +652,15 @@ namespace AnalysisMD
                             // 受信器IDが一致しているか
                             err = tcp.ReceiverIDCheck(receiver.ID);
 
-                            if (err != string.Empty)
-                                return false;
-
-
                             if (err == "受信器IDが一致しません。")
                             {
                                 //目的の受信器ではない場合は、通信出来なかった場合と同様に取扱う
                                 receiver.IsConn = false;
                                 return false;
                             }
+
+                            if (err != string.Empty)
+                                return false;
                         }
                         finally
                         {
