@@ -38,6 +38,7 @@ namespace AnalysisMD
 		private System.Threading.Timer m_timer;
 		private bool m_isStart;
 		private int m_AlarmUpdateCnt;
+		private readonly object m_watchLock = new object();
 
 		public PCData PC
 		{
@@ -161,9 +162,11 @@ namespace AnalysisMD
 			frmSQLServerSearch.ShowDialog();
 			if (frmSQLServerSearch.DialogResult != DialogResult.OK)
 			{
+				frmSQLServerSearch.Dispose();
 				return;
 			}
 			this.ConnectSuccessSQLServer(frmSQLServerSearch.pInstanceName);
+			frmSQLServerSearch.Dispose();
 		}
 
 		private void 警報設定SToolStripMenuItem_Click(object sender, EventArgs e)
@@ -172,6 +175,7 @@ namespace AnalysisMD
 			frmSetting.PC = this.m_pc;
 			frmSetting.MenuViwer = this;
 			frmSetting.ShowDialog(this);
+			frmSetting.Dispose();
 		}
 
 		private void 終了XToolStripMenuItem_Click(object sender, EventArgs e)
@@ -186,7 +190,11 @@ namespace AnalysisMD
 				if (!this.m_iswatch && this.m_timercount > 600)
 				{
 					this.m_iswatch = true;
-					string text = this.ItiranWatch();
+					string text;
+					lock (this.m_watchLock)
+					{
+						text = this.ItiranWatch();
+					}
 					if (text != string.Empty)
 					{
 						this.m_timercount = 0;
@@ -587,7 +595,7 @@ namespace AnalysisMD
 			frmMenu p_MenuForm = new frmMenu(this.m_data, STARTMODE.Normal, string.Empty);
 			string text = string.Empty;
 			text = this.ReadSettingData();
-			if (text != string.Empty)
+			if (text != string.Empty && text != "データ無し")
 			{
 				MessageBox.Show("設定データがサーバーから取得できませんでした。\r\n" + text, "サーバーエラー", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -615,7 +623,7 @@ namespace AnalysisMD
 			frmMenu p_MenuForm = new frmMenu(this.m_data, STARTMODE.Normal, string.Empty);
 			string text = string.Empty;
 			text = this.ReadSettingData();
-			if (text != string.Empty)
+			if (text != string.Empty && text != "データ無し")
 			{
 				MessageBox.Show("設定データがサーバーから取得できませんでした。\r\n" + text, "サーバーエラー", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -664,6 +672,7 @@ namespace AnalysisMD
 		{
 			frmViewerVersion frmViewerVersion = new frmViewerVersion();
 			frmViewerVersion.ShowDialog();
+			frmViewerVersion.Dispose();
 		}
 
 		private void frmMenuViwer_KeyDown(object sender, KeyEventArgs e)
@@ -679,6 +688,7 @@ namespace AnalysisMD
 				frmLogSave.InstanceName = this.m_InstanceName;
 				frmLogSave.p_MenuForm = p_MenuForm;
 				frmLogSave.ShowDialog(this);
+				frmLogSave.Dispose();
 			}
 			if (e.KeyCode == Keys.D && e.Shift && e.Alt && this.tsbAlarmSummary.Enabled)
 			{
@@ -689,6 +699,7 @@ namespace AnalysisMD
 				{
 					this.m_data.PC.DBTimeOut = frmDBTimeOut.DBTimuOut;
 				}
+				frmDBTimeOut.Dispose();
 			}
 			if (e.KeyCode == Keys.S && e.Shift && e.Alt)
 			{
@@ -699,6 +710,7 @@ namespace AnalysisMD
 				{
 					this.m_Sound = frmSound.Sound;
 				}
+				frmSound.Dispose();
 			}
 		}
 
@@ -830,7 +842,10 @@ namespace AnalysisMD
 				}
 				this.m_data.PC.TbTrUnit = logUnitThread.TbTrUnit;
 				this.m_data.PC.TbUnit = logUnitThread.TbUnit;
-				result = this.ItiranWatch();
+				lock (this.m_watchLock)
+				{
+					result = this.ItiranWatch();
+				}
 				if (result != string.Empty)
 				{
 					return result;
@@ -839,6 +854,7 @@ namespace AnalysisMD
 			catch (Exception ex)
 			{
 				this.m_debug.DebugLog("ReadSettingData", ex);
+				return ex.Message;
 			}
 			finally
 			{
