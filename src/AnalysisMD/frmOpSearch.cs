@@ -107,6 +107,7 @@ namespace AnalysisMD
                     }
                 }        
             }
+            db.Dispose();
 
             this.chkUserID.Checked = false;
             this.chkUserID.Visible = false;
@@ -148,9 +149,9 @@ namespace AnalysisMD
             this.ucPeriod1.ucStartTime.cmbHour.Text = this.m_dtstart.Hour.ToString("00");
             this.ucPeriod1.ucStartTime.cmbMin.Text = this.m_dtstart.Minute.ToString("00");
             this.ucPeriod1.dtEnd.MinDate = DateTime.Parse("2000/01/01 00:00:00", ci);
-            this.ucPeriod1.dtEnd.Value = this.m_dtend;
-            this.ucPeriod1.ucEndTime.cmbHour.Text = this.m_dtend.Hour.ToString("00");
-            this.ucPeriod1.ucEndTime.cmbMin.Text = (this.m_dtend.Minute+1).ToString("00");
+            this.ucPeriod1.dtEnd.Value = this.m_dtend.AddMinutes(1);
+            this.ucPeriod1.ucEndTime.cmbHour.Text = this.m_dtend.AddMinutes(1).Hour.ToString("00");
+            this.ucPeriod1.ucEndTime.cmbMin.Text = this.m_dtend.AddMinutes(1).Minute.ToString("00");
             this.chkPeriod.Checked = Properties.Settings.Default.IsOpPeriod;
             if (!this.chkPeriod.Checked)
             {
