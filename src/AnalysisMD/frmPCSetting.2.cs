@@ -30,7 +30,8 @@ namespace AnalysisMD
       {
         if (e.FormattedValue.ToString().IndexOf(',') > -1)
         {
-          dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = e.FormattedValue.ToString().Replace(",", "");
+          DataGridViewCell cell = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+          dgv.BeginInvoke((MethodInvoker)delegate { cell.Value = e.FormattedValue.ToString().Replace(",", ""); });  // after the commit, which stores the edited text
         }
       }
 
@@ -116,6 +117,7 @@ namespace AnalysisMD
       if (e.Control is DataGridViewTextBoxEditingControl)
       {
         DataGridView dgv = (DataGridView)sender;
+        e.Control.KeyPress -= new KeyPressEventHandler(DataGridViewTextBox_KeyPress);
         if (dgv.CurrentCell.OwningColumn.Name == "col送信器名称")
         {
           DataGridViewTextBoxEditingControl dataGridViewTextBox = (DataGridViewTextBoxEditingControl)e.Control;
@@ -180,6 +182,7 @@ namespace AnalysisMD
         {
           dgvGroup.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = cd.Color;
         }
+        cd.Dispose();
       }
     }
     /// <summary>
@@ -207,7 +210,8 @@ namespace AnalysisMD
         string rep = e.FormattedValue.ToString();
         if (rep.IndexOf(',') > -1)
         {
-          dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = rep.Replace(",", "");
+          DataGridViewCell cell = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+          dgv.BeginInvoke((MethodInvoker)delegate { cell.Value = rep.Replace(",", ""); });  // after the commit, which stores the edited text
         }
       }
     }
@@ -221,6 +225,7 @@ namespace AnalysisMD
       if (e.Control is DataGridViewTextBoxEditingControl)
       {
         DataGridView dgv = (DataGridView)sender;
+        e.Control.KeyPress -= new KeyPressEventHandler(DataGridViewTextBox_KeyPress);
         if (dgv.CurrentCell.OwningColumn.Name == "colグループ名称")
         {
           DataGridViewTextBoxEditingControl dataGridViewTextBox = (DataGridViewTextBoxEditingControl)e.Control;
@@ -870,14 +875,15 @@ namespace AnalysisMD
       catch (Exception f)
       {
         m_debug.DebugLog("btnOk_Click", f);
+        m_msg.MessageShowDefault1(this, "PCの設定に失敗しました。", "PC設定", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
       finally
       {
         if (wait.Visible)
         {
           wait.Close();
-          wait.Dispose();
         }
+        wait.Dispose();
         this.Enabled = true;
       }
     }
@@ -896,7 +902,7 @@ namespace AnalysisMD
         gpPopBeforeSmtp.Enabled = true;
         if (rdosmtp.Checked)
         {
-          txtSmtpPort.Text = "587";
+          txtSmtpPort.Text = cmbSSLTLS.SelectedIndex == (int)SslTslType.SSL ? "465" : "587";
           gpsmtp.Enabled = true;
           gpPop.Enabled = false;
         }
