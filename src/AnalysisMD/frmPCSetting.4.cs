@@ -160,7 +160,7 @@ namespace AnalysisMD
                         if (pctarget.IsMonitorPeriod)
                             s_tmp += " (送信期間 有効 " + pctarget.dtMonitorMailStartTime.Hour.ToString("00") + "時" + pctarget.dtMonitorMailStartTime.Minute.ToString("00") + "分 ～ " + pctarget.dtMonitorMailEndTime.Hour.ToString("00") + "時" + pctarget.dtMonitorMailEndTime.Minute.ToString("00") + "分)\r\n";
                         else
-                            s_tmp += " (送信期間 無効) ";
+                            s_tmp += " (送信期間 無効)\r\n";
                     }
                 }
                 else if ( pctarget.MonitorMail == "1日")
