@@ -126,7 +126,7 @@ namespace AnalysisMD
         private bool IsMailFormatCheck(string strmail)
         {
             // 正規表現による、メールアドレスフォーマットチェック
-            Regex cls = new Regex(@"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
+            Regex cls = new Regex(@"^\w+([-+.']+\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*\z");
 
             try
             {
