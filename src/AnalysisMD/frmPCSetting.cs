@@ -1108,6 +1108,7 @@ namespace AnalysisMD
         {
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
+                e.Control.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(this.DataGridViewTextBox_KeyPress);
                 DataGridView dgv = (DataGridView)sender;
                 if (dgv.CurrentCell.OwningColumn.Name == "col受信器名称")
                 {
@@ -1129,7 +1130,13 @@ namespace AnalysisMD
             {
                 if (e.FormattedValue.ToString().IndexOf(',') > -1)
                 {
-                    dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = e.FormattedValue.ToString().Replace(",", "");
+                    string text = e.FormattedValue.ToString().Replace(",", "");
+                    if (dgv.EditingControl != null)
+                    {
+                        dgv.EditingControl.Text = text;
+                    }
+                    DataGridViewCell cell = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    dgv.BeginInvoke((MethodInvoker)delegate { cell.Value = text; });    // after the commit, which (under Mono) stores the edited text
                 }
             }
         }
