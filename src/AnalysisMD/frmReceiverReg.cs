@@ -336,7 +336,7 @@ namespace AnalysisMD
                     m_msg.MessageShowDefault1(this, "受信器接続失敗" + "\r\n" + Err, "受信器登録", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     
                     btnConnTest.Enabled = true;
-                    btnReg2.Enabled = true;
+                    btnReg2.Enabled = false;
                     this.ucIPText.Enabled = true;
                     this.txtPort.Enabled = true;
                 }
@@ -501,7 +501,6 @@ namespace AnalysisMD
 
                 lblRegStatus.Visible = false;
                 lblRegStatus.StopWatch();
-                p_MenuForm.ThreadingMonitorExit();
             }
         }
 
@@ -667,6 +666,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog(ex);
+                m_msg.MessageShowDefault1(this, "登録できませんでした。" + "\r\n" + ex.Message, "受信器登録", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -724,10 +724,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog(ex);
-            }
-            finally
-            {
-                p_MenuForm.ThreadingMonitorExit();
+                m_msg.MessageShowDefault1(this, "更新できませんでした。" + "\r\n" + ex.Message, "受信器編集", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
