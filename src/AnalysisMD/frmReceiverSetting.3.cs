@@ -92,6 +92,7 @@ namespace AnalysisMD
             if (!isAry)
             {
                 ComStatus(StatusCom.CANCEL);
+                btnWriteTime.Enabled = true;
                 return;
             }
 
@@ -110,6 +111,8 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("時計書き込みボタン", ex);
+                ComStatus(StatusCom.CANCEL);
+                m_msg.MessageShowDefault1(this, "時計の書き込みに失敗しました。", "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -662,6 +665,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("btnFileSave_Click", ex);
+                m_msg.MessageShowDefault1(this, "受信器設定ファイルの読み込みに失敗しました。\r\n一部の設定のみ読み込まれている可能性があります。", "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
