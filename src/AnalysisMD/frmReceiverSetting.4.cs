@@ -63,7 +63,7 @@ namespace AnalysisMD
             }
 
             // 重複防止
-            if (!localPath.Contains(".rmd8"))
+            if (!localPath.EndsWith(".rmd8", StringComparison.OrdinalIgnoreCase))
             {
                 localPath = localPath + ".rmd8";
             }
@@ -291,6 +291,14 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("btnFileSave_Click", ex);
+
+                m_msg.MessageShowDefault1(
+                    this,
+                    "設定の保存に失敗しました。",
+                    "受信器設定",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error
+                );
             }
         }
 
