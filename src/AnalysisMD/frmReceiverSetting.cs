@@ -291,7 +291,10 @@ namespace AnalysisMD
                             }
 
                             int no = Convert.ToInt32(dr[0]["グループ番号"]);
-                            dgvPoling.Rows[row].DefaultCellStyle.BackColor = m_data.Group[no - 1].GroupColor;
+                            if (no > 0)
+                            {
+                                dgvPoling.Rows[row].DefaultCellStyle.BackColor = m_data.Group[no - 1].GroupColor;
+                            }
                             dgvPoling.Rows[row].Cells["colグループ"].Value = no;
                         }
 
