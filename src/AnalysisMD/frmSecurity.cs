@@ -318,7 +318,7 @@ namespace AnalysisMD
 
             //システムデータベースに接続する共通クラスのインスタンス
             LogDataDb logdb = new LogDataDb();
-            bool ret;
+            bool ret = true;
             try
             {
                 if (passcountmsg != string.Empty || usercountmsg != string.Empty)
@@ -337,11 +337,11 @@ namespace AnalysisMD
                         //2016.05.17 追加 パスワード/ユーザの履歴、ユーザロック
                         if (passcountmsg != string.Empty)
                         {
-                            ret = logdb.DeleteAllPasswardHistory();
+                            ret &= logdb.DeleteAllPasswardHistory();
                         }
                         if (usercountmsg != string.Empty)
                         {
-                            ret = logdb.DeleteAllUserIDHistory();
+                            ret &= logdb.DeleteAllUserIDHistory();
                         }
                     }
                     else
@@ -352,20 +352,20 @@ namespace AnalysisMD
 
                 if (m_data.Security.UserHistory > secur.UserHistory)
                 {
-                    ret = logdb.DeleteBeginNumUserIDHistory(secur.UserHistory);
+                    ret &= logdb.DeleteBeginNumUserIDHistory(secur.UserHistory);
                 }
                 if (m_data.Security.PassHistory > secur.PassHistory)
                 {
-                    ret = logdb.DeleteBeginNumPasswardHistory(secur.PassHistory);
+                    ret &= logdb.DeleteBeginNumPasswardHistory(secur.PassHistory);
                 }
                 if (m_data.Security.UserLockNum > 0 && secur.UserLockNum == 0)
                 {
                     //ユーザロックをなしにした時に、全員アクセス可能にする
-                    ret = logdb.UpdateUserDataALLLockRelease();
+                    ret &= logdb.UpdateUserDataALLLockRelease();
                 }
 
                 //システムデータベースのセキュリティを更新
-                ret = logdb.UpdateSecurityData(secur);
+                ret &= logdb.UpdateSecurityData(secur);
 
                 if (ret == false)
                 {
@@ -533,6 +533,7 @@ namespace AnalysisMD
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
                 DataGridView dgv = (DataGridView)sender;
+                ((DataGridViewTextBoxEditingControl)e.Control).KeyPress -= new KeyPressEventHandler(DataGridViewTextBox_KeyPress);
                 if (dgv.CurrentCell.OwningColumn.Name == "col名称")
                 {
                     //編集のために表示されているコントロールを取得
