@@ -58,7 +58,7 @@ namespace AnalysisMD
 			}
 			else
 				m_waitstr += ".";
-			lblMessage.Text += m_waitstr;
+			lblMessage.Text = m_message + m_waitstr;
 		}
 	}
 }
