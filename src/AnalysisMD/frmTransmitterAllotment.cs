@@ -113,11 +113,11 @@ namespace AnalysisMD
 
                 visiblecount++;
 
-                if (transmitters[i].Point1)
+                if (transmitters[i].Point1 && (!m_isMonitor || transmitters[i].Terminal))
                 {
                     visiblecount1++;
                 }
-                if (transmitters[i].Point2)
+                if (transmitters[i].Point2 && (!m_isMonitor || transmitters[i].Terminal))
                 {
                     visiblecount2++;
                 }
@@ -125,7 +125,7 @@ namespace AnalysisMD
                 {
                     // The cell is read back by name, "colMail" plus k+1, so k = 0 reads colMail1.
                     bool check = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail" + (k+1).ToString()].Value);
-                    if (check)
+                    if (check && (!m_isMonitor || transmitters[i].Terminal))
                     {
                         visiblecountN[k]++;
                     }
