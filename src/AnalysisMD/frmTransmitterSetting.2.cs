@@ -129,6 +129,8 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("送信器データ書き込み", ex);
+                szRet = ex.Message;
+                return;
             }
             finally
             {
@@ -140,6 +142,13 @@ namespace AnalysisMD
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                     p_MenuForm.WatchComErrorLAN(backReceiver, szRet);
+
+                    m_issettingwrite = false;
+                    btnCancel.Enabled = true;
+                    btnCancel.Text = "ツリーに戻る";
+                    pnALL.Enabled = true;
+                    btnRead.Enabled = true;
+                    btnWrite.Enabled = true;
                 }
 
                 p_MenuForm.ComEnd(m_Receiver);
