@@ -663,7 +663,6 @@ namespace AnalysisMD
                         limitDevLow = VoltDevLowV;
                         //Volt単位には何も入れないようにする。
                         isCheck = false;
-                        break;
                     }
                         //それ以外ならスケーリング値で確認
                     else
