@@ -260,6 +260,7 @@ namespace AnalysisMD
                     pnVolt1.Visible = false;
                     pnVolt2.Visible = false;
                     pnWarning.Visible = false;
+                    pnHidden.Visible = false;
                     break;
                 case 1:     //スケーリング設定
                     pnLog.Visible = false;
@@ -269,6 +270,7 @@ namespace AnalysisMD
                     pnVolt1.Visible = false;
                     pnVolt2.Visible = false;
                     pnWarning.Visible = false;
+                    pnHidden.Visible = false;
                     break;
                 case 2:     //CH1
                     pnLog.Visible = false;
@@ -278,6 +280,7 @@ namespace AnalysisMD
                     pnVolt1.Visible = false;
                     pnVolt2.Visible = false;
                     pnWarning.Visible = false;
+                    pnHidden.Visible = false;
                     break;
                 case 3:     //CH2
                     pnLog.Visible = false;
@@ -287,6 +290,7 @@ namespace AnalysisMD
                     pnVolt1.Visible = false;
                     pnVolt2.Visible = false;
                     pnWarning.Visible = false;
+                    pnHidden.Visible = false;
                     break;
                 case 4:     //電圧
                     pnLog.Visible = false;
@@ -296,6 +300,7 @@ namespace AnalysisMD
                     pnVolt1.Visible = true;
                     pnVolt2.Visible = false;
                     pnWarning.Visible = false;
+                    pnHidden.Visible = false;
                     break;
                 case 5:     //スケーリング値
                     pnLog.Visible = false;
@@ -305,6 +310,7 @@ namespace AnalysisMD
                     pnVolt1.Visible = false;
                     pnVolt2.Visible = true;
                     pnWarning.Visible = false;
+                    pnHidden.Visible = false;
                     break;
                 case 6:     //注意警報
                     pnLog.Visible = false;
@@ -314,6 +320,7 @@ namespace AnalysisMD
                     pnVolt1.Visible = false;
                     pnVolt2.Visible = false;
                     pnWarning.Visible = true;
+                    pnHidden.Visible = false;
                     break;
                 case 7:     //非表示
                     pnLog.Visible = false;
@@ -942,6 +949,8 @@ namespace AnalysisMD
             finally
             {
                 this.p_MenuForm.ComEnd(this.m_Receiver);
+                btnCancel.Enabled = true;
+                btnCancel.Text = "ツリーに戻る";
             }
 
             SetControl(this.m_transmitter);
