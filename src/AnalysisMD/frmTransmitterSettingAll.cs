@@ -366,6 +366,11 @@ namespace AnalysisMD
                         aLogDataDB.InsertOperationHistory(m_data.User.UserID, m_data.User.FullName, "送信器設定", "送信器一括設定変更 キャンセル", m_data.User.Comment, string.Empty); //操作履歴テーブルへの書き込み
                     }
                 }
+                else if (writestatus == WriteStatus.Error)
+                {
+                    lblStatus.Text = "設定失敗";
+                    lblStatus.BackColor = Color.Red;
+                }
                 else
                 {
                     lblStatus.Text = "設定完了";
@@ -407,6 +412,7 @@ namespace AnalysisMD
         /// </summary>
         private WriteStatus TransmitterAllWrite(ReceiverData receiver, TransmitterData[] _transmitters, TransmitterData _transmitter)
         {
+            bool iserror = false;
 
             for (int i = 0; i < _transmitters.Length; i++)
             {
@@ -474,6 +480,10 @@ namespace AnalysisMD
                     {
                         return writestatus;
                     }
+                    if (writestatus == WriteStatus.Error)
+                    {
+                        iserror = true;
+                    }
 
                     if (writestatus == WriteStatus.TimeOut)
                     {
@@ -482,7 +492,7 @@ namespace AnalysisMD
                             aLogDataDB.InsertOperationHistory(m_data.User.UserID, m_data.User.FullName, "送信器設定", "送信器ID：「" + _transmitters[i].ID.ToString("X") + "」 一括設定変更 タイムアウト", m_data.User.Comment, "送信器名称：「" + _transmitters[i].Name + "」\r\n"); //操作履歴テーブルへの書き込み
                         }
                     }
-                    else
+                    else if (writestatus == WriteStatus.Success)
                     {
                         //ログデータテーブルの単位を更新 ログデータテーブルの危機種IDが一緒の設定の単位を変更する
                         using (LogDataDb aLogDataDB = new LogDataDb())
@@ -490,7 +500,7 @@ namespace AnalysisMD
                             if (_transmitters[i].Type == (int)TransmitterTypeItem.BIC1_3 || _transmitters[i].Type == (int)TransmitterTypeItem.BIC1H3)
                             {
                                 CHData[] chs = _transmitter.GetChs();
-                                aLogDataDB.UpdateTransmitterUnit(_transmitters[i].ID, chs[2].Unit);
+                                aLogDataDB.UpdateTransmitterUnit(_transmitters[i].ID, chs[3].Unit);
                                 aLogDataDB.UpdateScaring(_transmitters[i].ID, chs[3].x1, chs[3].x2);
                                 m_data.PC.TbTrn = aLogDataDB.ReadTransmitterData();
                             }
@@ -555,7 +565,7 @@ namespace AnalysisMD
                 }
 
             }
-            return WriteStatus.Success;
+            return iserror ? WriteStatus.Error : WriteStatus.Success;
 
         }
 
@@ -605,6 +615,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("送信器データ読み込み", ex);
+                return WriteStatus.Error;
             }
             finally
             {
@@ -767,6 +778,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("送信器データ書き込み", ex);
+                return WriteStatus.Error;
             }
             finally
             {
