@@ -351,7 +351,7 @@ namespace AnalysisMD
                         } );
                     }
                 }
-                catch ( Exception ){ }
+                catch ( Exception ex ){ m_debug.DebugLog("UserLogOutCheck", ex); }
                 finally
                 {
                     m_isLoginForm = false;
@@ -515,8 +515,10 @@ namespace AnalysisMD
 						if (ret == string.Empty)
 						{
 							m_dbthread.OperationHistoryThread("自動動作" , "" , "FTP送信" , "操作履歴FTP送信" , "","[送信したファイル]\r\n" + strDateOp );
-							LogDataDb db = new LogDataDb();
-							db.UpdateFtpOpExtractTime(lastdate);
+							using (LogDataDb db = new LogDataDb())
+							{
+								db.UpdateFtpOpExtractTime(lastdate);
+							}
 							m_data.DtFTPOpExtractTime = lastdate;
 						}
 						else
@@ -542,8 +544,10 @@ namespace AnalysisMD
 						if (ret == string.Empty)
 						{
 							m_dbthread.OperationHistoryThread("自動動作", "", "FTP送信", "警報履歴FTP送信", "", "[送信したファイル]\r\n" + strDateAlarm);
-							LogDataDb db = new LogDataDb();
-							db.UpdateFtpAlarmExtractTime(alarmlastdate);
+							using (LogDataDb db = new LogDataDb())
+							{
+								db.UpdateFtpAlarmExtractTime(alarmlastdate);
+							}
 							m_data.DtFTPAlarmExtractTime = alarmlastdate;
 						}
 						else
@@ -629,8 +633,10 @@ namespace AnalysisMD
                         if (ret == string.Empty)
                         {
                             strEndFile = strEndFile + strFileName + "\r\n";
-                            LogDataDb db = new LogDataDb();
-                            db.UpdateFtpDateTime(transmitter[count].ID, transmitter[count].LogData.LastFtpdate);
+                            using (LogDataDb db = new LogDataDb())
+                            {
+                                db.UpdateFtpDateTime(transmitter[count].ID, transmitter[count].LogData.LastFtpdate);
+                            }
                             try
                             {
                                 Thread.Sleep(1000);
@@ -711,7 +717,7 @@ namespace AnalysisMD
             // 保存先はtransmitterの数だけ作成する
             for (count = 0; count < transmitter.Length; count++)
             {
-				StreamWriter st;
+				StreamWriter st = null;
                 DateTime lastdate;
 				lastdate = new DateTime();
                 DateTime startdate;
@@ -754,8 +760,9 @@ namespace AnalysisMD
                     {
                         // 送信器のＩＤ → ファイル名
                         int id = transmitter[count].ID;
-                        st = new StreamWriter(strfilepath + dtfile.ToString("yyyyMMddHHmmss") +
-                           "_" + id.ToString("X") + ".csv", false, encode);
+                        filename = strfilepath + dtfile.ToString("yyyyMMddHHmmss") +
+                           "_" + id.ToString("X") + ".csv";
+                        st = new StreamWriter(filename, false, encode);
                         for (int count2 = 0; count2 < dt.Rows.Count; count2++)
                         {
                             // CSVヘッダーの作成
@@ -854,8 +861,24 @@ namespace AnalysisMD
                 catch (Exception ex)
                 {
                     m_debug.DebugLog(ex);
+                    try
+                    {
+                        if (st != null)
+                        {
+                            st.Close();
+                        }
+                        if (filename != string.Empty && File.Exists(filename))
+                        {
+                            File.Delete(filename);
+                        }
+                    }
+                    catch (Exception ex2)
+                    {
+                        m_debug.DebugLog(ex2);
+                    }
                 }
             }
+            db.Dispose();
             if (num <= 0)
             {
                 return false;
@@ -873,14 +896,17 @@ namespace AnalysisMD
 		/// <returns></returns>
         private bool OpSummaryFileCreate(DateTime startdate, DateTime enddate, string strfilepath, ref DateTime lastdate)
 		{
-			LogDataDb logdb = new LogDataDb();
-
-			dsLogData.操作履歴DataTable tb = logdb.ReadOpHistoryPeriod(startdate,enddate);
+			dsLogData.操作履歴DataTable tb;
+			using (LogDataDb logdb = new LogDataDb())
+			{
+				tb = logdb.ReadOpHistoryPeriod(startdate,enddate);
+			}
 
 			Encoding encode = Encoding.GetEncoding("Shift_JIS");
+			StreamWriter st = null;
 			try
 			{
-				StreamWriter st = new StreamWriter(strfilepath, false, encode);
+				st = new StreamWriter(strfilepath, false, encode);
 				if (tb.Rows.Count <= 0)
 				{
 					// データがなくても、ヘッダーは出力する。
@@ -928,6 +954,13 @@ namespace AnalysisMD
 				m_debug.DebugLog(ex);
 				return false;
 			}
+			finally
+			{
+				if (st != null)
+				{
+					st.Close();
+				}
+			}
 			return true;
 		}
 
@@ -943,16 +976,19 @@ namespace AnalysisMD
         /// <returns></returns>
         private bool AlarmSummaryFileCreate(DateTime _startdate, DateTime _enddate, string strfilepath, ref DateTime lastdate)
         {
-            LogDataDb logdb = new LogDataDb();
-
-            dsLogData.警報履歴DataTable tb = logdb.ReadWarningHistoryPeriod( _startdate, _enddate );
+            dsLogData.警報履歴DataTable tb;
+            using (LogDataDb logdb = new LogDataDb())
+            {
+                tb = logdb.ReadWarningHistoryPeriod( _startdate, _enddate );
+            }
 
 
             Encoding encode = Encoding.GetEncoding("Shift_JIS");
 
+			StreamWriter st = null;
 			try
 			{
-				StreamWriter st = new StreamWriter(strfilepath, false, encode);
+				st = new StreamWriter(strfilepath, false, encode);
                 
 				if (tb.Rows.Count == 0)
 				{
@@ -1125,6 +1161,13 @@ namespace AnalysisMD
 			{
 				m_debug.DebugLog(ex);
 				return false;
+			}
+			finally
+			{
+				if (st != null)
+				{
+					st.Close();
+				}
 			}
             return true;
         }
