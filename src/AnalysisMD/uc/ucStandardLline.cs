@@ -51,10 +51,10 @@ namespace AnalysisMD.uc
             else
             {
                 chkOverNum.Enabled = false;
-                // Both fields must hold numeric text here. They are parsed before being cleared,
+                // Both fields are parsed before being cleared, and a field without numeric text saves 0,
                 // e.g. 25 and 30 are saved and then both boxes are emptied.
-                m_line1 = Convert.ToSingle(txtLine1.Text);
-                m_line2 = Convert.ToSingle(txtLine2.Text);
+                float.TryParse(txtLine1.Text, out m_line1);
+                float.TryParse(txtLine2.Text, out m_line2);
                 txtLine1.Text = string.Empty; // 2011.08.03 Mod スクリーン消去
                 txtLine2.Text = string.Empty; // 2011.08.03 Mod スクリーン消去
                 txtLine1.Enabled = false;     // 2011.08.03 Add 線がない場合はエディットはグレーにする
