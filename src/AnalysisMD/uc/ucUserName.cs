@@ -54,6 +54,7 @@ namespace AnalysisMD.uc
             g.InterpolationMode =
                 System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.DrawImage(image, 0, 0, bmp.Width, bmp.Height);
+            g.Dispose();
 
             // Returns a new bitmap drawn with bicubic interpolation and leaves the source image
             // unchanged.
