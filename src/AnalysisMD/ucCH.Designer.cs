@@ -430,8 +430,8 @@ namespace AnalysisMD
             this.txtUpDev.MaxLength = 7;
             this.txtUpDev.Name = "txtUpDev";
             this.txtUpDev.pDecimal = true;
-            this.txtUpDev.pMaxNum = 0D;
-            this.txtUpDev.pMinNum = -30000D;
+            this.txtUpDev.pMaxNum = 30000D;
+            this.txtUpDev.pMinNum = 0D;
             this.txtUpDev.Size = new System.Drawing.Size(73, 20);
             this.txtUpDev.TabIndex = 9;
             this.txtUpDev.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
