@@ -249,13 +249,13 @@ namespace AnalysisMD
 
         /// <summary>
         /// Builds the smallest step as text. With decimalLength 2, 1.ToString("d2") is "01", and
-        /// inserting a point at index 0 gives ".01", which is 0.01. When txtHi has no decimals, no
+        /// inserting a point at index 0 gives ".01", which is 0.01. When decimalLength is 0, no
         /// point is inserted and the result is 1.
         /// </summary>
         private double GetMinData(int decimalLength)
         {
             string min = 1.ToString("d" + decimalLength.ToString());
-            if (this.txtHi.pDecimalLength != 0)
+            if (decimalLength != 0)
                 min = min.Insert(min.Length - decimalLength, ".");
             return Convert.ToDouble(min);
         }
