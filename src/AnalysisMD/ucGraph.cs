@@ -895,8 +895,8 @@ namespace AnalysisMD
 
         /// <summary>
         /// Body of the background load. It reads or accepts the data, fills the grid, reduces the
-        /// points, chooses the grid line count and posts progress and status. Exceptions are only
-        /// logged.
+        /// points, chooses the grid line count and posts progress and status. An exception is
+        /// logged, kept as the error text when none is set, and cancels the load.
         /// </summary>
         private void GraphDisplay(object obj)
         {
@@ -1012,7 +1012,10 @@ namespace AnalysisMD
                 // works from the full loaded window.
                 m_graphExpansion = graph.Clone();
                 GraphDataSet(graph);
-                CalcDataDisplay();
+                this.BeginInvoke((MethodInvoker)(() =>
+                {
+                    CalcDataDisplay();
+                }));
 
                 //スケールのチェック
                 float max1 = m_ymax1, max2 = m_ymax2;
@@ -1047,6 +1050,17 @@ namespace AnalysisMD
             catch (Exception e)
             {
                 m_debug.DebugLog(e);
+                m_isData = false;
+                if (m_strerror == string.Empty)
+                {
+                    m_strerror = e.Message;
+                }
+                GraphStatus(CANCEL);
+                this.BeginInvoke((MethodInvoker)(() =>
+                {
+                    picTrendGraph.Enabled = true;
+                    dgvgraph.Enabled = true;
+                }));
             }
         }
 
@@ -1424,6 +1438,7 @@ namespace AnalysisMD
                 {
                     if (f2.Size > (float)6.75)
                     {
+                        f2.Dispose();
                         f2 = new Font("ＭＳ ゴシック", (float)6.75);
                     }
                 }
@@ -1431,6 +1446,7 @@ namespace AnalysisMD
                 {
                     if (f2.Size > (float)7.25)
                     {
+                        f2.Dispose();
                         f2 = new Font("ＭＳ ゴシック", (float)7.25);
                     }
                 }
@@ -1438,6 +1454,7 @@ namespace AnalysisMD
                 {
                     if (f2.Size > (float)8.25)
                     {
+                        f2.Dispose();
                         f2 = new Font("ＭＳ ゴシック", (float)8.25);
                     }
                 }
@@ -1459,6 +1476,7 @@ namespace AnalysisMD
                 {
                     if (f3.Size > (float)6.75)
                     {
+                        f3.Dispose();
                         f3 = new Font("ＭＳ ゴシック", (float)6.75);
                     }
                 }
@@ -1466,6 +1484,7 @@ namespace AnalysisMD
                 {
                     if (f3.Size > (float)7.25)
                     {
+                        f3.Dispose();
                         f3 = new Font("ＭＳ ゴシック", (float)7.25);
                     }
                 }
@@ -1473,6 +1492,7 @@ namespace AnalysisMD
                 {
                     if (f3.Size > (float)8.25)
                     {
+                        f3.Dispose();
                         f3 = new Font("ＭＳ ゴシック", (float)8.25);
                     }
                 }
@@ -1570,6 +1590,9 @@ namespace AnalysisMD
 
             if (!m_isDrawGraph)
             {
+                f.Dispose();
+                f2.Dispose();
+                f3.Dispose();
                 return;
             }
 
@@ -1600,6 +1623,7 @@ namespace AnalysisMD
 
             if (m_graph.IsStandardLineStart2)
             {
+                p.Dispose();
                 p = new Pen(Color.MediumBlue, 3);
                 float standardline2_1 = (float)m_graph.StandardLineStart2_1;
                 float standardline2_2 = (float)m_graph.StandardLineStart2_2;
@@ -1623,6 +1647,7 @@ namespace AnalysisMD
             float offsetpoint = 0f;
 
             //折線グラフ
+            p.Dispose();
             p = new Pen(Color.Black, 1);
 
 
@@ -1715,6 +1740,11 @@ namespace AnalysisMD
                     displayindex++;
                 }
             }
+            p.Dispose();
+            f1.Dispose();
+            f.Dispose();
+            f2.Dispose();
+            f3.Dispose();
         }
         /// <summary>
         /// グラフの描画点を間引きする
@@ -3426,6 +3456,7 @@ namespace AnalysisMD
 
             // Automatic ranging is switched off so LogDataRead keeps the y ranges copied from the
             // zoom, and it is restored after the reload.
+            GraphData graphbefore = m_graph.Clone();
             bool graphrange1 = m_graph.AutoRange1;
             bool graphrange2 = m_graph.AutoRange2;
 
@@ -3449,10 +3480,14 @@ namespace AnalysisMD
             GraphView(m_pc);
 
             // On a read error a message is shown and only the scroll commands are re-enabled. The
-            // pushed history entry remains.
+            // settings from before the scroll are restored and the pushed history entry is removed.
             if (m_strerror != string.Empty)
             {
                 MessageBox.Show(this, "データが取得できませんでした。\r\n" + m_strerror, "トレンドグラフ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                m_graph = graphbefore;
+                m_argraphListex[0].RemoveAt(m_argraphListex[0].Count - 1);
+                m_argraphListex[1].RemoveAt(m_argraphListex[1].Count - 1);
+                m_argraphListex[2].RemoveAt(m_argraphListex[2].Count - 1);
                 
                 右にスクロールToolStripMenuItem.Enabled = true;
                 左にスクロールToolStripMenuItem.Enabled = true;
@@ -3530,6 +3565,7 @@ namespace AnalysisMD
             m_argraphListex[1].Add(m_transmitter.Clone());
             m_argraphListex[2].Add(false);
 
+            GraphData graphbefore = m_graph.Clone();
             bool graphrange1 = m_graph.AutoRange1;
             bool graphrange2 = m_graph.AutoRange2;
 
@@ -3553,6 +3589,10 @@ namespace AnalysisMD
             if (m_strerror != string.Empty)
             {
                 MessageBox.Show((IWin32Window)this, "データが取得できませんでした。\r\n" + m_strerror, "トレンドグラフ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                m_graph = graphbefore;
+                m_argraphListex[0].RemoveAt(m_argraphListex[0].Count - 1);
+                m_argraphListex[1].RemoveAt(m_argraphListex[1].Count - 1);
+                m_argraphListex[2].RemoveAt(m_argraphListex[2].Count - 1);
                 右にスクロールToolStripMenuItem.Enabled = true;
                 左にスクロールToolStripMenuItem.Enabled = true;
 
