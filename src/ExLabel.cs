@@ -44,6 +44,21 @@ public class ExLabel : Label
     }
 
     /// <summary>
+    /// 破棄
+    /// </summary>
+    /// <param name="disposing"></param>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            timer.Enabled = false;
+            timer.Tick -= new EventHandler(timer1_Tick);
+            timer.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    /// <summary>
     /// 開始
     /// </summary>
     /// <param name="interval"></param>
