@@ -94,6 +94,9 @@ public class ExTextBox : System.Windows.Forms.TextBox
 		string str;
 		switch (m.Msg) {
 			case (int)0x302:
+				if (!m_isPaste) {
+					return;
+				}
 				if (!m_isUpper) {
 					data = Clipboard.GetDataObject().GetData("Text");
 					if (data == null)
@@ -121,16 +124,19 @@ public class ExTextBox : System.Windows.Forms.TextBox
 
 		// 制御文字ならそのまま処理
 		if (Char.IsControl(e.KeyChar)) {
+			base.OnKeyPress(e);
 			return;
 		}
 
 		if (!m_isSpace && e.KeyChar == ' ') {
 			e.Handled = true;
+			base.OnKeyPress(e);
 			return;
 		}
 
 		if (!m_isComma && e.KeyChar == ',') {
 			e.Handled = true;
+			base.OnKeyPress(e);
 			return;
 		}
 
@@ -138,6 +144,7 @@ public class ExTextBox : System.Windows.Forms.TextBox
 			string str = e.KeyChar.ToString();
 			if (!isHankaku(str)) {
 				e.Handled = true;
+				base.OnKeyPress(e);
 				return;
 			}
 		}
