@@ -129,7 +129,7 @@ public class NumTextBox : TextBox
         {
             int io_data = 0;
             if ((Text != string.Empty) && (Text.IndexOf('.') <= 0))
-            { io_data = Convert.ToInt32(Text); }
+            { int.TryParse(Text, out io_data); }
             return io_data;
         }
     }
@@ -140,7 +140,7 @@ public class NumTextBox : TextBox
         {
             double io_data = 0;
             if ((Text != string.Empty))
-            { io_data = Convert.ToDouble(Text); }
+            { double.TryParse(Text, out io_data); }
             return io_data;
         }
     }
@@ -221,7 +221,7 @@ public class NumTextBox : TextBox
                     e.Handled = true;
                 }
             }
-            else if (preText.IndexOf(".") > 0 && '-' <= e.KeyChar && e.KeyChar <= '.')
+            else if (preText.IndexOf(".") > 0 && '0' <= e.KeyChar && e.KeyChar <= '9' && SelectionLength == 0 && SelectionStart > preText.IndexOf("."))
             {
                 int ColIndent = Text.Length - (Text.IndexOf('.') + 1);
                 if (ColIndent >= m_DecimalLength) // 小数桁数
@@ -341,7 +341,7 @@ public class NumTextBox : TextBox
         { this.Text = this.Text.Replace("-", ""); }// マイナス値でない場合、マイナスを削除
 
         if (this.Text.IndexOf(".") == 0)
-        { this.Text = this.Text.Replace(".", ""); }// 小数点だけの場合削除
+        { this.Text = (this.Text == ".") ? "" : "0" + this.Text; }// 小数点だけの場合削除
 
         double tTestNum;
         if (double.TryParse(this.Text, out tTestNum))
@@ -395,7 +395,7 @@ public class NumTextBox : TextBox
                     {
                         int tNum = m_MinNum.ToString().Length - tf - 1;
 
-                        this.Text = m_MinNum.ToString() + "".PadRight(m_DecimalLength - tNum, '0');
+                        this.Text = m_MinNum.ToString() + "".PadRight(Math.Max(m_DecimalLength - tNum, 0), '0');
                     }
                 }
                 else
