@@ -19,7 +19,7 @@ namespace TCPIP
 
         private string hostName;        //ホストIP
         private int portNo;             //ポート番号
-        private int m_timeOutmsec = 3000;//３秒
+        private int m_timeOutmsec = 5000;//５秒
 
         //受信スレッド停止用フラグ
         private bool m_stop_flg;
@@ -124,11 +124,17 @@ namespace TCPIP
 
                 byte[] bytData = (byte[])data;
 
+                m_tcp.Close();
                 m_tcp = new TcpClient();
                 m_tcp.Close();
 
                 //TCP接続
-                TCPConect();
+                string strConnectErr = TCPConect();
+                if (strConnectErr != string.Empty)
+                {
+                    m_strerr = strConnectErr;
+                    return;
+                }
 
                 TCPClientSend(data);
                 //ハードによっては必要かも
@@ -156,6 +162,7 @@ namespace TCPIP
             {
                 m_isNotClose = isnotClose;
                 m_stop_flg = false;
+                m_strerr = string.Empty;
 
                 //TCP接続している時
                 if (m_tcp.Connected)
@@ -199,6 +206,7 @@ namespace TCPIP
             string skStrerr = string.Empty;
             try
             {
+                m_tcp.Close();
                 m_tcp = new TcpClient();
                 m_tcp.SendTimeout = 3000;
                 m_tcp.ReceiveTimeout = 3000;
@@ -219,7 +227,7 @@ namespace TCPIP
         /// <returns>エラーメッセージ=> 成功:""</returns>
         public string TCPConect()
         {
-            return TCPConect(5);
+            return TCPConect((m_timeOutmsec + 999) / 1000);
         }
 
         /// <summary>
@@ -233,6 +241,7 @@ namespace TCPIP
             try
             {
                 m_stop_flg = false;
+                m_tcp.Close();
                 m_tcp = new TcpClient();
                 m_tcp.SendTimeout = timeout * 1000;
                 m_tcp.ReceiveTimeout = timeout * 1000;
@@ -260,12 +269,14 @@ namespace TCPIP
             {
                 strerr = "ErrorCode：" + Socketerr.ErrorCode + "\r\n" + Socketerr.Message;
                 //接続に失敗したのでコネクトインスタンスを生成し直す
+                m_tcp.Close();
                 m_tcp = new TcpClient();
             }
             catch (Exception ex)
             {
                 strerr = ex.Message;
                 //接続に失敗したのでコネクトインスタンスを生成し直す
+                m_tcp.Close();
                 m_tcp = new TcpClient();
             }
             return strerr;
@@ -276,10 +287,7 @@ namespace TCPIP
         /// </summary>
         public void TCPClose()
         {
-            if (m_tcp.Connected)
-            {
-                m_tcp.Close();
-            }
+            m_tcp.Close();
         }
 
         /// <summary>
@@ -373,6 +381,7 @@ namespace TCPIP
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                TCPIPClient.Close();
             }
         }
 
