@@ -227,6 +227,7 @@ public class clsDrawGraphic
         // Center and 70 for Right, and a string wider than the box gets a negative offset and
         // starts left of x; the same sums with y, height and sHeight give py.
         g.DrawString(value, font, b, px, py, f);
+        f.Dispose();
 
     }
 
@@ -298,6 +299,7 @@ public class clsDrawGraphic
         {
             // If either list is null nothing is drawn at all, even when the other list holds
             // lines.
+            p.Dispose();
             return;
         }
 
@@ -323,6 +325,7 @@ public class clsDrawGraphic
         //-----------------
         //縦線（表示位置の上側）の表示
         //-----------------
+        p.Dispose();
         p = new Pen(Color.Black);
         // This loop must run after the horizontal one, because py now holds the position of the
         // last horizontal rule and sets how far the vertical rules reach.
@@ -340,6 +343,7 @@ public class clsDrawGraphic
             // empty Widths array py is still y, so the vertical rules have zero length.
             g.DrawLine(p, px, y, px, py);
         }
+        p.Dispose();
 
     }
 }
