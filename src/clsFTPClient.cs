@@ -30,18 +30,19 @@ public class clsFTPClient
             fr.Credentials = new System.Net.NetworkCredential(username, password);
             fr.Method = System.Net.WebRequestMethods.Ftp.UploadFile;
             fr.KeepAlive = false;
-            // UseBinary false selects ASCII transfer mode, and UsePassive false selects active
+            // UseBinary true selects binary transfer mode, and UsePassive false selects active
             // mode.
-            fr.UseBinary = false;
+            fr.UseBinary = true;
             fr.UsePassive = false;
 
             System.IO.Stream stream = fr.GetRequestStream();
 
-            System.IO.FileStream fs = new System.IO.FileStream(strfilepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            System.IO.FileStream fs = null;
             byte[] buffer;
 
             try
             {
+                fs = new System.IO.FileStream(strfilepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 buffer = new byte[1024];
                 // The loop reads up to 1024 bytes, writes only readSize bytes, and stops when Read
                 // returns 0; for example, a 2500-byte file goes out as 1024, 1024 and 452.
@@ -59,7 +60,8 @@ public class clsFTPClient
             {
                 // The request stream is closed before GetResponse, which finishes the upload so
                 // the server's reply can be read.
-                fs.Close();
+                if (fs != null)
+                    fs.Close();
                 stream.Close();
             }
 
