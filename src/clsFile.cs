@@ -39,9 +39,11 @@ public class clsFile
         {
             try
             {
-                StreamWriter writer = new StreamWriter(m_filepath, false, Encoding.GetEncoding("shift_jis"));
-                writer.Write(strdata);
-                writer.Close();
+                using (StreamWriter writer = new StreamWriter(m_filepath, false, Encoding.GetEncoding("shift_jis")))
+                {
+                    writer.Write(strdata);
+                    writer.Close();
+                }
             }
             catch
             {
@@ -69,9 +71,11 @@ public class clsFile
         {
             try
             {
-                StreamWriter writer = new StreamWriter(m_filepath, true, Encoding.GetEncoding("shift_jis"));
-                writer.Write(strdata);
-                writer.Close();
+                using (StreamWriter writer = new StreamWriter(m_filepath, true, Encoding.GetEncoding("shift_jis")))
+                {
+                    writer.Write(strdata);
+                    writer.Close();
+                }
             }
             catch
             {
@@ -95,15 +99,22 @@ public class clsFile
         {
             try
             {
-                StreamReader reader = new StreamReader(m_filepath, Encoding.GetEncoding("shift_jis"));
-                while (reader.Peek() > -1)
+                lstLine.Clear();
+                using (StreamReader reader = new StreamReader(m_filepath, Encoding.GetEncoding("shift_jis")))
                 {
-                    lstLine.Add(reader.ReadLine());
+                    while (reader.Peek() > -1)
+                    {
+                        lstLine.Add(reader.ReadLine());
+                    }
+                    reader.Close();
                 }
-                reader.Close();
             }
             catch
             {
+                if (i == retry - 1)
+                {
+                    return null;
+                }
                 Thread.Sleep(1000);
                 continue;
             }
@@ -189,7 +200,7 @@ public class clsFile
         //サブフォルダ内のサイズも再帰的に合計する
         foreach (DirectoryInfo di in dirInfo.GetDirectories())
         {
-            num += GetDirectorySize(di);
+            num += GetDirectorySize(di, patten);
         }
 
         return num;
