@@ -232,7 +232,9 @@ public class clsFileDialog
             ofDialog.RestoreDirectory = this.m_restoreDirectory;
             if (ofDialog.ShowDialog(owner) == DialogResult.OK)
             {
-                return ofDialog.FileName;
+                string fileName = ofDialog.FileName;
+                ofDialog.Dispose();
+                return fileName;
             }
             else
             {
@@ -270,7 +272,7 @@ public class clsFileDialog
             ofDialog.FilterIndex = this.m_filterIndex;          //指定拡張子選択時初期位置指定
             ofDialog.RestoreDirectory = this.m_restoreDirectory;
             ofDialog.ShowHelp = this.m_showHelp;
-            ofDialog.CheckFileExists = this.m_checkFileExists;
+            ofDialog.CheckFileExists = false;
             ofDialog.CheckPathExists = this.m_checkPathExists;
             ofDialog.AddExtension = this.m_addExtension;
             ofDialog.ValidateNames = this.m_validateNames;
@@ -278,7 +280,9 @@ public class clsFileDialog
 
             if (ofDialog.ShowDialog(owner) == DialogResult.OK)
             {
-                return ofDialog.FileName;
+                string fileName = ofDialog.FileName;
+                ofDialog.Dispose();
+                return fileName;
             }
             else
             {
