@@ -58,6 +58,7 @@ public class clsFolderDialog
         {
             p_ret = string.Empty;
         }
+        oFolderBrowserDialog.Dispose();
         return p_ret;
     }
     #endregion
