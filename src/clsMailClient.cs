@@ -19,7 +19,7 @@ public class clsMailClient
     private const int CRAM_MD5 = 2;
     private const int RECEVIE_BUFFER_SIZE = 2048; //受信データのバッファサイズ
     private int m_smtpport = 25;
-    private int m_popport = 25;
+    private int m_popport = 110;
 
     private string m_fqdn;
     public string FQDN
@@ -380,6 +380,18 @@ public class clsMailClient
         {
             responce = ex.Message;
         }
+        finally
+        {
+            if (responce != string.Empty)
+            {
+                if (m_smtpstream != null)
+                {
+                    ((Stream)m_smtpstream).Close();
+                    m_smtpstream = null;
+                }
+                m_tcpClient.Close();
+            }
+        }
         return responce;
 
     }
@@ -401,6 +413,10 @@ public class clsMailClient
 
         if (responce != string.Empty)
         {
+            if (m_smtpstream != null)
+            {
+                ((Stream)m_smtpstream).Close();
+            }
             return responce;
         }
         if (m_smtpstream != null)
@@ -486,13 +502,17 @@ public class clsMailClient
         mailbody += "Content-Transfer-Encoding: 7bit\r\n\r\n";
         // SMTP lines end in CRLF; the alarm texts join lines with Environment.NewLine, only "\n" under Mono
         body = body.Replace("\r\n", "\n").Replace("\n", "\r\n");
-        body = body.Replace("\r\n.\r\n", "\r\n..\r\n");
+        body = body.Replace("\r\n.", "\r\n..");
+        if (body.StartsWith("."))
+        {
+            body = "." + body;
+        }
         mailbody += body+"\r\n";
         if (filename != string.Empty)
         {
             mailbody += "--boundary_str\r\n";
             mailbody += "Content-Type: application/octet-stream; name=\"" + filename + "\"";
-            mailbody += " charset=\"" + m_enc+ "\"\r\n";
+            mailbody += "; charset=\"" + m_enc+ "\"\r\n";
             mailbody += "Content-Disposition: attachment; filename = \"" + filename + "\"\r\n";
             mailbody += "Content-Transfer-Encoding: Base64\r\n\r\n";
             mailbody += SmtpFileBody(filedata) + "\r\n";
@@ -908,6 +928,7 @@ public class clsMailClient
                 if (milliTime > timeout)
                 {
                     m_bytReceiveBuff = System.Text.Encoding.ASCII.GetBytes("ERR2");
+                    networkstream.Close();
                     break;
                 }
                 Application.DoEvents();
@@ -952,6 +973,7 @@ public class clsMailClient
                 if (milliTime > timeout)
                 {
                     m_bytReceiveBuff = System.Text.Encoding.ASCII.GetBytes("ERR2");
+                    sslstream.Close();
                     break;
                 }
                 Application.DoEvents();
