@@ -49,7 +49,7 @@ public class clsNetworkinfo
                     reply.Address,
                     reply.Buffer.Length,
                     reply.RoundtripTime,
-                    reply.Options.Ttl);
+                    reply.Options != null ? reply.Options.Ttl.ToString() : string.Empty);
             }
             else
             {
@@ -94,6 +94,10 @@ public class clsNetworkinfo
                         return ip.ToString();
                     }
                 }
+            }
+            else if (inIPaddress.AddressFamily == AddressFamily.InterNetwork)
+            {
+                return inIPaddress.ToString();
             }
         }
         catch(Exception)
