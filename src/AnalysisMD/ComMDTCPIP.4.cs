@@ -26,6 +26,8 @@ namespace AnalysisMD
 
             //プライマリSNTPサーバアドレスのASCIIコード化.
             char chr;
+            receiver.SntpServerPrimary = string.Empty;
+            receiver.SntpServerSecondary = string.Empty;
 
             for (int i = 0; i < 64; i++)
             {
@@ -193,6 +195,7 @@ namespace AnalysisMD
             char chr;
             for (int j = 0; j < 3; j++)
             {
+                receiver.Mails[j].SendAddress = string.Empty;
                 for (int i = 0; i < 64; i++)
                 {
                     Byte chk = bytbuf[13 + (j * 64) + i];
@@ -331,6 +334,7 @@ namespace AnalysisMD
             char chr;
             for (int j = 0; j < 2; j++)
             {
+                receiver.Mails[j + 3].SendAddress = string.Empty;
                 for (int i = 0; i < 64; i++)
                 {
                     Byte chk = bytbuf[9 + (j * 64) + i];
@@ -454,6 +458,9 @@ namespace AnalysisMD
             //SMTPサーバ・ユーザID・パスワードのASCIIコード化.
             char chr;
             Byte chk = 0;
+            receiver.SmtpServer = string.Empty;
+            receiver.SmtpUserID = string.Empty;
+            receiver.SmtpPassword = string.Empty;
             
             for (int i = 0; i < 64; i++)
             {
@@ -600,6 +607,7 @@ namespace AnalysisMD
             //送信元アドレスのASCIIコード化.
             char chr;
             Byte chk = 0;
+            receiver.FromAddress = string.Empty;
 
             for (int i = 0; i < 64; i++)
             {
@@ -741,6 +749,9 @@ namespace AnalysisMD
             //POPサーバ・ユーザID・パスワードのASCIIコード化.
             char chr;
             Byte chk = 0;
+            receiver.PopServer = string.Empty;
+            receiver.PopUserId = string.Empty;
+            receiver.PopPassword = string.Empty;
 
             int tempdata = TwoByteToInt32(bytbuf[9], bytbuf[10]);
             receiver.IsPopbeforeSmtp = Convert.ToBoolean((tempdata == 1) ? true : false);
