@@ -55,5 +55,22 @@ namespace AnalysisMD.Tests
             Assert.Equal(new object[] { "192.168.10.1", "smtp.example.jp", 25, "rcv@example.jp", true, "admin@example.jp", true, "ntp.example.jp", "冷蔵庫A" },
                 new object[] { read.DnsPrimary, read.SmtpServer, read.SmtpPort, read.FromAddress, read.Mails[0].IsSendAddress, read.Mails[0].SendAddress, read.IsSntp, read.SntpServerPrimary, read.TransmitterName[0] });
         }
+
+        [Fact]
+        public void SettingsReadTwice_AreNotDoubled()
+        {
+            // 受信器設定 opened a second time reads into a copy of the receiver that holds the first read
+            ReceiverData receiver = Read();
+            receiver.SmtpServer = "smtp.example.jp";
+            receiver.FromAddress = "rcv@example.jp";
+            receiver.Mails[1].SendAddress = "second@example.jp";
+            receiver.SntpServerPrimary = "ntp.example.jp";
+            Assert.Equal(string.Empty, Com().ReceiverDataWrite(receiver));
+
+            Assert.Equal(string.Empty, Com().ReceiverDataRead(new PCData(), receiver));
+            Assert.Equal(string.Empty, Com().ReceiverDataRead(new PCData(), receiver));
+            Assert.Equal(new[] { "smtp.example.jp", "rcv@example.jp", "second@example.jp", "ntp.example.jp" },
+                new[] { receiver.SmtpServer, receiver.FromAddress, receiver.Mails[1].SendAddress, receiver.SntpServerPrimary });
+        }
     }
 }
