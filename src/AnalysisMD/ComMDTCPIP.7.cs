@@ -516,7 +516,7 @@ namespace AnalysisMD
             bytes[11] = 1;
 
             tempMessage = this.ReceiveWait(bytes, errMessage, "Read");
-            return string.Empty;
+            return tempMessage;
         }
         #endregion
 
