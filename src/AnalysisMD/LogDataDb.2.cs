@@ -474,11 +474,18 @@ namespace AnalysisMD
             ConnectionSQLServer();
             // 設定値があったら、書き込む
             UpdateSettingData(pc);
-            UpdateReciverData(tbrcv);           // 受信器設定DBの書き込み(更新)
+            try
+            {
+                UpdateReciverData(tbrcv);           // 受信器設定DBの書き込み(更新)
 
-            returnValue = UpdateTransmitterData(tbtrn, delid);    //送信器設定DBの書き込み(更新)
+                returnValue = UpdateTransmitterData(tbtrn, delid);    //送信器設定DBの書き込み(更新)
 
-            UpdateMailAddress(pc);
+                UpdateMailAddress(pc);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             return returnValue;
 
         }
