@@ -312,5 +312,42 @@ namespace AnalysisMD.Tests
             Assert.Equal("日付, CH1 ℃,CH2 %RH", lines[2]);
             Assert.Equal(new[] { ",22,50", ",23,50", ",24,50", ",25,50" }, lines.Skip(3).Select(l => l.Substring(l.IndexOf(','))));
         }
+
+        /// <summary>a unit given to a transmitter not yet in 送信器設定 (スケーリング設定) is kept, and the next start reads it</summary>
+        [Fact]
+        public void TransmitterUnit_OfANewTransmitter_IsStored()
+        {
+            LogDataDb db = CreateDatabase(new GlobalData());
+            db.UpdateTransmitterUnit(0x151003, "mA");
+
+            DataRow[] read = Rows(db.ReadTransmitterData());
+            Assert.Single(read);
+            Assert.Equal("mA", read[0]["単位2"]);
+            Assert.Equal(0, read[0]["収録データ数"]);
+            new LogDataDb().GetALLSettingData();
+        }
+
+        /// <summary>an imported file (データ読み込み) of two transmitters gives each only its own records</summary>
+        [Fact]
+        public void Import_OfTwoTransmitters_KeepsEachTransmittersRecords()
+        {
+            GlobalData data = new GlobalData();
+            LogDataDb db = CreateDatabase(data);
+            File.WriteAllText(Path.Combine(m_root, "temp.csv"),
+                "日付,送信器ID,CH1,単位1,CH2,単位2,収録間隔,警報\r\n" +
+                "2024-01-02 10:00:00,393217,20,℃,50,%RH,600\r\n" +
+                "2024-01-02 10:10:00,393217,21,℃,51,%RH,600\r\n" +
+                "2024-01-02 11:00:00,393218,30,℃,60,%RH,600\r\n",
+                System.Text.Encoding.GetEncoding("Shift_JIS"));
+
+            Assert.Equal(3, db.InsertImportTable(m_root, data.PC));
+
+            string err = string.Empty;
+            DataTable second = db.LogDataPeriodExtractEx(new DateTime(2024, 1, 2), new DateTime(2024, 1, 3),
+                new TransmitterData { ID = 0x060002 }, ref err);
+            Assert.Equal(string.Empty, err);
+            Assert.Equal(new[] { new DateTime(2024, 1, 2, 11, 0, 0) }, second.Rows.Cast<DataRow>().Select(r => Convert.ToDateTime(r["日付"])));
+            Assert.Equal(30f, Convert.ToSingle(second.Rows[0]["CH1"]));
+        }
     }
 }
