@@ -46,6 +46,11 @@ namespace AnalysisMD.Tests
                 Assert.Equal(string.Empty, ftp.FTPUpload(file, $"ftp://127.0.0.1:{port}/操作履歴.csv", "md8", "pass"));
                 Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(dir, "操作履歴.csv")));
                 Assert.Contains("530", ftp.FTPUpload(file, $"ftp://127.0.0.1:{port}/b.csv", "md8", "wrong"));
+
+                // A CSV with the program's CRLF line ends arrives byte for byte.
+                File.WriteAllText(file, "日時,操作\r\n2026/12/18 15:08:40,ログイン\r\n");
+                Assert.Equal(string.Empty, ftp.FTPUpload(file, $"ftp://127.0.0.1:{port}/crlf.csv", "md8", "pass"));
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(dir, "crlf.csv")));
             }
             finally
             {
