@@ -71,6 +71,42 @@ namespace AnalysisMD.Tests
             Assert.DoesNotContain("バックアップ後", Contents());
         }
 
+        private void AutoBackup(string method, params object[] args)
+        {
+            m_data.PC.BackUpPath = m_root;
+            Directory.CreateDirectory(Path.Combine(m_root, "MD8Backup"));
+            typeof(frmMenu).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new frmMenu(m_data, STARTMODE.Normal, string.Empty), args);
+        }
+
+        [Fact]
+        public void AutoFullBackup_OverTheGenerations_DeletesTheOldestFiles()
+        {
+            // 自動システムバックアップ (full), 2 generations kept: two older files, then the new one
+            m_data.PC.BackupGeneration = 2;
+            string dir = Path.Combine(m_root, "MD8Backup");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "20240101000000.md8ebak"), "old");
+            System.Threading.Thread.Sleep(1100);
+            File.WriteAllText(Path.Combine(dir, "20240102000000.md8ebak"), "older but one");
+            System.Threading.Thread.Sleep(1100);
+            AutoBackup("BackUpFullAuto", Path.Combine(dir, "20240103000000.md8ebak"), ".md8ebak");
+
+            Assert.Equal(new[] { "20240102000000.md8ebak", "20240103000000.md8ebak" },
+                Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(f => f));
+        }
+
+        [Fact]
+        public void AutoDifferentialBackup_AtTheDefaultGeneration_GoesOnBackingUp()
+        {
+            // 自動システムバックアップ (differential) with the default 1 generation, taken twice
+            m_data.PC.IsFullBackUp = false;
+            AutoBackup("BackUpDiffAuto");
+            AutoBackup("BackUpDiffAuto");
+
+            Assert.True(File.Exists(Path.Combine(m_root, "MD8SecurityEth2.bak")));
+        }
+
         [Fact]
         public void SplitFile_DeletedRows_ComeBackWhenTheFileIsJoined()
         {
