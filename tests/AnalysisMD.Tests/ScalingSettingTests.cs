@@ -71,4 +71,41 @@ namespace AnalysisMD.Tests
             return transmitter;
         }
     }
+
+    /// <summary>送信器設定's alarm limits (ucCH): a NumTextBox with one decimal place.</summary>
+    [Collection("Windows Forms")]
+    public class AlarmLimitBoxTests
+    {
+        private sealed class Box : NumTextBox
+        {
+            public bool Press(char c)
+            {
+                var e = new System.Windows.Forms.KeyPressEventArgs(c);
+                OnKeyPress(e);
+                return e.Handled;
+            }
+        }
+
+        [Fact]
+        public void LeadingPoint_KeepsTheValue()
+        {
+            using (var box = new Box { pDecimal = true, pDecimalLength = 1, Text = ".5" })
+            {
+                box.FormatMaxMin();
+                Assert.Equal(0.5, box.dValue);
+            }
+        }
+
+        [Fact]
+        public void DecimalPlacesFull_TakesDigitsInTheWholePartOnly()
+        {
+            using (var box = new Box { pDecimal = true, pDecimalLength = 1, Text = "12.5" })
+            {
+                box.Select(0, 0);
+                Assert.False(box.Press('3'));
+                box.Select(4, 0);
+                Assert.True(box.Press('6'));
+            }
+        }
+    }
 }
