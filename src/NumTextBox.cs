@@ -181,6 +181,7 @@ public class NumTextBox : TextBox
                 {
                     e.Handled = true;
                 }
+                base.OnKeyPress(e);
                 return;
             }
         }
