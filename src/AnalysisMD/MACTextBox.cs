@@ -15,6 +15,7 @@ namespace AnalysisMD
             if (!char.IsControl(e.KeyChar) && !Uri.IsHexDigit(e.KeyChar))
             {
                 e.Handled = true;
+                base.OnKeyPress(e);
                 return;
             }
 
