@@ -780,7 +780,7 @@ namespace AnalysisMD
                                         name = rowsname.ToString();
                                     }
                                 }
-                                st.Write(name.ToString() + ",");
+                                st.Write(frmCsvExport.EscapeCsv(name) + ",");
                                 st.Write(transmitter[count].GroupNo.ToString() + "\r\n");
                                 st.Write("日付, CH1, 単位1, CH2, 単位2\r\n");
                                 rowsGroup = dt.Select("" , "日付" );
