@@ -206,7 +206,7 @@ namespace AnalysisMD {
             fileName = fileDialog.fnc_strSaveFile();
             if (fileName == string.Empty) { 
                 return; 
-            } else if (!fileName.Contains(".routemd8")) {
+            } else if (!fileName.EndsWith(".routemd8", StringComparison.OrdinalIgnoreCase)) {
                 fileName = fileName + ".routemd8";
             }
 
