@@ -27,5 +27,23 @@ namespace AnalysisMD.Tests
                 Assert.NotEqual(0, cell.InheritedStyle.ForeColor.A);
             }
         }
+
+        // SMTP認証 turned off and on again with SSL/TLS chosen: the port returns to the SSL port 465 that choosing SSL/TLS gave
+        [Fact]
+        public void SmtpAuthOnAgain_KeepsTheSslPort()
+        {
+            using (frmPCSetting form = new frmPCSetting { p_data = new GlobalData() })
+            {
+                form.Show();
+                CheckBox auth = (CheckBox)form.Controls.Find("chkSmtpAuth", true)[0];
+                ((RadioButton)form.Controls.Find("rdosmtp", true)[0]).Checked = true;
+                auth.Checked = true;
+                ((ComboBox)form.Controls.Find("cmbSSLTLS", true)[0]).SelectedIndex = (int)SslTslType.SSL;
+                Assert.Equal("465", form.Controls.Find("txtSmtpPort", true)[0].Text);
+                auth.Checked = false;
+                auth.Checked = true;
+                Assert.Equal("465", form.Controls.Find("txtSmtpPort", true)[0].Text);
+            }
+        }
     }
 }
