@@ -45,5 +45,24 @@ namespace AnalysisMD.Tests
                 Assert.Equal("465", form.Controls.Find("txtSmtpPort", true)[0].Text);
             }
         }
+
+        // 受信器名称 pasted with a comma (from Excel): the comma is taken out of the name, which goes into CSV files
+        [Fact]
+        public void ReceiverName_CommaIsRemoved()
+        {
+            GlobalData data = new GlobalData();
+            ((DataTable)(object)data.PC.TbRcv).Rows.Add(0xFE1234, "受信器");
+            using (frmPCSetting form = new frmPCSetting { p_data = data })
+            {
+                form.Show();
+                DataGridView dgv = (DataGridView)form.Controls.Find("dgvReceiver", true)[0];
+                dgv.CurrentCell = dgv.Rows[0].Cells["col受信器名称"];
+                dgv.BeginEdit(true);
+                dgv.EditingControl.Text = "冷蔵,庫A";
+                dgv.EndEdit();
+                Application.DoEvents();
+                Assert.Equal("冷蔵庫A", dgv.Rows[0].Cells["col受信器名称"].Value);
+            }
+        }
     }
 }
