@@ -1,8 +1,8 @@
 /*
- * Result codes of the receiver's mail (SMTP/POP3) and clock (SNTP) functions, which ComMDTCPIP.5.cs
+ * Result codes of the receiver's mail (SMTP/POP3) and clock (SNTP) functions, which ComMDTCPIP.SummariesAndAlarmOutput.cs
  * compares with the codes read from the receiver's mail and clock-change history.
  * The receiver's own numbers are not known here: SUCCESS is 0 and the others are numbered in turn,
- * in the order ComMDTCPIP.5.cs first names them, so that each is distinct and every SNTP error is
+ * in the order ComMDTCPIP.SummariesAndAlarmOutput.cs first names them, so that each is distinct and every SNTP error is
  * above 1 (there 0 and 1 mean a clock change by MODBUS and by SNTP).
  * ComMDTCPIP's private method ErrorCode() is named ErrorMessage() so that the name ErrorCode inside
  * ComMDTCPIP reaches this enum.

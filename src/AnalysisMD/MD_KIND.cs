@@ -1,6 +1,6 @@
 /*
  * Bits of the transmitter type byte. MDKIND_ALARMTOOL (0x10) marks the models with an alarm
- * terminal block, the bit frmTransmitterSetting.3.cs and frmTransmitterSettingAll.cs test as
+ * terminal block, the bit frmTransmitterSetting.InputChecks.cs and frmTransmitterSettingAll.cs test as
  * (Type & 0x10) == 0x10.
  */
 namespace AnalysisMD

@@ -1,7 +1,7 @@
 /*
- * Transmitter type codes tested by the settings-change check (frmTransmitterSetting.4.cs): TEMP and
+ * Transmitter type codes tested by the settings-change check (frmTransmitterSetting.ChangeCheckAndScaling.cs): TEMP and
  * TEMPHD are the humidity-decimal types 6 and 0x16, VOLT and VOLTHD the scaling types 5 and 0x15,
- * the numbers frmTransmitterSetting.3.cs tests for the same settings.
+ * the numbers frmTransmitterSetting.InputChecks.cs tests for the same settings.
  */
 namespace AnalysisMD
 {

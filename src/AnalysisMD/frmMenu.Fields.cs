@@ -1,6 +1,6 @@
 /*
- * Declares the fields of frmMenu that frmMenu_Designer.cs and the pieces frmMenu.cs, frmMenu.2.cs …
- * frmMenu.11.cs and frmmenu.8.cs use but no piece declares: the designer's own components
+ * Declares the fields of frmMenu that frmMenu_Designer.cs and the pieces frmMenu.cs and
+ * frmMenu.<Part>.cs use but no piece declares: the designer's own components
  * container (BaseForm's is private) and the controls and menu items its InitializeComponent
  * creates, then the shared data, the child forms, the tree, the counters, the watch timer and the
  * state flags. Dispose frees the components container as a designer file would.
@@ -123,7 +123,7 @@ namespace AnalysisMD
         // 共通データ (コンストラクタで受け取る)
         private GlobalData m_data;
 
-        // 子フォーム (InitData で作成; frmMenu.11.cs の入れ子クラス)
+        // 子フォーム (InitData で作成; frmMenu.NestedTypesAndDbChecks.cs の入れ子クラス)
         private frmMenu.ChildForm m_frm;
 
         // ネットワークツリー (InitData で作成)

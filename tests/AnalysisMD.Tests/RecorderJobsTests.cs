@@ -66,7 +66,7 @@ namespace AnalysisMD.Tests
         [Fact]
         public void ReceiverDeleted_LeavesTheRegistryAndTheNextMovesUp()
         {
-            // 受信器削除 (frmMenu.3.cs): the receiver's row goes and the rows after it are numbered down
+            // 受信器削除 (frmMenu.ReceiverTransmitterMenus.cs): the receiver's row goes and the rows after it are numbered down
             m_db.InsertReceiverRegData(0xFE1234, "000499FE1234", "127.0.0.1", m_standIn.p_Port, 0);
             m_db.InsertReceiverRegData(0xFE5678, "000499FE5678", "127.0.0.1", m_standIn.p_Port + 1, 0);
             m_db.DeleteReceiverRegData(1, 0xFE1234);

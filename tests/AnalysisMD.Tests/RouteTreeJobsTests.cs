@@ -29,7 +29,7 @@ namespace AnalysisMD.Tests
         [Fact]
         public void TestMail_ReadsBackFromTheMailHistory()
         {
-            // テストメール送信 (frmMenu.3.cs), then frmReceiverSummaryMail's read
+            // テストメール送信 (frmMenu.ReceiverTransmitterMenus.cs), then frmReceiverSummaryMail's read
             Assert.Equal(string.Empty, m_com.TcpPortOpen());
             Assert.Equal(string.Empty, m_com.TestMailWrite(new ReceiverData()));
             int head = 0;
@@ -97,7 +97,7 @@ namespace AnalysisMD.Tests
         [Fact]
         public void RouteWithARelay_SavedReadsBack()
         {
-            // SaveTreeLAN (frmMenu.4.cs): 61002 routed through 61001, which is made a relay
+            // SaveTreeLAN (frmMenu.RouteTree.cs): 61002 routed through 61001, which is made a relay
             Func<int, ExTreeNode> node = id => new ExTreeNode { Transmitter = new TransmitterData { ID = id, Type = 0x06, Terminal = id != 0x061001 } };
             var tree = new List<ExTreeNode[]> { new[] { node(0x061001) }, new[] { node(0x061002), node(0x061001) }, new[] { node(0x061003) } };
             var read = new List<TransmitterData[]>();

@@ -34,7 +34,7 @@ namespace AnalysisMD.Tests
             CHData[] chs = transmitter.GetChs();
             Assert.Equal(new object[] { "V", 32771f }, new object[] { chs[0].Unit, chs[1].CoefficientA });
 
-            // SetTransmitter (frmTransmitterSetting.3.cs) with スケーリング機能を使用する: A 2.5, B -1.25, kPa, 2 places
+            // SetTransmitter (frmTransmitterSetting.InputChecks.cs) with スケーリング機能を使用する: A 2.5, B -1.25, kPa, 2 places
             foreach (CHData ch in chs)
             {
                 ch.CoefficientA = 2.5f;
