@@ -275,15 +275,15 @@ namespace AnalysisMD
 			try
 			{
 				var  transmitter = receiver.Transmitter;
-				for ( var  losterml = 0 ;  losterml < transmitter.Length ;  losterml++ )
+				for ( var  trcnt = 0 ;  trcnt < transmitter.Length ;  trcnt++ )
 				{
 					//送信器警報更新
-					if ( transmitter[losterml].Status.IsWarningUpdate )
+					if ( transmitter[trcnt].Status.IsWarningUpdate )
 					{
-						transmitter[losterml].Status.IsWarningUpdate = false;
+						transmitter[trcnt].Status.IsWarningUpdate = false;
 						if ( pc.IsWarningMail )
 						{
-							transmitter[losterml].Status.IsNewWarning = true;
+							transmitter[trcnt].Status.IsNewWarning = true;
 						}
 						//機器警報・設定値読み込み
 						var  clockreceiver = new ReceiverData();
@@ -292,39 +292,39 @@ namespace AnalysisMD
 						{
 							return  false;
 						}
-						transmitter[losterml].Warning.AlarmDate = clockreceiver.Clock;
-						rtstring = comdata.ComLANTerminalWarningData( m_comtcpip ,  losterml + 1 ,  transmitter[losterml].ID ,  transmitter[losterml].Warning );
+						transmitter[trcnt].Warning.AlarmDate = clockreceiver.Clock;
+						rtstring = comdata.ComLANTerminalWarningData( m_comtcpip ,  trcnt + 1 ,  transmitter[trcnt].ID ,  transmitter[trcnt].Warning );
 						if ( rtstring != string.Empty )
 						{
 							return  false;
 						}
 						//送信器情報読み込み
 						var  tinfo = new List<TransmitterInfo[]>();
-						rtstring = comdata.ComStatusLANOne( m_comtcpip ,  losterml + 1 ,  transmitter[losterml] ,  ownerform ,  tinfo );
+						rtstring = comdata.ComStatusLANOne( m_comtcpip ,  trcnt + 1 ,  transmitter[trcnt] ,  ownerform ,  tinfo );
 						if ( rtstring != string.Empty )
 						{
 							return  false;
 						}
-						var  node = ownerform.TransmitterNodeSearch( transmitter[losterml] );
-						node.Transmitter = transmitter[losterml];
+						var  node = ownerform.TransmitterNodeSearch( transmitter[trcnt] );
+						node.Transmitter = transmitter[trcnt];
 						ownerform.UpdateTransmitterInfoOne( node ,  tinfo );
 						ownerform.UpdateItiran( false );
 						
 						var  defaultdate = new  DateTime();
-						if ( DateTime.Compare(defaultdate , transmitter[losterml].Warning.EndDate ) == 0 )
+						if ( DateTime.Compare(defaultdate , transmitter[trcnt].Warning.EndDate ) == 0 )
 						{
 							continue;
 						}
 						
 						//メール処理
-						var  tchrows = pc.TbTrn.Select( "送信器ID = '" + transmitter[losterml].Warning.ID.ToString() + "'" );
+						var  tchrows = pc.TbTrn.Select( "送信器ID = '" + transmitter[trcnt].Warning.ID.ToString() + "'" );
 						if ( tchrows.Length > 0 )
 						{
-							transmitter[losterml].Warning.Name = tchrows[0]["送信器名称"].ToString();
+							transmitter[trcnt].Warning.Name = tchrows[0]["送信器名称"].ToString();
 						}
 						
 						//表示用メッセージ作成
-						WarningMessage( pc ,  group ,  receiver ,  transmitter[losterml] ,  true ,  warninngform );
+						WarningMessage( pc ,  group ,  receiver ,  transmitter[trcnt] ,  true ,  warninngform );
 						
 						//操作履歴処理
                         using (var db = new LogDataDb())
@@ -333,8 +333,8 @@ namespace AnalysisMD
 						    //未使用ch(時刻なし、機器異常無し、警報種無し)の場合は保存しない
 						    if ( receiver.IsNewReg )
 						    {
-						    	var  chs = transmitter[losterml].Warning.GetChs();
-						    	if ( transmitter[losterml].Warning.WarningAbnormal == string.Empty
+						    	var  chs = transmitter[trcnt].Warning.GetChs();
+						    	if ( transmitter[trcnt].Warning.WarningAbnormal == string.Empty
 						    	    &&  chs[ 0 ].WarningType == string.Empty
 						    	    &&  chs[ 1 ].WarningType == string.Empty )
 						    	{
@@ -344,7 +344,7 @@ namespace AnalysisMD
 						    }
 						    if ( isinsert ) 
 						    {
-						    	isinsert = db.InsertWarningHistory( receiver ,  transmitter[losterml].Warning );
+						    	isinsert = db.InsertWarningHistory( receiver ,  transmitter[trcnt].Warning );
 						    	if ( isinsert )
 						    	{
 									//メールを送信する
@@ -394,12 +394,12 @@ namespace AnalysisMD
 				var  decstring = string.Empty;
 				if ( dec > 0 )
 				{
-					var  baf = string.Empty;
-					for ( var  lostech = 0 ;  lostech < dec ;  lostech++ )
+					var  zeros = string.Empty;
+					for ( var  deccnt = 0 ;  deccnt < dec ;  deccnt++ )
 					{
-						baf += "0";
+						zeros += "0";
 					}
-					decstring = chdata.ToString( "0." + baf );
+					decstring = chdata.ToString( "0." + zeros );
 				}
 				else
 				{
@@ -454,14 +454,14 @@ namespace AnalysisMD
 			var  mails = pc.Mails;
 			var  mailregex = new Regex("\\w+([-+.']\\w+)*@\\w+([-.]\\w+)*\\.\\w+([-.]\\w+)*");
 			//メールの数だけ送信
-			for ( var  losterml = 0 ;  losterml < mails.Length ;  losterml++ )
+			for ( var  mailcnt = 0 ;  mailcnt < mails.Length ;  mailcnt++ )
 			{
 				var  gyoumu = string.Empty;
 				var  tuutihonbun = string.Empty;
 				
 				var  isonce = false;
 				
-				if ( mails[losterml].IsSendAddress && mails[losterml].SendAddress != string.Empty )
+				if ( mails[mailcnt].IsSendAddress && mails[mailcnt].SendAddress != string.Empty )
 				{
 					//件名作成
 					gyoumu = "「" + ReceiverIDMessage( pc , receiver , true ) + "」からの警報";
@@ -479,7 +479,7 @@ namespace AnalysisMD
 						{
 							isnewwaring = true;
 						}
-						if ( isnewwaring && IsMailGroupCheck( mails[losterml] , transmitter[ch].GroupNo ) )
+						if ( isnewwaring && IsMailGroupCheck( mails[mailcnt] , transmitter[ch].GroupNo ) )
 						{
 							tuutihonbun += transmitter[ch].Warning.Message;
 							isonce = true;
@@ -489,12 +489,12 @@ namespace AnalysisMD
 					if ( isonce )
 					{
 						//送信先メールアドレスが正しいかどうか確認(エラーメールを送信しないのでしていません)
-						var  mresult = mailregex.Match( mails[losterml].SendAddress );
+						var  mresult = mailregex.Match( mails[mailcnt].SendAddress );
 						bool  isresult = mresult.Success;
 						if ( isresult )
 						{
 							//メール送信
-							string[] tomail = {mails[losterml].SendAddress };
+							string[] tomail = {mails[mailcnt].SendAddress };
 							var  mailrun = new MailRun();
 							var  errmsg = mailrun.SendMailData( pc ,  pc.FromAddress ,  tomail ,  gyoumu ,  tuutihonbun );
 							if ( errmsg != string.Empty )
@@ -507,33 +507,33 @@ namespace AnalysisMD
 														);
 								//送信失敗を記録
 								m_dbthread.OperationHistoryThread( "自動動作" , string.Empty , "警報メール" , receiver.ID , receiver.Name ,  "警報メール送信失敗" , string.Empty , errmsg );
-								for ( var  lostrch = 0 ;  lostrch < transmitter.Length ;  lostrch++ )
+								for ( var  trcnt = 0 ;  trcnt < transmitter.Length ;  trcnt++ )
 								{
-									transmitter[lostrch].Status.IsNewWarning = false;
+									transmitter[trcnt].Status.IsNewWarning = false;
 								}
 								IsGetWarningData = false;
 								break;
 							}
 							else
 							{
-								sendok += "送信先" + ( losterml + 1 ).ToString() + "：" + mails[losterml].SendAddress + Environment.NewLine;
+								sendok += "送信先" + ( mailcnt + 1 ).ToString() + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 								tuutihonbun = string.Empty;
 								Thread.Sleep( 500 );
 							}
 						}
 						else
 						{
-							senderr += "送信先" + ( losterml + 1 ).ToString() + "：" + mails[losterml].SendAddress + Environment.NewLine;
+							senderr += "送信先" + ( mailcnt + 1 ).ToString() + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 						}
 					}
 				}
 		
 				//未登録のチャネル用にクリアする必要がある
-				if ( losterml == mails.Length - 1 )
+				if ( mailcnt == mails.Length - 1 )
 				{
-					for ( var  lostrch = 0 ;  lostrch < transmitter.Length ;  lostrch++ )
+					for ( var  trcnt = 0 ;  trcnt < transmitter.Length ;  trcnt++ )
 					{
-						transmitter[lostrch].Status.IsNewWarning = false;
+						transmitter[trcnt].Status.IsNewWarning = false;
 					}
 					IsGetWarningData = false;
 				}
@@ -674,18 +674,18 @@ namespace AnalysisMD
 						//No：「時刻」、計測値
 						wdata.Message += "No：「時刻」,「計測値」" + Environment.NewLine;
 						var  inum = 0;
-						for ( var  loster = 0 ;  loster < chwarning.Data.Count ;  loster++ )
+						for ( var  datacnt = 0 ;  datacnt < chwarning.Data.Count ;  datacnt++ )
 						{
 							string chdatestring;
 							if ( DateTime.Compare(defaultdate , wdata.StartDate ) != 0 )
 							{
-								chdatestring = Convert.ToDateTime( wdata.RecordDate[loster] ).ToString( "yyyy/MM/dd HH:mm:ss" );
+								chdatestring = Convert.ToDateTime( wdata.RecordDate[datacnt] ).ToString( "yyyy/MM/dd HH:mm:ss" );
 							}
 							else
 							{
 								chdatestring = "---";
 							}
-							var  chvalue = ParametersChange( Convert.ToSingle( chwarning.Data[loster] ) , chwarning.Decimal , chwarning.Unit );
+							var  chvalue = ParametersChange( Convert.ToSingle( chwarning.Data[datacnt] ) , chwarning.Decimal , chwarning.Unit );
 							//ワンタイムの場合は変化率が入っているので別
 							if ( wdata.Syuroku == "ワンタイム収録" )
 							{
@@ -750,11 +750,11 @@ namespace AnalysisMD
 			var  mailregex = new Regex("\\w+([-+.']\\w+)*@\\w+([-.]\\w+)*\\.\\w+([-.]\\w+)*");
 			var  sendmsg = string.Empty;
 			//メールの数だけ送信
-			for ( var  losterml = 0 ;  losterml < mails.Length ;  losterml++ )
+			for ( var  mailcnt = 0 ;  mailcnt < mails.Length ;  mailcnt++ )
 			{
 				var  titleword = string.Empty;
 				//送信先があり、正しい形でチェックが入っていたら送信
-				if ( mails[losterml].IsSendAddress && mails[losterml].SendAddress != string.Empty )
+				if ( mails[mailcnt].IsSendAddress && mails[mailcnt].SendAddress != string.Empty )
 				{
 					//件名作成
 					titleword = "「" + ReceiverIDMessage( pc , receiver , true ) + "」からの警報";
@@ -817,12 +817,12 @@ namespace AnalysisMD
 					sendmsg = string.Empty;
 					
 					//送信先メールアドレスが正しいかどうか確認(エラーメールを送信しないのでしていません)
-					var  mresult = mailregex.Match( mails[losterml].SendAddress );
+					var  mresult = mailregex.Match( mails[mailcnt].SendAddress );
 					bool  isresult = mresult.Success;
 					if ( isresult )
 					{
 						//メール送信
-						string[] tomail = {mails[losterml].SendAddress };
+						string[] tomail = {mails[mailcnt].SendAddress };
 						var  mailrun = new MailRun();
 						sendmsg = mailrun.SendMailData( pc ,  pc.FromAddress ,  tomail ,  titleword ,  tuutihonbun );
 						if ( sendmsg != string.Empty )
@@ -833,14 +833,14 @@ namespace AnalysisMD
 						}
 						else
 						{
-							okmail += "送信先" + ( losterml + 1 ).ToString()  + "：" + mails[losterml].SendAddress + Environment.NewLine;
+							okmail += "送信先" + ( mailcnt + 1 ).ToString()  + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 							Thread.Sleep( 500 );
 						}
 					}
 					else
 					{
 						//メールアドレスが正しくない場合
-						notmailtext += "送信先" + ( losterml + 1 ).ToString() + "：" + mails[losterml].SendAddress + Environment.NewLine;
+						notmailtext += "送信先" + ( mailcnt + 1 ).ToString() + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 					}
 					tuutihonbun = string.Empty;
 				}
@@ -896,12 +896,12 @@ namespace AnalysisMD
 			var  isonemail = false;
 			var  sendcontent = string.Empty;
 			//メールの数だけ送信
-			for ( var  losterml = 0 ;  losterml < mails.Length ;  losterml++ )
+			for ( var  mailcnt = 0 ;  mailcnt < mails.Length ;  mailcnt++ )
 			{
 				var  gyomuword = string.Empty;
 				isonemail = false;
 				//送信先があり、正しい形でチェックが入っていたら送信
-				if ( mails[losterml].IsSendAddress && mails[losterml].SendAddress != string.Empty )
+				if ( mails[mailcnt].IsSendAddress && mails[mailcnt].SendAddress != string.Empty )
 				{
 					//件名作成
 					gyomuword = "「" + ReceiverIDMessage( pc , receiver , true ) + "」からの警報";
@@ -932,12 +932,12 @@ namespace AnalysisMD
 				{
 					sendmsg = string.Empty;
 					//送信先メールアドレスが正しいかどうか確認(エラーメールを送信しないのでしていません)
-					var  mresult = mailregex.Match( mails[losterml].SendAddress );
+					var  mresult = mailregex.Match( mails[mailcnt].SendAddress );
 					bool  isresult = mresult.Success;
 					if ( isresult )
 					{
 						//メール送信
-						string[] tomail = {mails[losterml].SendAddress };
+						string[] tomail = {mails[mailcnt].SendAddress };
 						var  mailrun = new MailRun();
 						sendmsg = mailrun.SendMailData( pc ,  pc.FromAddress ,  tomail ,  gyomuword ,  tuutihonbun );
 						//送信失敗メッセージが返ってきたら記録を残して終了
@@ -949,14 +949,14 @@ namespace AnalysisMD
 						}
 						else
 						{
-							okmail += "送信先" + ( losterml + 1 ).ToString() + "：" + mails[losterml].SendAddress + Environment.NewLine;
+							okmail += "送信先" + ( mailcnt + 1 ).ToString() + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 							Thread.Sleep( 500 );
 						}
 					}
 					else
 					{
 						//メールアドレスが正しくない場合
-						notmailtext += "送信先" + ( losterml + 1 ).ToString() + "：" + mails[losterml].SendAddress + Environment.NewLine;
+						notmailtext += "送信先" + ( mailcnt + 1 ).ToString() + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 					}
 					tuutihonbun = string.Empty;
 				}
@@ -1011,12 +1011,12 @@ namespace AnalysisMD
 			//データ欠損のみメール
 			var  isonemail = false;
 			//メールの数だけ送信
-			for ( var  losterml = 0 ;  losterml < mails.Length ;  losterml++ )
+			for ( var  mailcnt = 0 ;  mailcnt < mails.Length ;  mailcnt++ )
 			{
 				var  gyomuword = string.Empty;
 				isonemail = false;
 				//送信先があり、正しい形でチェックが入っていたら送信
-				if ( mails[losterml].IsSendAddress && mails[losterml].SendAddress != string.Empty )
+				if ( mails[mailcnt].IsSendAddress && mails[mailcnt].SendAddress != string.Empty )
 				{
 					//件名作成
 					gyomuword = "「" + ReceiverIDMessage( pc , receiver , true ) + "」からの警報";
@@ -1025,13 +1025,13 @@ namespace AnalysisMD
 					tuutihonbun = timestring + "送信" + Environment.NewLine;
 					
 					//データ欠損があるかを確認
-					for ( var  lostter = 0 ;  lostter < transmitter.Length ;  lostter++ )
+					for ( var  trcnt = 0 ;  trcnt < transmitter.Length ;  trcnt++ )
 					{
-						if ( transmitter[lostter].Status.IsLossLogDataMail && IsMailGroupCheck( mails[losterml] , transmitter[lostter].GroupNo ) 
-							&& mails[losterml].IsLossLogDataMail )
+						if ( transmitter[trcnt].Status.IsLossLogDataMail && IsMailGroupCheck( mails[mailcnt] , transmitter[trcnt].GroupNo ) 
+							&& mails[mailcnt].IsLossLogDataMail )
 						{
 							tuutihonbun += "受信器「" + ReceiverIDMessage( pc , receiver  , true ) + "」";
-							if ( transmitter[lostter].Status.IsLossLogData )
+							if ( transmitter[trcnt].Status.IsLossLogData )
 							{
 								tuutihonbun += "でデータ欠損警報が発生しました。" + Environment.NewLine;
 							}
@@ -1039,7 +1039,7 @@ namespace AnalysisMD
 							{
 								tuutihonbun += "でデータ欠損警報を解除しました。" + Environment.NewLine;
 							}
-							var  name = TransmitterIDMessage( pc , transmitter[lostter] , true );
+							var  name = TransmitterIDMessage( pc , transmitter[trcnt] , true );
 							tuutihonbun += "送信器名称" + Environment.NewLine;
 							tuutihonbun += "「" + name + "」" + Environment.NewLine;
 							//データ欠損
@@ -1054,10 +1054,10 @@ namespace AnalysisMD
 							}
 							//収録間隔
 							tuutihonbun += "収録間隔" + Environment.NewLine;
-							tuutihonbun += "「" + transmitter[lostter].LogData.LastSampling.Text + "」" + Environment.NewLine;
+							tuutihonbun += "「" + transmitter[trcnt].LogData.LastSampling.Text + "」" + Environment.NewLine;
 							//計測数
 							tuutihonbun += "欠損からの経過測定数" + Environment.NewLine;
-							tuutihonbun += "「" + transmitter[lostter].Status.LogDataElapsedNum.ToString() + "」" + Environment.NewLine + Environment.NewLine;
+							tuutihonbun += "「" + transmitter[trcnt].Status.LogDataElapsedNum.ToString() + "」" + Environment.NewLine + Environment.NewLine;
 							isonemail = true;
 						}
 					}
@@ -1067,12 +1067,12 @@ namespace AnalysisMD
 				{
 					sendmsg = string.Empty;
 					//送信先メールアドレスが正しいかどうか確認(エラーメールを送信しないのでしていません)
-					var  mresult = mailregex.Match( mails[losterml].SendAddress );
+					var  mresult = mailregex.Match( mails[mailcnt].SendAddress );
 					bool  isresult = mresult.Success;
 					if ( isresult )
 					{
 						//メール送信
-						string[] tomail = {mails[losterml].SendAddress };
+						string[] tomail = {mails[mailcnt].SendAddress };
 						var  mailrun = new MailRun();
 						sendmsg = mailrun.SendMailData( pc ,  pc.FromAddress ,  tomail ,  gyomuword ,  tuutihonbun );
 						if ( sendmsg != string.Empty )
@@ -1083,14 +1083,14 @@ namespace AnalysisMD
 						}
 						else
 						{
-							okmail += "送信先" + ( losterml + 1 ).ToString()  + "：" + mails[losterml].SendAddress + Environment.NewLine;
+							okmail += "送信先" + ( mailcnt + 1 ).ToString()  + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 							Thread.Sleep( 500 );
 						}
 					}
 					else
 					{
 						//メールアドレスが正しくない場合
-						notmailtext += "送信先" + ( losterml + 1 ).ToString() + "：" + mails[losterml].SendAddress + Environment.NewLine;
+						notmailtext += "送信先" + ( mailcnt + 1 ).ToString() + "：" + mails[mailcnt].SendAddress + Environment.NewLine;
 					}
 					tuutihonbun = string.Empty;
 				}
