@@ -197,7 +197,7 @@ namespace AnalysisMD
         public void UpdateUnitList(string _beforeunit, string _afterunit, int _decimal)
         {
             ds.dsLogDataTableAdapters.トレンドグラフ単位一覧TableAdapter adpunit = new ds.dsLogDataTableAdapters.トレンドグラフ単位一覧TableAdapter();
-            ds.dsLogData.トレンドグラフ単位一覧Row[] rando = null;
+            ds.dsLogData.トレンドグラフ単位一覧Row[] rows = null;
 
             SqlConnection cnn = new SqlConnection();
             cnn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
@@ -206,12 +206,12 @@ namespace AnalysisMD
             try
             {
                  ds.dsLogData.トレンドグラフ単位一覧DataTable tb = adpunit.GetDataByUnit(_beforeunit);
-                 rando = (ds.dsLogData.トレンドグラフ単位一覧Row[])tb.Select();
+                 rows = (ds.dsLogData.トレンドグラフ単位一覧Row[])tb.Select();
                 
-                if (rando.Length > 0)
+                if (rows.Length > 0)
                 {
-                    rando[0].単位 = _afterunit;
-                    rando[0].少数点位置 = _decimal;
+                    rows[0].単位 = _afterunit;
+                    rows[0].少数点位置 = _decimal;
                     adpunit.Update(tb);
                 }
 
@@ -232,7 +232,7 @@ namespace AnalysisMD
         public void UpdateUnitNO(string _unit, int no)
         {
             ds.dsLogDataTableAdapters.トレンドグラフ単位一覧TableAdapter adpunit = new ds.dsLogDataTableAdapters.トレンドグラフ単位一覧TableAdapter();
-            ds.dsLogData.トレンドグラフ単位一覧Row[] rando = null;
+            ds.dsLogData.トレンドグラフ単位一覧Row[] rows = null;
 
             SqlConnection cnn = new SqlConnection();
             cnn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
@@ -241,12 +241,12 @@ namespace AnalysisMD
             try
             {
                 ds.dsLogData.トレンドグラフ単位一覧DataTable tb = adpunit.GetDataByUnit(_unit);
-                rando = (ds.dsLogData.トレンドグラフ単位一覧Row[])tb.Select();
+                rows = (ds.dsLogData.トレンドグラフ単位一覧Row[])tb.Select();
 
-                if (rando.Length > 0)
+                if (rows.Length > 0)
                 {
-                    rando[0].単位 = _unit;
-                    rando[0].NO = no;
+                    rows[0].単位 = _unit;
+                    rows[0].NO = no;
                     adpunit.Update(tb);
                 }
 
@@ -272,7 +272,7 @@ namespace AnalysisMD
         public bool InsertUnitList(string unit, int decpoint)
         {
             ds.dsLogDataTableAdapters.トレンドグラフ単位一覧TableAdapter adpunit = new ds.dsLogDataTableAdapters.トレンドグラフ単位一覧TableAdapter();
-            ds.dsLogData.トレンドグラフ単位一覧Row[] rando = null;
+            ds.dsLogData.トレンドグラフ単位一覧Row[] rows = null;
 
             SqlConnection cnn = new SqlConnection();
             cnn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
@@ -281,9 +281,9 @@ namespace AnalysisMD
             try
             {
                 ds.dsLogData.トレンドグラフ単位一覧DataTable tb = adpunit.GetDataByUnit(unit);
-                rando = (ds.dsLogData.トレンドグラフ単位一覧Row[])tb.Select();
+                rows = (ds.dsLogData.トレンドグラフ単位一覧Row[])tb.Select();
 
-                if (rando.Length <= 0)
+                if (rows.Length <= 0)
                 {
                     SqlCommand cm;
                     SqlDataReader rd;
@@ -456,7 +456,7 @@ namespace AnalysisMD
         public void InsertUnit(int id, string _unit)
         {
             ds.dsLogDataTableAdapters.送信器単位一覧TableAdapter adpunit = new ds.dsLogDataTableAdapters.送信器単位一覧TableAdapter();
-            ds.dsLogData.送信器単位一覧Row[] rando = null;
+            ds.dsLogData.送信器単位一覧Row[] rows = null;
 
             SqlConnection cnn = new SqlConnection();
             cnn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
@@ -465,9 +465,9 @@ namespace AnalysisMD
             try
             {
                 ds.dsLogData.送信器単位一覧DataTable tb = adpunit.GetDataByUnit(id, _unit);
-                rando = (ds.dsLogData.送信器単位一覧Row[])tb.Select();
+                rows = (ds.dsLogData.送信器単位一覧Row[])tb.Select();
 
-                if (rando.Length <= 0)
+                if (rows.Length <= 0)
                 {
                     ds.dsLogData.送信器単位一覧Row dr = null;
                     dr = tb.New送信器単位一覧Row();
@@ -515,13 +515,13 @@ namespace AnalysisMD
 
                 if (tb.Rows.Count > 0)
                 {
-                    ds.dsLogData.送信器FTP抽出時間Row[] rando = null;
-                    rando = (ds.dsLogData.送信器FTP抽出時間Row[])tb.Select();
-                    if (rando.Length > 0)
+                    ds.dsLogData.送信器FTP抽出時間Row[] rows = null;
+                    rows = (ds.dsLogData.送信器FTP抽出時間Row[])tb.Select();
+                    if (rows.Length > 0)
                     {
-                        if (rando[0]["FTP抽出時間"] != DBNull.Value)
+                        if (rows[0]["FTP抽出時間"] != DBNull.Value)
                         {
-                            dt = rando[0].FTP抽出時間;
+                            dt = rows[0].FTP抽出時間;
                         }
                     }
                 }
@@ -635,7 +635,7 @@ namespace AnalysisMD
         {
             ds.dsLogDataTableAdapters.グループ設定TableAdapter adpgroup = new ds.dsLogDataTableAdapters.グループ設定TableAdapter();
             ds.dsLogData.グループ設定DataTable tbgroup = new ds.dsLogData.グループ設定DataTable();
-            ds.dsLogData.グループ設定Row[] rando = null;
+            ds.dsLogData.グループ設定Row[] rows = null;
 
             try
             {
@@ -645,15 +645,15 @@ namespace AnalysisMD
 
                 tbgroup = adpgroup.GetData();
 
-                rando = (ds.dsLogData.グループ設定Row[])tbgroup.Select();
+                rows = (ds.dsLogData.グループ設定Row[])tbgroup.Select();
 
                 for (int i = 0; i < group.Length; i++)
                 {
                     ds.dsLogData.グループ設定Row siteNewRow;
-                    if (i < rando.Length)
+                    if (i < rows.Length)
                     {
-                        rando[i].グループ名称 = group[rando[i].グループ番号 - 1].GroupName;
-                        rando[i].グループColor = group[rando[i].グループ番号 - 1].GroupColor.ToArgb();
+                        rows[i].グループ名称 = group[rows[i].グループ番号 - 1].GroupName;
+                        rows[i].グループColor = group[rows[i].グループ番号 - 1].GroupColor.ToArgb();
                     }
                     else
                     {
@@ -693,7 +693,7 @@ namespace AnalysisMD
         {
             ds.dsLogDataTableAdapters.グループ設定TableAdapter adpgroup = new ds.dsLogDataTableAdapters.グループ設定TableAdapter();
             ds.dsLogData.グループ設定DataTable tbgroup = new ds.dsLogData.グループ設定DataTable();
-            ds.dsLogData.グループ設定Row[] rando = null;
+            ds.dsLogData.グループ設定Row[] rows = null;
 
             try
             {
@@ -703,13 +703,13 @@ namespace AnalysisMD
                 adpgroup.Connection = cnn;
 
                 tbgroup = adpgroup.GetData();
-                rando = (ds.dsLogData.グループ設定Row[])tbgroup.Select();
+                rows = (ds.dsLogData.グループ設定Row[])tbgroup.Select();
 
-                for (int i = 0; i < rando.Length; i++)
+                for (int i = 0; i < rows.Length; i++)
                 {
-                    int no = rando[i].グループ番号;
-                    m_data.Group[no - 1].GroupName = rando[i].グループ名称;
-                    m_data.Group[no - 1].GroupColor = System.Drawing.Color.FromArgb(rando[i].グループColor);
+                    int no = rows[i].グループ番号;
+                    m_data.Group[no - 1].GroupName = rows[i].グループ名称;
+                    m_data.Group[no - 1].GroupColor = System.Drawing.Color.FromArgb(rows[i].グループColor);
                 }
             }
             catch (Exception e)
@@ -875,7 +875,7 @@ namespace AnalysisMD
         {
             ds.dsLogDataTableAdapters.メールアドレス設定TableAdapter adpmail = new ds.dsLogDataTableAdapters.メールアドレス設定TableAdapter();
             ds.dsLogData.メールアドレス設定DataTable tbmail = new ds.dsLogData.メールアドレス設定DataTable();
-            ds.dsLogData.メールアドレス設定Row[] rando = null;
+            ds.dsLogData.メールアドレス設定Row[] rows = null;
 
             try
             {
@@ -886,29 +886,29 @@ namespace AnalysisMD
                 adpmail.Connection = cnn;
 
                 tbmail = adpmail.GetData();
-                rando = (ds.dsLogData.メールアドレス設定Row[])tbmail.Select();
+                rows = (ds.dsLogData.メールアドレス設定Row[])tbmail.Select();
 
                 MailSetting[] mails = m_data.PC.Mails ;
 
-                for (int j = 0; j < rando.Length; j++)
+                for (int j = 0; j < rows.Length; j++)
                 {
-                    int no = rando[j].No - 1;
+                    int no = rows[j].No - 1;
 
-                    mails[no].IsSendAddress = rando[j].送信先アドレス送信可否 ;
-                    mails[no].SendAddress = rando[j].送信先アドレス ;
-                    mails[no].IsGroup [0] = rando[j].送信先グループ1 ;
-                    mails[no].IsGroup[1] = rando[j].送信先グループ2 ;
-                    mails[no].IsGroup[2] = rando[j].送信先グループ3 ;
-                    mails[no].IsGroup[3] = rando[j].送信先グループ4 ;
-                    mails[no].IsGroup[4] = rando[j].送信先グループ5 ;
-                    mails[no].IsGroup[5] = rando[j].送信先グループ6 ;
-                    mails[no].IsGroup[6] = rando[j].送信先グループ7 ;
-                    mails[no].IsGroup[7] = rando[j].送信先グループ8 ;
-                    mails[no].IsGroup[8] = rando[j].送信先グループ9 ;
-                    mails[no].IsGroup[9] = rando[j].送信先グループ10 ;
-                    mails[no].IsGroup[10] = rando[j].送信先グループ11 ;
-                    mails[no].IsGroup[11] = rando[j].送信先グループ12 ;
-                    mails[no].IsLossLogDataMail  = rando[j].収録データ欠損時 ;
+                    mails[no].IsSendAddress = rows[j].送信先アドレス送信可否 ;
+                    mails[no].SendAddress = rows[j].送信先アドレス ;
+                    mails[no].IsGroup [0] = rows[j].送信先グループ1 ;
+                    mails[no].IsGroup[1] = rows[j].送信先グループ2 ;
+                    mails[no].IsGroup[2] = rows[j].送信先グループ3 ;
+                    mails[no].IsGroup[3] = rows[j].送信先グループ4 ;
+                    mails[no].IsGroup[4] = rows[j].送信先グループ5 ;
+                    mails[no].IsGroup[5] = rows[j].送信先グループ6 ;
+                    mails[no].IsGroup[6] = rows[j].送信先グループ7 ;
+                    mails[no].IsGroup[7] = rows[j].送信先グループ8 ;
+                    mails[no].IsGroup[8] = rows[j].送信先グループ9 ;
+                    mails[no].IsGroup[9] = rows[j].送信先グループ10 ;
+                    mails[no].IsGroup[10] = rows[j].送信先グループ11 ;
+                    mails[no].IsGroup[11] = rows[j].送信先グループ12 ;
+                    mails[no].IsLossLogDataMail  = rows[j].収録データ欠損時 ;
                 }
 
             }
@@ -932,7 +932,7 @@ namespace AnalysisMD
         {
             ds.dsLogDataTableAdapters.メールアドレス設定TableAdapter adpmail = new ds.dsLogDataTableAdapters.メールアドレス設定TableAdapter();
             ds.dsLogData.メールアドレス設定DataTable tbmail = new ds.dsLogData.メールアドレス設定DataTable();
-            ds.dsLogData.メールアドレス設定Row[] rando = null;
+            ds.dsLogData.メールアドレス設定Row[] rows = null;
 
             SqlConnection cnn = new SqlConnection();
             
@@ -945,29 +945,29 @@ namespace AnalysisMD
                 
                 MailSetting[] mails = pc.Mails  ;
                 int no = 0;
-                rando = (ds.dsLogData.メールアドレス設定Row[])tbmail.Select();
+                rows = (ds.dsLogData.メールアドレス設定Row[])tbmail.Select();
 
                 for (int j = 0; j < mails.Length ; j++)
                 {
                     ds.dsLogData.メールアドレス設定Row maliNewRow = null;
-                    if (j < rando.Length )
+                    if (j < rows.Length )
                     {
-                        no = rando[j].No - 1;
-                        rando[j].送信先アドレス送信可否 = mails[no].IsSendAddress;
-                        rando[j].送信先アドレス = mails[no].SendAddress;
-                        rando[j].送信先グループ1 = mails[no].IsGroup[0];
-                        rando[j].送信先グループ2 = mails[no].IsGroup[1];
-                        rando[j].送信先グループ3 = mails[no].IsGroup[2];
-                        rando[j].送信先グループ4 = mails[no].IsGroup[3];
-                        rando[j].送信先グループ5 = mails[no].IsGroup[4];
-                        rando[j].送信先グループ6 = mails[no].IsGroup[5];
-                        rando[j].送信先グループ7 = mails[no].IsGroup[6];
-                        rando[j].送信先グループ8 = mails[no].IsGroup[7];
-                        rando[j].送信先グループ9 = mails[no].IsGroup[8];
-                        rando[j].送信先グループ10 = mails[no].IsGroup[9];
-                        rando[j].送信先グループ11 = mails[no].IsGroup[10];
-                        rando[j].送信先グループ12 = mails[no].IsGroup[11];
-                        rando[j].収録データ欠損時 = mails[no].IsLossLogDataMail;
+                        no = rows[j].No - 1;
+                        rows[j].送信先アドレス送信可否 = mails[no].IsSendAddress;
+                        rows[j].送信先アドレス = mails[no].SendAddress;
+                        rows[j].送信先グループ1 = mails[no].IsGroup[0];
+                        rows[j].送信先グループ2 = mails[no].IsGroup[1];
+                        rows[j].送信先グループ3 = mails[no].IsGroup[2];
+                        rows[j].送信先グループ4 = mails[no].IsGroup[3];
+                        rows[j].送信先グループ5 = mails[no].IsGroup[4];
+                        rows[j].送信先グループ6 = mails[no].IsGroup[5];
+                        rows[j].送信先グループ7 = mails[no].IsGroup[6];
+                        rows[j].送信先グループ8 = mails[no].IsGroup[7];
+                        rows[j].送信先グループ9 = mails[no].IsGroup[8];
+                        rows[j].送信先グループ10 = mails[no].IsGroup[9];
+                        rows[j].送信先グループ11 = mails[no].IsGroup[10];
+                        rows[j].送信先グループ12 = mails[no].IsGroup[11];
+                        rows[j].収録データ欠損時 = mails[no].IsLossLogDataMail;
                     }
                     else
                     {
@@ -1023,8 +1023,8 @@ namespace AnalysisMD
                 adptrn.Connection = cnn;
 
                 tbuser = adptrn.GetData();
-                ds.dsLogData.ユーザ一覧Row[] rando = null;
-                rando = (ds.dsLogData.ユーザ一覧Row[])tbuser.Select();
+                ds.dsLogData.ユーザ一覧Row[] rows = null;
+                rows = (ds.dsLogData.ユーザ一覧Row[])tbuser.Select();
 
             }
             catch (Exception e)
