@@ -757,9 +757,9 @@ public class clsMailClient
         {
             if (stream != null)
             {
-                NetworkStream steam = (NetworkStream)stream;
-                steam.Close();
-                steam.Dispose();
+                NetworkStream networkstream = (NetworkStream)stream;
+                networkstream.Close();
+                networkstream.Dispose();
             }
             if (tcpClient != null)
             {
