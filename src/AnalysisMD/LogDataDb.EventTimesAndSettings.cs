@@ -26,9 +26,9 @@ namespace AnalysisMD
             {
                 SqlConnection cn = new SqlConnection();
                 cn.ConnectionString = 
-                    ConnectionSQLServer((int)m_dbtimeout.ndbEventTimeOut);
+                    ConnectionSQLServer(m_dbtimeout.ndbEventTimeOut);
                 
-                adp.ChangeTimeout((int)m_dbtimeout.ndbEventTimeOut);
+                adp.ChangeTimeout(m_dbtimeout.ndbEventTimeOut);
                 adp.Connection = cn;
 
                 tblEvent = adp.GetData();
@@ -104,9 +104,9 @@ namespace AnalysisMD
             {
                 SqlConnection cn = new SqlConnection();
                 cn.ConnectionString =
-                    ConnectionSQLServer((int)m_dbtimeout.ndbEventTimeOut);
+                    ConnectionSQLServer(m_dbtimeout.ndbEventTimeOut);
 
-                adp.ChangeTimeout((int)m_dbtimeout.ndbEventTimeOut);
+                adp.ChangeTimeout(m_dbtimeout.ndbEventTimeOut);
                 adp.Connection = cn;
 
                 tblEvent = adp.GetData();
@@ -182,9 +182,9 @@ namespace AnalysisMD
             {
                 SqlConnection cn = new SqlConnection();
                 cn.ConnectionString =
-                    ConnectionSQLServer((int)m_dbtimeout.ndbEventTimeOut);
+                    ConnectionSQLServer(m_dbtimeout.ndbEventTimeOut);
 
-                adp.ChangeTimeout((int)m_dbtimeout.ndbEventTimeOut);
+                adp.ChangeTimeout(m_dbtimeout.ndbEventTimeOut);
                 adp.Connection = cn;
 
                 tblEvent = adp.GetData();
@@ -260,9 +260,9 @@ namespace AnalysisMD
             {
                 SqlConnection cn = new SqlConnection();
                 cn.ConnectionString =
-                    ConnectionSQLServer((int)m_dbtimeout.ndbEventTimeOut);
+                    ConnectionSQLServer(m_dbtimeout.ndbEventTimeOut);
 
-                adp.ChangeTimeout((int)m_dbtimeout.ndbEventTimeOut);
+                adp.ChangeTimeout(m_dbtimeout.ndbEventTimeOut);
                 adp.Connection = cn;
 
                 tblEvent = adp.GetData();
@@ -338,9 +338,9 @@ namespace AnalysisMD
             {
                 SqlConnection cn = new SqlConnection();
                 cn.ConnectionString =
-                    ConnectionSQLServer((int)m_dbtimeout.ndbEventTimeOut);
+                    ConnectionSQLServer(m_dbtimeout.ndbEventTimeOut);
 
-                adp.ChangeTimeout((int)m_dbtimeout.ndbEventTimeOut);
+                adp.ChangeTimeout(m_dbtimeout.ndbEventTimeOut);
                 adp.Connection = cn;
 
                 tblEvent = adp.GetData();
@@ -388,9 +388,9 @@ namespace AnalysisMD
             {
                 SqlConnection cn = new SqlConnection();
                 cn.ConnectionString = 
-                    ConnectionSQLServer((int)m_dbtimeout.ndbEventTimeOut);
+                    ConnectionSQLServer(m_dbtimeout.ndbEventTimeOut);
                 
-                adp.ChangeTimeout((int)m_dbtimeout.ndbEventTimeOut);
+                adp.ChangeTimeout(m_dbtimeout.ndbEventTimeOut);
                 adp.Connection = cn;
 
                 tblEvent = adp.GetData();
@@ -660,7 +660,7 @@ namespace AnalysisMD
                 SettingInsertData(tbsetting, "履歴DBタイムアウト", m_data.PC.DBTimeOut.ndbSummaryTimeOut);
                 SettingInsertData(tbsetting, "イベントDBタイムアウト", m_data.PC.DBTimeOut.ndbEventTimeOut);
                 SettingInsertData(tbsetting, "インデックス再構成/再構築",m_data.PC.IsIndex);
-                SettingInsertData(tbsetting, "FILLFACTOR", (int)m_data.PC.FillFactor);
+                SettingInsertData(tbsetting, "FILLFACTOR", m_data.PC.FillFactor);
                 SettingInsertData(tbsetting, "バックアップ方法", m_data.PC.IsFullBackUp);
                 SettingInsertData(tbsetting, "受信器監視時間", m_data.PC.PolingTime);
                 SettingInsertData(tbsetting, "TCPリトライ回数",  m_data.PC.TcpRetry);

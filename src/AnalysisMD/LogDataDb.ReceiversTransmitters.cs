@@ -235,10 +235,10 @@ namespace AnalysisMD
             try
             {
                 SqlConnection conn = new SqlConnection();
-                conn.ConnectionString = ConnectionSQLServer((int)m_dbtimeout.ndbSettingTimeOut);
+                conn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
                 
                 tableAdapterRcv.Connection = conn;
-                tableAdapterRcv.ChangeTimeout((int)m_dbtimeout.ndbSettingTimeOut);
+                tableAdapterRcv.ChangeTimeout(m_dbtimeout.ndbSettingTimeOut);
 
                 tbrcv = tableAdapterRcv.GetData();
             }
@@ -481,9 +481,9 @@ namespace AnalysisMD
             {
                 conn = new SqlConnection();
 
-                conn.ConnectionString = ConnectionSQLServer((int)m_dbtimeout.ndbSettingTimeOut);
+                conn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
                 dtTrn.Connection = conn;
-                dtTrn.ChangeTimeout((int)m_dbtimeout.ndbSettingTimeOut);
+                dtTrn.ChangeTimeout(m_dbtimeout.ndbSettingTimeOut);
 
                 dtFTPTime.Connection = conn;
                 dtLotDataUnitList.Connection = conn;
@@ -582,12 +582,12 @@ namespace AnalysisMD
             {
                 
                 SqlConnection conn = new SqlConnection();
-                conn.ConnectionString = ConnectionSQLServer((int)m_dbtimeout.ndbSettingTimeOut);
+                conn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
 
                 dtsltdatanum = LogDataAllTotalDataNum();
 
                 ridtColTransmitter.Connection = conn;
-                ridtColTransmitter.ChangeTimeout((int)m_dbtimeout.ndbSettingTimeOut);
+                ridtColTransmitter.ChangeTimeout(m_dbtimeout.ndbSettingTimeOut);
 
                 for (int i = 0; i < dtsltdatanum.Rows.Count; i++)
                 {
@@ -675,7 +675,7 @@ namespace AnalysisMD
 
                 SqlConnection conn = new SqlConnection();
 
-                conn.ConnectionString = ConnectionSQLServer((int)m_dbtimeout.ndbSettingTimeOut);
+                conn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
 
                 dtTrn.Connection = conn;
 
@@ -774,7 +774,7 @@ namespace AnalysisMD
                 
                 SqlConnection conn = new SqlConnection();
 
-                conn.ConnectionString = ConnectionSQLServer((int)m_dbtimeout.ndbSettingTimeOut);
+                conn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
 
                 dtTrn.Connection = conn;
 
@@ -881,8 +881,8 @@ namespace AnalysisMD
             {
                 SqlConnection conn = new SqlConnection();
 
-                conn.ConnectionString = ConnectionSQLServer((int)m_dbtimeout.ndbSettingTimeOut);
-                dtTrn.ChangeTimeout((int)m_dbtimeout.ndbSettingTimeOut);
+                conn.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSettingTimeOut);
+                dtTrn.ChangeTimeout(m_dbtimeout.ndbSettingTimeOut);
 
                 dtTrn.Connection = conn;
                 tbtrn = dtTrn.GetData();

@@ -142,7 +142,7 @@ namespace AnalysisMD
                 this.SettingUpdateData(tbsetting, "イベントDBタイムアウト", pc.DBTimeOut.ndbEventTimeOut);
 
                 this.SettingUpdateData(tbsetting, "インデックス再構成/再構築", pc.IsIndex);
-                this.SettingUpdateData(tbsetting, "FILLFACTOR", (int)pc.FillFactor);
+                this.SettingUpdateData(tbsetting, "FILLFACTOR", pc.FillFactor);
                 this.SettingUpdateData(tbsetting, "バックアップ方法", pc.IsFullBackUp);
 
                 this.SettingUpdateData(tbsetting, "受信器監視時間", pc.PolingTime);

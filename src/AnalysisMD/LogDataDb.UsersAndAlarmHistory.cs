@@ -764,7 +764,7 @@ namespace AnalysisMD
                 {
                     while (reader.Read())
                     {
-                        buf.Add((int)(reader.GetInt32(0))); //送信器ＩＤ
+                        buf.Add(reader.GetInt32(0)); //送信器ＩＤ
                     }
                 }
                 reader.Close();
@@ -825,7 +825,7 @@ namespace AnalysisMD
                 {
                     while (reader.Read())
                     {
-                        buf.Add((int)(reader.GetInt32(0))); //受信器ＩＤ
+                        buf.Add(reader.GetInt32(0)); //受信器ＩＤ
                     }
                 }
                 reader.Close();
