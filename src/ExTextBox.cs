@@ -93,7 +93,7 @@ public class ExTextBox : System.Windows.Forms.TextBox
 		object data;
 		string str;
 		switch (m.Msg) {
-			case (int)0x302:
+			case 0x302:
 				if (!m_isPaste) {
 					return;
 				}

@@ -90,8 +90,8 @@ namespace AnalysisMD
             
             try
             {
-                int width = (int)e.PageBounds.Width;
-                int height = (int)e.PageBounds.Height;
+                int width = e.PageBounds.Width;
+                int height = e.PageBounds.Height;
 
                 //Graph data
                 bool isMore = this.PrintGraphDataList(m_startnum, e);
@@ -150,8 +150,8 @@ namespace AnalysisMD
                 m_maxpagenum = MAXPAGENUM;
             }
 
-            float startRow = (float)startCol;    //出力列開始位置
-            float endRow = (float)startCol;    //出力列終了位置
+            float startRow = startCol;    //出力列開始位置
+            float endRow = startCol;    //出力列終了位置
             float boxStart = 27;    //辺位置
             float boxEnd = 27;
             float rowEnd = 0;       //最大列位置

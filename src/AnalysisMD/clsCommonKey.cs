@@ -313,7 +313,7 @@ namespace AnalysisMD
                 while ((readSize = oFsIn.Read(data, 0, data.Length)) > 0)
                 {
                     oOut.Write(data, 0, readSize);
-                    m_count += (long)readSize;
+                    m_count += readSize;
                     if (m_isCancel == true)
                     {
                         m_isCancel = false;
@@ -376,7 +376,7 @@ namespace AnalysisMD
                 while ((readSize = oFsIn.Read(data, 0, data.Length)) > 0)
                 {
                     oOut.Write(data, 0, readSize);
-                    m_count += (long)readSize;
+                    m_count += readSize;
                     if (m_isCancel == true)
                     {
                         m_isCancel = false;
