@@ -88,35 +88,34 @@ namespace AnalysisMD
 
         public void LogAutoCollectionRestart(PCData pc, ref bool islogDataAuto, ref bool islogOneCollect)
         {
-            PCData pdpc = pc;
-            DateTime dtnow = pdpc.BaseTime;
+            DateTime dtnow = pc.BaseTime;
             DateTime dtlogautotime = new DateTime();
             DateTime dtlogautotime1;
             DateTime dtbasetime;
 
-            if (pdpc.LogCycle == "1日")
+            if (pc.LogCycle == "1日")
             {
                 //設定日付時分秒
-                dtlogautotime = Convert.ToDateTime(dtnow.Date.ToString("yyyy/MM/dd ") + pdpc.LogTime.Hour.ToString("00") + ":" + pdpc.LogTime.Minute.ToString("00") + ":" + pdpc.LogTime.Second.ToString("00"));
+                dtlogautotime = Convert.ToDateTime(dtnow.Date.ToString("yyyy/MM/dd ") + pc.LogTime.Hour.ToString("00") + ":" + pc.LogTime.Minute.ToString("00") + ":" + pc.LogTime.Second.ToString("00"));
                 //システム日付
                 dtlogautotime1 = new DateTime(dtnow.Year,dtnow.Month,dtnow.Day);
-                DateTime dtNextLogAutoTime = pdpc.dtLogAutoTime.AddDays(1);
-                dtbasetime = new DateTime(dtNextLogAutoTime.Year, pdpc.dtLogAutoTime.AddDays(1).Month, pdpc.dtLogAutoTime.AddDays(1).Day);
+                DateTime dtNextLogAutoTime = pc.dtLogAutoTime.AddDays(1);
+                dtbasetime = new DateTime(dtNextLogAutoTime.Year, pc.dtLogAutoTime.AddDays(1).Month, pc.dtLogAutoTime.AddDays(1).Day);
 
                 if (dtlogautotime1 > dtbasetime)
                 {
                     islogDataAuto = true;
                     islogOneCollect = true;
                 }
-                if ((dtnow > dtlogautotime)&&(dtlogautotime > pdpc.dtLogAutoTime))
+                if ((dtnow > dtlogautotime)&&(dtlogautotime > pc.dtLogAutoTime))
                 {
                     islogDataAuto = true;
                     islogOneCollect = true;
                 }
             }
-            else if (pdpc.LogCycle == "1ヶ月")
+            else if (pc.LogCycle == "1ヶ月")
             {
-                int logday = pdpc.LogDay;
+                int logday = pc.LogDay;
                 if ((logday == 31) || (logday == 30))
                 {
                     switch (System.DateTime.Now.Month) // 現在の月を調べる
@@ -148,18 +147,18 @@ namespace AnalysisMD
                 }
 
                 //設定日付時分秒
-                dtlogautotime = Convert.ToDateTime(dtnow.Date.ToString("yyyy/MM") + "/" + logday.ToString("00") + " " + pdpc.LogTime.Hour.ToString("00") + ":" + pdpc.LogTime.Minute.ToString("00") + ":" + pdpc.LogTime.Second.ToString("00"));
+                dtlogautotime = Convert.ToDateTime(dtnow.Date.ToString("yyyy/MM") + "/" + logday.ToString("00") + " " + pc.LogTime.Hour.ToString("00") + ":" + pc.LogTime.Minute.ToString("00") + ":" + pc.LogTime.Second.ToString("00"));
                 //システム日付
                 dtlogautotime1 = new DateTime(dtnow.Year, dtnow.Month, dtnow.Day);
-                DateTime dtNextLogAutoTime = pdpc.dtLogAutoTime.AddMonths(1);
-                dtbasetime = new DateTime(dtNextLogAutoTime.Year, pdpc.dtLogAutoTime.AddMonths(1).Month, pdpc.dtLogAutoTime.AddMonths(1).Day);
+                DateTime dtNextLogAutoTime = pc.dtLogAutoTime.AddMonths(1);
+                dtbasetime = new DateTime(dtNextLogAutoTime.Year, pc.dtLogAutoTime.AddMonths(1).Month, pc.dtLogAutoTime.AddMonths(1).Day);
 
                 if (dtlogautotime1 > dtbasetime)
                 {
                     islogDataAuto = true;
                     islogOneCollect = true;
                 }
-                if ((dtnow > dtlogautotime)&&(dtlogautotime > pdpc.dtLogAutoTime))
+                if ((dtnow > dtlogautotime)&&(dtlogautotime > pc.dtLogAutoTime))
                 {
                     islogDataAuto = true;
                     islogOneCollect = true;
@@ -169,32 +168,31 @@ namespace AnalysisMD
 
         public bool LogAutoCollectionTrigger(PCData pc)
         {
-            PCData pdpc = pc;
-            DateTime dtbasetime = pdpc.BaseTime;
+            DateTime dtbasetime = pc.BaseTime;
             bool islogOneCollect = false;
 
-            if (pdpc.LogCycle == "収集無し")
+            if (pc.LogCycle == "収集無し")
             {
                 islogOneCollect = false;
             }
-            else if (pdpc.LogCycle == "3時間")
+            else if (pc.LogCycle == "3時間")
             {
                 if ((dtbasetime.Hour % 3 == 0) && (dtbasetime.Minute == 0))
                     islogOneCollect = true;
             }
-            else if (pdpc.LogCycle == "1日")
+            else if (pc.LogCycle == "1日")
             {
-                if (dtbasetime.Hour == pdpc.LogTime.Hour)
+                if (dtbasetime.Hour == pc.LogTime.Hour)
                 {
-                    if (dtbasetime.Minute == pdpc.LogTime.Minute)
+                    if (dtbasetime.Minute == pc.LogTime.Minute)
                     {
                         islogOneCollect = true;
                     }
                 }
             }
-            else if (pdpc.LogCycle == "1ヶ月")
+            else if (pc.LogCycle == "1ヶ月")
             {
-                int logday = pdpc.LogDay;
+                int logday = pc.LogDay;
                 if ((logday == 31) || (logday == 30))
                 {
                     switch (System.DateTime.Now.Month) // 現在の月を調べる
@@ -226,9 +224,9 @@ namespace AnalysisMD
                 }
                 if (dtbasetime.Day == logday)
                 {
-                    if (dtbasetime.Hour == pdpc.LogTime.Hour)
+                    if (dtbasetime.Hour == pc.LogTime.Hour)
                     {
-                        if (dtbasetime.Minute == pdpc.LogTime.Minute)
+                        if (dtbasetime.Minute == pc.LogTime.Minute)
                         {
                             islogOneCollect = true;
                         }
