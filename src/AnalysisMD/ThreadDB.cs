@@ -545,14 +545,13 @@ namespace AnalysisMD
         /// <param name="pc">PCデータ</param>
         public void LogDataSaveAllTerminalThread(TransmitterData[] transmitter, PCData pc)
         {
-            object obj = transmitter;
             m_pc = pc;
 
             m_isLogDataSaveAll = true;
             m_strerr = string.Empty;
 
             Thread thrsub = new Thread(LogDataSaveAllTerminal);
-            thrsub.Start(obj);
+            thrsub.Start(transmitter);
 
             WaitDB(ref m_isLogDataSaveAll);
         }
@@ -1754,9 +1753,8 @@ namespace AnalysisMD
 
             m_isIndex = true;
 
-            object obj = fillfactor;
             Thread thrsub = new Thread(IndexDataBase);
-            thrsub.Start(obj);
+            thrsub.Start(fillfactor);
 
             WaitDB(ref m_isIndex, 3600);
         }
