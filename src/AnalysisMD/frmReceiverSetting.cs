@@ -702,10 +702,10 @@ namespace AnalysisMD
 
                 bool bFlag = true;
                 bool bComFlag = true;   //ビット列で表した時1が連続した値
-                Int64 tChack = 0;
+                Int64 bit = 0;
                 for (int i = 0; i < 32; i++){
-                    tChack = 1L << (32 - (i + 1));
-                    if((iUintSubNetIP & tChack) == tChack) {
+                    bit = 1L << (32 - (i + 1));
+                    if((iUintSubNetIP & bit) == bit) {
                         if (bFlag == false) { bComFlag = false; break; }
                         bFlag = true;
                     } else {
