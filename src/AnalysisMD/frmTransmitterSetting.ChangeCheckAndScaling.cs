@@ -387,11 +387,11 @@ namespace AnalysisMD
             if (transmitter.WarningWatchWeek != transmittertarget.WarningWatchWeek)
             {
                 warning += "警報監視曜日：\r\n";
-                warning += WarningWatchChangeCheck(1, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
-                warning += WarningWatchChangeCheck(2, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
-                warning += WarningWatchChangeCheck(4, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
-                warning += WarningWatchChangeCheck(8, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
-                warning += WarningWatchChangeCheck(16, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
+                warning += WarningWatchChangeCheck(SUNDAY, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
+                warning += WarningWatchChangeCheck(MONDAY, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
+                warning += WarningWatchChangeCheck(TUESDAY, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
+                warning += WarningWatchChangeCheck(WEDNESDAY, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
+                warning += WarningWatchChangeCheck(THURSDAY, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
                 warning += WarningWatchChangeCheck(FRIDAY, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
                 warning += WarningWatchChangeCheck(SATURDAY, transmitter.WarningWatchWeek, transmittertarget.WarningWatchWeek);
             }
@@ -446,25 +446,25 @@ namespace AnalysisMD
             int aftercheck2 = after & week;
             switch (week)
             {
-                case 1:
+                case SUNDAY:
                     text = "日曜:";
                     break;
-                case 2:
+                case MONDAY:
                     text = "月曜:";
                     break;
-                case 4:
+                case TUESDAY:
                     text = "火曜:";
                     break;
-                case 8:
+                case WEDNESDAY:
                     text = "水曜:";
                     break;
-                case 16:
+                case THURSDAY:
                     text = "木曜:";
                     break;
-                case 32:
+                case FRIDAY:
                     text = "金曜:";
                     break;
-                case 64:
+                case SATURDAY:
                     text = "土曜:";
                     break;
                 default:

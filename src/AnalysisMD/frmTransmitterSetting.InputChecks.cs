@@ -151,15 +151,15 @@ namespace AnalysisMD
             m_transmitter.WarninWatchTime2 = dtKansiEnd.Value;
             short week = 0;
             if (chkSunday.Checked) 
-                week++;
+                week += SUNDAY;
             if (chkMonday.Checked)
-                week += 2;
+                week += MONDAY;
             if (chkTuesday.Checked)
-                week += 4;
+                week += TUESDAY;
             if (chkWednesday.Checked)
-                week += 8;
+                week += WEDNESDAY;
             if (chkThursday.Checked)
-                week += 16;
+                week += THURSDAY;
             if (chkFriday.Checked)
                 week += FRIDAY;
             if (chkSaturday.Checked)

@@ -756,7 +756,7 @@ namespace AnalysisMD
                 dtKansiEnd.Value = DateTime.Parse("1753/01/01 00:00:00");
             }
 
-            if ((transmitter.WarningWatchWeek & 1) != 0)
+            if ((transmitter.WarningWatchWeek & SUNDAY) != 0)
             {
                 chkSunday.Checked = true;
             }
@@ -765,7 +765,7 @@ namespace AnalysisMD
                 chkSunday.Checked = false;
             }
 
-            if ((transmitter.WarningWatchWeek & 2) != 0)
+            if ((transmitter.WarningWatchWeek & MONDAY) != 0)
             {
                 chkMonday.Checked = true;
             }
@@ -774,7 +774,7 @@ namespace AnalysisMD
                 chkMonday.Checked = false;
             }
 
-            if ((transmitter.WarningWatchWeek & 4) != 0)
+            if ((transmitter.WarningWatchWeek & TUESDAY) != 0)
             {
                 chkTuesday.Checked = true;
             }
@@ -783,7 +783,7 @@ namespace AnalysisMD
                 chkTuesday.Checked = false;
             }
 
-            if ((transmitter.WarningWatchWeek & 8) != 0)
+            if ((transmitter.WarningWatchWeek & WEDNESDAY) != 0)
             {
                 chkWednesday.Checked = true;
             }
@@ -792,7 +792,7 @@ namespace AnalysisMD
                 chkWednesday.Checked = false;
             }
 
-            if ((transmitter.WarningWatchWeek & 0x10) != 0)
+            if ((transmitter.WarningWatchWeek & THURSDAY) != 0)
             {
                 chkThursday.Checked = true;
             }
