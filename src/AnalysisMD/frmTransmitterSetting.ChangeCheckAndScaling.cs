@@ -766,8 +766,6 @@ namespace AnalysisMD
             clsCulc cul = new clsCulc();
             decimal datacalcSPMax = 0;
             decimal datacalcSPMin = 0;
-            decimal datacalcUMax = 0;
-            decimal datacalcUMin = 0;
             double result = 0;
             double result2 = 0;
             double[] str = new double[4];
