@@ -632,7 +632,7 @@ namespace AnalysisMD
             decimal a = Convert.ToDecimal(txtA.Text);
             decimal b = Convert.ToDecimal(txtB.Text);
             int dec = Convert.ToInt32(cmbScalingDecimal.Text);
-            double limit = Math.Pow(10, (double)dec);
+            double limit = Math.Pow(10, dec);
             double max = 30000.0 / limit;
             double min = -30000.0 / limit;
             if (a > 0)
@@ -719,7 +719,7 @@ namespace AnalysisMD
         private void ScalingMaxMinSsetting(int _decimal)
         {
             //スケーリングMaxMin設定
-            double pow = Math.Pow(10, (double)_decimal);
+            double pow = Math.Pow(10, _decimal);
             double max = (30000.0 / pow);
             double min = (-30000.0 / pow);
             txty1.pMaxNum = max;

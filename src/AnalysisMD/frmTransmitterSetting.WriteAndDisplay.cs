@@ -314,7 +314,7 @@ namespace AnalysisMD
                         }
 
                         // 小数点位置と下限リミット
-                        cmbScalingDecimal.SelectedIndex = (int)chs[ch].Decimal;
+                        cmbScalingDecimal.SelectedIndex = chs[ch].Decimal;
                         chkLowLimit.Checked = chs[0].LowerLimitZero;
 
                         // 全チャンネルじゃないときはオフセットタブの２Ch表示にして
@@ -351,8 +351,8 @@ namespace AnalysisMD
                         else
                         {
                             // 浮動小数点数を100％値許容のため単精度浮動小数点数開始値0・終点値1
-                            chs[ch].x1 = (float)0;
-                            chs[ch].x2 = (float)1;
+                            chs[ch].x1 = 0;
+                            chs[ch].x2 = 1;
                         }
 
                         // 保存されている値からセット

@@ -168,7 +168,7 @@ namespace AnalysisMD
         {
             try
             {
-                switch ((int)m.Msg)
+                switch (m.Msg)
                 {
                     case WM_QUERYENDSESSION:
                         this.m_systemShutdown = true;
