@@ -498,38 +498,37 @@ namespace AnalysisMD
                     }
                 }
             }
-            MailSetting[] masetting = mails;
             MailSetting[] tomasetting = pc.Mails;
-            for (int i = 0; i < masetting.Length; i++)
+            for (int i = 0; i < mails.Length; i++)
             {
-                if (masetting[i].IsSendAddress != tomasetting[i].IsSendAddress)
+                if (mails[i].IsSendAddress != tomasetting[i].IsSendAddress)
                 {
                     s_tmp += "送信先" + (i + 1).ToString() + "：";
-                    if (masetting[i].IsSendAddress == true)
+                    if (mails[i].IsSendAddress == true)
                         s_tmp += "有効 → 無効\r\n";
                     else
                         s_tmp += "無効 → 有効\r\n";
                 }
-                if (masetting[i].SendAddress != tomasetting[i].SendAddress)
+                if (mails[i].SendAddress != tomasetting[i].SendAddress)
                 {
                     s_tmp += "送信先" + (i + 1).ToString() + "アドレス： ";
-                    s_tmp += masetting[i].SendAddress + " → " + tomasetting[i].SendAddress + "\r\n";
+                    s_tmp += mails[i].SendAddress + " → " + tomasetting[i].SendAddress + "\r\n";
                 }
-                for (int j = 0; j < masetting[i].IsGroup.Length; j++)
+                for (int j = 0; j < mails[i].IsGroup.Length; j++)
                 {
-                    if (masetting[i].IsGroup[j] != tomasetting[i].IsGroup[j])
+                    if (mails[i].IsGroup[j] != tomasetting[i].IsGroup[j])
                     {
                         s_tmp += "送信先" + (i + 1).ToString() + "： グループ番号" + (j + 1).ToString() + "「" + m_group[j].GroupName + "」";
-                        if (masetting[i].IsGroup[j] == true)
+                        if (mails[i].IsGroup[j] == true)
                             s_tmp += " 有効 → 無効\r\n";
                         else
                             s_tmp += " 無効 → 有効\r\n";
                     }
                 }
-                if (masetting[i].IsLossLogDataMail != tomasetting[i].IsLossLogDataMail)
+                if (mails[i].IsLossLogDataMail != tomasetting[i].IsLossLogDataMail)
                 {
                     s_tmp += "送信先" + (i + 1).ToString() + "： 収録データ欠損時 ";
-                    if (masetting[i].IsLossLogDataMail == true)
+                    if (mails[i].IsLossLogDataMail == true)
                         s_tmp += "有効 → 無効\r\n";
                     else
                         s_tmp += "無効 → 有効\r\n";
