@@ -80,7 +80,6 @@ namespace AnalysisMD
         {
             // Counters gather the ticks that decide the header checkbox states; visiblecount
             // starts as the total row count and drops by one for each row hidden below.
-            TransmitterData[] transmitters = m_transmitters;
             int visiblecount1 = 0;
             int visiblecount2 = 0;
             int visiblecountM = 0;
@@ -90,34 +89,34 @@ namespace AnalysisMD
                 visiblecountN[i] = 0;
             }
             int visiblecount = 0;
-            for (int i = 0; i < transmitters.Length; i++)
+            for (int i = 0; i < m_transmitters.Length; i++)
             {
                 dgvTransmitterAllotment.Rows.Add();
                 // GroupNo is 1-based: a transmitter with GroupNo 3 takes the colour of
                 // m_data.Group[2], matching btnGroup3.
-                dgvTransmitterAllotment.Rows[i].Cells[0].Style.BackColor = m_data.Group[transmitters[i].GroupNo - 1].GroupColor;
-                dgvTransmitterAllotment.Rows[i].Cells[0].Value = transmitters[i].Name.ToString();
+                dgvTransmitterAllotment.Rows[i].Cells[0].Style.BackColor = m_data.Group[m_transmitters[i].GroupNo - 1].GroupColor;
+                dgvTransmitterAllotment.Rows[i].Cells[0].Value = m_transmitters[i].Name.ToString();
                 // The ID is shown in upper-case hex, so 255 displays as FF.
-                dgvTransmitterAllotment.Rows[i].Cells[1].Value = transmitters[i].ID.ToString("X");
-                dgvTransmitterAllotment.Rows[i].Cells["colPoint1"].Value = transmitters[i].Point1;
-                dgvTransmitterAllotment.Rows[i].Cells["colPoint2"].Value = transmitters[i].Point2;
-                dgvTransmitterAllotment.Rows[i].Cells["colMonitor"].Value = transmitters[i].IsMonitor;
-                dgvTransmitterAllotment.Rows[i].Cells["colMail1"].Value = transmitters[i].IsMail1;
-                dgvTransmitterAllotment.Rows[i].Cells["colMail2"].Value = transmitters[i].IsMail2;
-                dgvTransmitterAllotment.Rows[i].Cells["colMail3"].Value = transmitters[i].IsMail3;
-                dgvTransmitterAllotment.Rows[i].Cells["colMail4"].Value = transmitters[i].IsMail4;
-                dgvTransmitterAllotment.Rows[i].Cells["colMail5"].Value = transmitters[i].IsMail5;
+                dgvTransmitterAllotment.Rows[i].Cells[1].Value = m_transmitters[i].ID.ToString("X");
+                dgvTransmitterAllotment.Rows[i].Cells["colPoint1"].Value = m_transmitters[i].Point1;
+                dgvTransmitterAllotment.Rows[i].Cells["colPoint2"].Value = m_transmitters[i].Point2;
+                dgvTransmitterAllotment.Rows[i].Cells["colMonitor"].Value = m_transmitters[i].IsMonitor;
+                dgvTransmitterAllotment.Rows[i].Cells["colMail1"].Value = m_transmitters[i].IsMail1;
+                dgvTransmitterAllotment.Rows[i].Cells["colMail2"].Value = m_transmitters[i].IsMail2;
+                dgvTransmitterAllotment.Rows[i].Cells["colMail3"].Value = m_transmitters[i].IsMail3;
+                dgvTransmitterAllotment.Rows[i].Cells["colMail4"].Value = m_transmitters[i].IsMail4;
+                dgvTransmitterAllotment.Rows[i].Cells["colMail5"].Value = m_transmitters[i].IsMail5;
                 // The group number is kept in the hidden column so that GroupRowsVisible can
                 // filter rows without going back to the array.
-                dgvTransmitterAllotment.Rows[i].Cells["colGroup"].Value = transmitters[i].GroupNo;
+                dgvTransmitterAllotment.Rows[i].Cells["colGroup"].Value = m_transmitters[i].GroupNo;
 
                 visiblecount++;
 
-                if (transmitters[i].Point1 && (!m_isMonitor || transmitters[i].Terminal))
+                if (m_transmitters[i].Point1 && (!m_isMonitor || m_transmitters[i].Terminal))
                 {
                     visiblecount1++;
                 }
-                if (transmitters[i].Point2 && (!m_isMonitor || transmitters[i].Terminal))
+                if (m_transmitters[i].Point2 && (!m_isMonitor || m_transmitters[i].Terminal))
                 {
                     visiblecount2++;
                 }
@@ -125,7 +124,7 @@ namespace AnalysisMD
                 {
                     // The cell is read back by name, "colMail" plus k+1, so k = 0 reads colMail1.
                     bool check = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail" + (k+1).ToString()].Value);
-                    if (check && (!m_isMonitor || transmitters[i].Terminal))
+                    if (check && (!m_isMonitor || m_transmitters[i].Terminal))
                     {
                         visiblecountN[k]++;
                     }
@@ -135,7 +134,7 @@ namespace AnalysisMD
                 // stays visible and visiblecountM stays 0.
                 if (m_isMonitor)
                 {
-                    if (!transmitters[i].Terminal)
+                    if (!m_transmitters[i].Terminal)
                     {
                         // Setting -1 marks the row as permanently hidden; GroupRowsVisible never
                         // shows a row with a negative group, whichever button is pressed.
@@ -220,26 +219,25 @@ namespace AnalysisMD
         {
             // Every row is written back, hidden ones included, so filtered-out transmitters keep
             // whatever ticks they had.
-            TransmitterData[] transmitters = m_transmitters;
             for (int i = 0; i < dgvTransmitterAllotment.RowCount; i++)
             {
-                transmitters[i].Point1 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colPoint1"].Value);
-                transmitters[i].Point2 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colPoint2"].Value);
-                transmitters[i].IsMail1 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail1"].Value);
-                transmitters[i].IsMail2 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail2"].Value);
-                transmitters[i].IsMail3 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail3"].Value);
-                transmitters[i].IsMail4 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail4"].Value);
-                transmitters[i].IsMail5 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail5"].Value);
+                m_transmitters[i].Point1 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colPoint1"].Value);
+                m_transmitters[i].Point2 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colPoint2"].Value);
+                m_transmitters[i].IsMail1 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail1"].Value);
+                m_transmitters[i].IsMail2 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail2"].Value);
+                m_transmitters[i].IsMail3 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail3"].Value);
+                m_transmitters[i].IsMail4 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail4"].Value);
+                m_transmitters[i].IsMail5 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail5"].Value);
 
-                // Only terminal transmitters keep the monitoring tick from the grid; all others
+                // Only terminal m_transmitters keep the monitoring tick from the grid; all others
                 // are forced to false regardless of the cell.
-                if (transmitters[i].Terminal)
+                if (m_transmitters[i].Terminal)
                 {
-                    transmitters[i].IsMonitor = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMonitor"].Value);
+                    m_transmitters[i].IsMonitor = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMonitor"].Value);
                 }
                 else
                 {
-                    transmitters[i].IsMonitor = false;
+                    m_transmitters[i].IsMonitor = false;
                 }
             }
 

@@ -858,7 +858,6 @@ namespace AnalysisMD
                 return;
             }
 
-            ReceiverData receiver = this.m_Receiver;
             try
             {
                 //設定読込トリガー送信
@@ -874,7 +873,7 @@ namespace AnalysisMD
                 {
                     return;
                 }
-                TransmitterData[] transmitters = receiver.Transmitter;
+                TransmitterData[] transmitters = this.m_Receiver.Transmitter;
                 errMsg = this.p_ComMdTCPIP.StatusRead(transmitters);
                 if (errMsg != string.Empty)
                 {
@@ -885,7 +884,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 this.m_debug.DebugLog("TransmitterSettingLANRead", ex);
-                this.p_MenuForm.WatchComErrorLAN(receiver, errMsg);
+                this.p_MenuForm.WatchComErrorLAN(this.m_Receiver, errMsg);
                 return;
             }
             finally
@@ -894,7 +893,7 @@ namespace AnalysisMD
                 if (errMsg != string.Empty)
                 {
                     m_msg.MessageShowDefault1(this, "送信器設定値読み込みに失敗しました。\r\n" + errMsg, "送信器設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    this.p_MenuForm.WatchComErrorLAN(receiver, errMsg);
+                    this.p_MenuForm.WatchComErrorLAN(this.m_Receiver, errMsg);
                 }
                 this.p_MenuForm.ComEnd(this.m_Receiver);
                 btnCancel.Enabled = true;
@@ -937,7 +936,7 @@ namespace AnalysisMD
                 if (errMsg != string.Empty)
                 {
                     m_msg.MessageShowDefault1(this, "送信器設定値読み込みに失敗しました。\r\n" + errMsg, "送信器設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    this.p_MenuForm.WatchComErrorLAN(receiver, errMsg);
+                    this.p_MenuForm.WatchComErrorLAN(this.m_Receiver, errMsg);
                     return;
                 }
             }

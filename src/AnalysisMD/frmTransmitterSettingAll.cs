@@ -253,8 +253,7 @@ namespace AnalysisMD
         private void frmTransmitterSettingAll_Load(object sender, EventArgs e)
         {
             //表示されている送信器の一覧データを選択して表示する
-            TransmitterData[] _transmitters = m_transmitters;
-            if (_transmitters.Length <= 0)
+            if (m_transmitters.Length <= 0)
             {
                 dgvTransmitterItiran.Rows.Clear();
                 btnSetting.Enabled = false;
@@ -263,17 +262,17 @@ namespace AnalysisMD
 
             this.btnSetting.Enabled = true;
             btnCancel.Enabled = false;
-            for (int j = 0; j < _transmitters.Length; j++)
+            for (int j = 0; j < m_transmitters.Length; j++)
             {
                 //表示されている送信器にデータを表示
                 this.dgvTransmitterItiran.Rows.Add();
                 dgvTransmitterItiran.Rows[j].Cells[0].Value = false;
-                DataRow[] rowsTrn = m_data.PC.TbTrn.Select("送信器ID = '" + _transmitters[j].ID.ToString() + "'");
+                DataRow[] rowsTrn = m_data.PC.TbTrn.Select("送信器ID = '" + m_transmitters[j].ID.ToString() + "'");
                 if (rowsTrn.Length > 0)
                 {
                     dgvTransmitterItiran.Rows[j].Cells[1].Value = rowsTrn[0]["送信器名称"].ToString();
                 }
-                dgvTransmitterItiran.Rows[j].Cells[2].Value = _transmitters[j].ID.ToString("X");
+                dgvTransmitterItiran.Rows[j].Cells[2].Value = m_transmitters[j].ID.ToString("X");
             }
 
             //送信器設定画面の共通設定値の初期化
@@ -352,10 +351,9 @@ namespace AnalysisMD
 
                 m_cancel = false;
 
-                TransmitterData trn = m_trn;
                 frmTransmitterSettingAll.WriteStatus writestatus;
 
-                writestatus = this.TransmitterAllWrite(m_receiver, _transmitters, trn);
+                writestatus = this.TransmitterAllWrite(m_receiver, _transmitters, m_trn);
 
                 if (writestatus == WriteStatus.Cancel)
                 {
