@@ -274,79 +274,77 @@ namespace AnalysisMD
     /// </summary>
     private void SetControl()
     {
-      PCData pc = m_pc;
-      GroupData[] group = m_group;
-      ReceiverControl(pc);//受信器ID
+      ReceiverControl(m_pc);//受信器ID
       ParentControlEnableTrue(this.dgvTransmitter);
-      TransmitterControl(pc, group);//送信器ID
+      TransmitterControl(m_pc, m_group);//送信器ID
       dgvTransmitter.VirtualMode = true;
       dgvTransmitter.VirtualMode = false;
 
-      GroupControl(group);
+      GroupControl(m_group);
 
-      pLogCycle = pc.LogCycle;
-      pLogDay = pc.LogDay.ToString("00");
-      pLogHour = pc.LogTime.Hour.ToString("00");
-      pLogMin = pc.LogTime.Minute.ToString("00");
-      pWarningFlush = pc.IsWarningFlush;
-      pWarningMail = pc.IsWarningMail;
-      pWarningSound = pc.IsWarningSound;
+      pLogCycle = m_pc.LogCycle;
+      pLogDay = m_pc.LogDay.ToString("00");
+      pLogHour = m_pc.LogTime.Hour.ToString("00");
+      pLogMin = m_pc.LogTime.Minute.ToString("00");
+      pWarningFlush = m_pc.IsWarningFlush;
+      pWarningMail = m_pc.IsWarningMail;
+      pWarningSound = m_pc.IsWarningSound;
 
-      pDataLoss = pc.DataLoss;
+      pDataLoss = m_pc.DataLoss;
 
-      pReceiverErrMail = pc.RecieverErrMail;
+      pReceiverErrMail = m_pc.RecieverErrMail;
 
-      pSmtpAuth = pc.IsSmtpAuth;
-      pSmtpPop = pc.IsSmtpPop;
-      pSmtpServer = pc.SmtpServer;
-      pSmtpUserName = pc.SmtpUserID;
-      pSmtpPass = pc.SmtpPassword;
-      pSSLTSL = pc.SSLTSL;
-      pPopbeforeSmtp = pc.IsPopbeforeSmtp;
-      pPopServer = pc.PopServer;
-      pPopUserID = pc.PopUserID;
-      pPopPassword = pc.PopPassword;
-      pPopPortNo = pc.PopPort;
-      pSmtpPortNo = pc.SmtpPort;
-      pFromAddress = pc.FromAddress;
+      pSmtpAuth = m_pc.IsSmtpAuth;
+      pSmtpPop = m_pc.IsSmtpPop;
+      pSmtpServer = m_pc.SmtpServer;
+      pSmtpUserName = m_pc.SmtpUserID;
+      pSmtpPass = m_pc.SmtpPassword;
+      pSSLTSL = m_pc.SSLTSL;
+      pPopbeforeSmtp = m_pc.IsPopbeforeSmtp;
+      pPopServer = m_pc.PopServer;
+      pPopUserID = m_pc.PopUserID;
+      pPopPassword = m_pc.PopPassword;
+      pPopPortNo = m_pc.PopPort;
+      pSmtpPortNo = m_pc.SmtpPort;
+      pFromAddress = m_pc.FromAddress;
 
-      pCsvAutoPath = pc.CsvAutoPath;
-      pCsvAuto = pc.IsCSVAuto;
-      pAutoDate = pc.CSVAutoSaveTime;
-      pEndDate = pc.dtCSVEnd;
+      pCsvAutoPath = m_pc.CsvAutoPath;
+      pCsvAuto = m_pc.IsCSVAuto;
+      pAutoDate = m_pc.CSVAutoSaveTime;
+      pEndDate = m_pc.dtCSVEnd;
 
-      pMonitorMail = pc.MonitorMail;
-      pMonitorTime = pc.MonitorMailTime;
-      pIsMonitorPeriod = pc.IsMonitorPeriod;
-      pMonitorMailPeriodStart = pc.dtMonitorMailStartTime;
-      pMonitorMailPeriodEnd = pc.dtMonitorMailEndTime;
-      pMonitorHour = pc.dtMonitorMailTime.Hour.ToString("00");
-      pMonitorMin = pc.dtMonitorMailTime.Minute.ToString("00");
+      pMonitorMail = m_pc.MonitorMail;
+      pMonitorTime = m_pc.MonitorMailTime;
+      pIsMonitorPeriod = m_pc.IsMonitorPeriod;
+      pMonitorMailPeriodStart = m_pc.dtMonitorMailStartTime;
+      pMonitorMailPeriodEnd = m_pc.dtMonitorMailEndTime;
+      pMonitorHour = m_pc.dtMonitorMailTime.Hour.ToString("00");
+      pMonitorMin = m_pc.dtMonitorMailTime.Minute.ToString("00");
 
-      pBackup = pc.BackUp;
-      pBackupDay = pc.BackUpDay.ToString("00");
-      pBackupHour = pc.dtBackUpTime.Hour.ToString("00");
-      pBackupMin = pc.dtBackUpTime.Minute.ToString("00");
-      pBackupPath = pc.BackUpPath;
-      numGeneration.Value = pc.BackupGeneration;
+      pBackup = m_pc.BackUp;
+      pBackupDay = m_pc.BackUpDay.ToString("00");
+      pBackupHour = m_pc.dtBackUpTime.Hour.ToString("00");
+      pBackupMin = m_pc.dtBackUpTime.Minute.ToString("00");
+      pBackupPath = m_pc.BackUpPath;
+      numGeneration.Value = m_pc.BackupGeneration;
 
       CsvControlEnable(pCsvAuto);
 
-      MailAddressControl(pc);
+      MailAddressControl(m_pc);
 
-      pDataReadRetry = pc.DataReadRetry;
-      pFTPSend = pc.IsFTP;
-      pFTPPath = pc.FTPPath;
-      pFTPServer = pc.FTPServer;
-      pFTPUserID = pc.FTPUserId;
-      pFTPPassword = pc.FTPPassword;
-      pFTPPortNo = pc.FTPPort;
-      pFTPServerFolder = pc.FTPServerFolder;
-      pFTPInterbal = pc.FTPInterval;
+      pDataReadRetry = m_pc.DataReadRetry;
+      pFTPSend = m_pc.IsFTP;
+      pFTPPath = m_pc.FTPPath;
+      pFTPServer = m_pc.FTPServer;
+      pFTPUserID = m_pc.FTPUserId;
+      pFTPPassword = m_pc.FTPPassword;
+      pFTPPortNo = m_pc.FTPPort;
+      pFTPServerFolder = m_pc.FTPServerFolder;
+      pFTPInterbal = m_pc.FTPInterval;
 
-      pHTML = pc.IsHTML;
-      pHTMLFileName = pc.HTMLFileName;
-      pHTMLSaveFolder = pc.HTMLPath;
+      pHTML = m_pc.IsHTML;
+      pHTMLFileName = m_pc.HTMLFileName;
+      pHTMLSaveFolder = m_pc.HTMLPath;
 
       dgvReceiver.ClearSelection();
       dgvTransmitter.ClearSelection();
@@ -672,12 +670,11 @@ namespace AnalysisMD
     /// </summary>
     private void SetPC()
     {
-      PCData pc = m_pc;
 
       try
       {
-        ReceiverTableSet(pc);
-        TransmitterTableSet(pc);
+        ReceiverTableSet(m_pc);
+        TransmitterTableSet(m_pc);
         GroupDataSet(m_group);
 
 
@@ -687,51 +684,51 @@ namespace AnalysisMD
         m_debug.DebugLog("送受信器名称", ex);
       }
       
-        pc.LogCycle = pLogCycle;
-        pc.LogDay = Convert.ToInt32(pLogDay);
-        pc.LogTime = DateTime.Parse(pLogHour + ":" + pLogMin + ":00");
-        pc.IsWarningFlush = pWarningFlush;
-        pc.IsWarningSound = pWarningSound;
-        pc.IsWarningMail = pWarningMail;
+        m_pc.LogCycle = pLogCycle;
+        m_pc.LogDay = Convert.ToInt32(pLogDay);
+        m_pc.LogTime = DateTime.Parse(pLogHour + ":" + pLogMin + ":00");
+        m_pc.IsWarningFlush = pWarningFlush;
+        m_pc.IsWarningSound = pWarningSound;
+        m_pc.IsWarningMail = pWarningMail;
 
-        pc.DataLoss = pDataLoss;
+        m_pc.DataLoss = pDataLoss;
 
-        pc.RecieverErrMail = pReceiverErrMail;
+        m_pc.RecieverErrMail = pReceiverErrMail;
 
-        pc.IsSmtpAuth = pSmtpAuth;
-        pc.IsSmtpPop = pSmtpPop;
-        pc.SmtpServer = pSmtpServer;
-        pc.SmtpPort = pSmtpPortNo;
-        pc.SmtpUserID = pSmtpUserName;
-        pc.SmtpPassword = pSmtpPass;
-        pc.IsPopbeforeSmtp = pPopbeforeSmtp;
-        pc.PopServer = pPopServer;
-        pc.PopUserID = pPopUserID;
-        pc.PopPassword = pPopPassword;
-        pc.PopPort = pPopPortNo;
-        pc.SSLTSL = pSSLTSL;
-        pc.FromAddress = pFromAddress;
+        m_pc.IsSmtpAuth = pSmtpAuth;
+        m_pc.IsSmtpPop = pSmtpPop;
+        m_pc.SmtpServer = pSmtpServer;
+        m_pc.SmtpPort = pSmtpPortNo;
+        m_pc.SmtpUserID = pSmtpUserName;
+        m_pc.SmtpPassword = pSmtpPass;
+        m_pc.IsPopbeforeSmtp = pPopbeforeSmtp;
+        m_pc.PopServer = pPopServer;
+        m_pc.PopUserID = pPopUserID;
+        m_pc.PopPassword = pPopPassword;
+        m_pc.PopPort = pPopPortNo;
+        m_pc.SSLTSL = pSSLTSL;
+        m_pc.FromAddress = pFromAddress;
 
-        pc.CsvAutoPath = pCsvAutoPath;
-        pc.IsCSVAuto = pCsvAuto;
-        pc.CSVAutoSaveTime = pAutoDate;
-        pc.dtCSVEnd = pEndDate;
+        m_pc.CsvAutoPath = pCsvAutoPath;
+        m_pc.IsCSVAuto = pCsvAuto;
+        m_pc.CSVAutoSaveTime = pAutoDate;
+        m_pc.dtCSVEnd = pEndDate;
 
-        pc.MonitorMail = pMonitorMail;
-        pc.MonitorMailTime = pMonitorTime;
-        pc.IsMonitorPeriod = pIsMonitorPeriod;
-        pc.dtMonitorMailStartTime = pMonitorMailPeriodStart;
-        pc.dtMonitorMailEndTime = pMonitorMailPeriodEnd;
-        pc.dtMonitorMailTime = DateTime.Parse(pMonitorHour + ":" + pMonitorMin + ":00");
+        m_pc.MonitorMail = pMonitorMail;
+        m_pc.MonitorMailTime = pMonitorTime;
+        m_pc.IsMonitorPeriod = pIsMonitorPeriod;
+        m_pc.dtMonitorMailStartTime = pMonitorMailPeriodStart;
+        m_pc.dtMonitorMailEndTime = pMonitorMailPeriodEnd;
+        m_pc.dtMonitorMailTime = DateTime.Parse(pMonitorHour + ":" + pMonitorMin + ":00");
 
-        pc.BackUp = pBackup;
-        pc.BackUpDay = Convert.ToInt32(pBackupDay);
-        pc.dtBackUpTime = DateTime.Parse(pBackupHour + ":" + pBackupMin + ":00");
-        pc.BackUpPath = pBackupPath;
-        pc.BackupGeneration = Convert.ToInt32(numGeneration.Value);
+        m_pc.BackUp = pBackup;
+        m_pc.BackUpDay = Convert.ToInt32(pBackupDay);
+        m_pc.dtBackUpTime = DateTime.Parse(pBackupHour + ":" + pBackupMin + ":00");
+        m_pc.BackUpPath = pBackupPath;
+        m_pc.BackupGeneration = Convert.ToInt32(numGeneration.Value);
 
         ucSendAddress[] uc = new ucSendAddress[5] { ucSendAddress1, ucSendAddress2, ucSendAddress3, ucSendAddress4, ucSendAddress5 };
-        MailSetting[] mail = pc.Mails;
+        MailSetting[] mail = m_pc.Mails;
 
 
         for (int i = 0; i < mail.Length; i++)
@@ -745,20 +742,20 @@ namespace AnalysisMD
           mail[i].IsLossLogDataMail = Convert.ToBoolean(dgvAddress.Rows[mail[i].IsGroup.Length].Cells["col送信先" + (i + 1).ToString()].Value);
         }
 
-        pc.CsvAutoPath = pCsvAutoPath;
-        pc.DataReadRetry = pDataReadRetry;
-        pc.IsFTP = pFTPSend;
-        pc.FTPPath = pFTPPath;
-        pc.FTPServer = pFTPServer;
-        pc.FTPUserId = pFTPUserID;
-        pc.FTPPassword = pFTPPassword;
-        pc.FTPPort = pFTPPortNo;
-        pc.FTPServerFolder = pFTPServerFolder;
-        pc.FTPInterval = pFTPInterbal;
+        m_pc.CsvAutoPath = pCsvAutoPath;
+        m_pc.DataReadRetry = pDataReadRetry;
+        m_pc.IsFTP = pFTPSend;
+        m_pc.FTPPath = pFTPPath;
+        m_pc.FTPServer = pFTPServer;
+        m_pc.FTPUserId = pFTPUserID;
+        m_pc.FTPPassword = pFTPPassword;
+        m_pc.FTPPort = pFTPPortNo;
+        m_pc.FTPServerFolder = pFTPServerFolder;
+        m_pc.FTPInterval = pFTPInterbal;
 
-        pc.HTMLFileName = pHTMLFileName;
-        pc.IsHTML = pHTML;
-        pc.HTMLPath = pHTMLSaveFolder;
+        m_pc.HTMLFileName = pHTMLFileName;
+        m_pc.IsHTML = pHTML;
+        m_pc.HTMLPath = pHTMLSaveFolder;
 
 
 
