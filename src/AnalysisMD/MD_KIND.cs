@@ -1,7 +1,7 @@
 /*
  * Bits of the transmitter type byte. MDKIND_ALARMTOOL (0x10) marks the models with an alarm
- * terminal block, the bit frmTransmitterSetting.InputChecks.cs and frmTransmitterSettingAll.cs test as
- * (Type & 0x10) == 0x10.
+ * terminal block, the bit frmTransmitterSetting.InputChecks.cs, .ChangeCheckAndScaling.cs and
+ * frmTransmitterSettingAll.cs test as (Type & MDKIND_ALARMTOOL) == MDKIND_ALARMTOOL.
  */
 namespace AnalysisMD
 {

@@ -1,7 +1,8 @@
 /*
  * Transmitter type codes tested by the settings-change check (frmTransmitterSetting.ChangeCheckAndScaling.cs): TEMP and
  * TEMPHD are the humidity-decimal types 6 and 0x16, VOLT and VOLTHD the scaling types 5 and 0x15,
- * the numbers frmTransmitterSetting.InputChecks.cs tests for the same settings.
+ * the codes frmTransmitterSetting.InputChecks.cs tests for the same settings as STYPE.HT_8A_P/HT_8AR
+ * and STYPE.VOLT/CH2_MA.
  */
 namespace AnalysisMD
 {

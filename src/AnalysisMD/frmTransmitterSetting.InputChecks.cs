@@ -36,8 +36,8 @@ namespace AnalysisMD
             for (short i = 0; i < chlist.Length; i++)
             {
                 chlist[i].Unit = uclist[i].lblunit1.Text;
-                if (m_transmitter.Type == 5 ||
-                    m_transmitter.Type == 21 ||
+                if (m_transmitter.Type == (int)STYPE.VOLT ||
+                    m_transmitter.Type == (int)STYPE.CH2_MA ||
                     i == 2 || i == 3)
                 {
                     chlist[i].Preheat = cmbPreheat.SelectedIndex;
@@ -70,8 +70,8 @@ namespace AnalysisMD
                         }
                     }
                 }
-                else if ((m_transmitter.Type == 6 ||
-                    m_transmitter.Type == 22) && i == 0)
+                else if ((m_transmitter.Type == (int)STYPE.HT_8A_P ||
+                    m_transmitter.Type == (int)STYPE.HT_8AR) && i == 0)
                 {
                     chlist[i].Decimal = Convert.ToInt16(cmbDecimal.Text);
                 }
@@ -117,7 +117,7 @@ namespace AnalysisMD
                 chlist[i].WarningNum = Convert.ToInt16(uclist[i].numWarningNum.Value);
             }
             //警報時端子出力
-            if ((m_transmitter.Type & 0x10) == 0x10)
+            if ((m_transmitter.Type & (int)MD_KIND.MDKIND_ALARMTOOL) == (int)MD_KIND.MDKIND_ALARMTOOL)
             {
                 if (rdoTerminalBlock.Checked)
                 {
@@ -556,7 +556,7 @@ namespace AnalysisMD
             }
 
             //十進表示の場合
-            if (m_transmitter.Type == 6 || m_transmitter.Type == 22)
+            if (m_transmitter.Type == (int)STYPE.HT_8A_P || m_transmitter.Type == (int)STYPE.HT_8AR)
             {
                 CHData[] ch = m_transmitter.GetChs();
                 if (cmbDecimal.Text != ch[0].Decimal.ToString())
@@ -652,7 +652,7 @@ namespace AnalysisMD
             //アラーム
             for (int i = 0; i < cPanel.Length; i++)
             {
-                if (m_transmitter.Type == 5 || m_transmitter.Type == 21)
+                if (m_transmitter.Type == (int)STYPE.VOLT || m_transmitter.Type == (int)STYPE.CH2_MA)
                 {
                     //V単位の場合は手打ちで対応
                     if (cPanel[i].lblunit1.Text == "V" && i == 0)

@@ -547,7 +547,7 @@ namespace AnalysisMD
         private void cmbDecimal_SelectedIndexChanged(object sender, EventArgs e)
         {
             //多チャンネル対応修正
-            if (m_transmitter.Type == 6 || m_transmitter.Type == 22 || m_isAllMode)
+            if (m_transmitter.Type == (int)STYPE.HT_8A_P || m_transmitter.Type == (int)STYPE.HT_8AR || m_isAllMode)
             {
                 int decLength = Convert.ToInt32(this.cmbDecimal.Text);
 

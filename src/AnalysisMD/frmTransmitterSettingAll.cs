@@ -687,7 +687,7 @@ namespace AnalysisMD
                 transmitter.IsStartStop = transmitterdata.IsStartStop;
                 transmitter.IsRetry = transmitterdata.IsRetry;
                 transmitter.Is230Enable = true;
-                if ((transmitter.Type & 0x0010) == 0x10) transmitter.IsHiSpeed = false;
+                if ((transmitter.Type & (int)MD_KIND.MDKIND_ALARMTOOL) == (int)MD_KIND.MDKIND_ALARMTOOL) transmitter.IsHiSpeed = false;
                 else
                     transmitter.IsHiSpeed = transmitterdata.IsHiSpeed;
 
@@ -1181,7 +1181,7 @@ namespace AnalysisMD
             Detail = Detail + "\r\n";
 
             //警報外部トリガ入力　or 警報接点出力　を振り分け
-            if ((transmitter.Type & 0x0010) == 0x10)
+            if ((transmitter.Type & (int)MD_KIND.MDKIND_ALARMTOOL) == (int)MD_KIND.MDKIND_ALARMTOOL)
             {
                 Detail = Detail + "警報端子台設定：";
                 if (transmitter.TerminalBlock)
@@ -1204,7 +1204,7 @@ namespace AnalysisMD
                 Detail = Detail + "通常\r\n";
             }
 
-            if ((transmitter.Type & 0x0010) != 0x10)
+            if ((transmitter.Type & (int)MD_KIND.MDKIND_ALARMTOOL) != (int)MD_KIND.MDKIND_ALARMTOOL)
             {
                 Detail = Detail + "通信スピード：";
                 if (transmitter.IsHiSpeed)
