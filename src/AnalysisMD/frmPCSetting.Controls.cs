@@ -240,9 +240,9 @@ namespace AnalysisMD
     /// <param name="e"></param>
     private void btnDeleteTrn_Click(object sender, EventArgs e)
     {
-      DialogResult delrbtn = m_msg.MessageShowDefault1(this, "選択した送信器のデータを全て削除しますが本当によろしいですか？", "PC設定", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+      DialogResult res = m_msg.MessageShowDefault1(this, "選択した送信器のデータを全て削除しますが本当によろしいですか？", "PC設定", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-      if (delrbtn == DialogResult.Yes)
+      if (res == DialogResult.Yes)
       {
         for (int i = 0; i < dgvTransmitter.Rows.Count; i++)
         {

@@ -967,9 +967,9 @@ namespace AnalysisMD
         private void dgvSelect_SelectionChanged(object sender, System.EventArgs e)
         {
             int rowindex = -1;
-            DataGridViewSelectedCellCollection dgvCeClln =
+            DataGridViewSelectedCellCollection selectedCells =
                 dgvSelect.SelectedCells;
-            foreach (DataGridViewCell tmp in dgvCeClln)
+            foreach (DataGridViewCell tmp in selectedCells)
             {
                 rowindex = tmp.RowIndex;
             }

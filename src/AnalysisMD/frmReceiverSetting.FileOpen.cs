@@ -88,8 +88,8 @@ namespace AnalysisMD
         private void btnWriteTime_Click(object sender, EventArgs e)
         {
             btnWriteTime.Enabled = false;
-            bool isAry = p_MenuForm.ComWait(m_Receiver);
-            if (!isAry)
+            bool rtn = p_MenuForm.ComWait(m_Receiver);
+            if (!rtn)
             {
                 ComStatus(StatusCom.CANCEL);
                 btnWriteTime.Enabled = true;
