@@ -379,20 +379,20 @@ namespace AnalysisMD
                     }
 
                     bool flag = false;
-                    DataRow[] ctys = m_data.PC.TbUser.Select();
+                    DataRow[] userRows = m_data.PC.TbUser.Select();
                     using (LogDataDb db = new LogDataDb())
                     {
-                        for (int count = 0; count < ctys.Length; count++)
+                        for (int count = 0; count < userRows.Length; count++)
                         {
-                            if (ctys[count]["ロックアウト日時"] != System.DBNull.Value)
+                            if (userRows[count]["ロックアウト日時"] != System.DBNull.Value)
                             {
-                                TimeSpan tm = DateTime.Now - Convert.ToDateTime(ctys[count]["ロックアウト日時"]);
+                                TimeSpan tm = DateTime.Now - Convert.ToDateTime(userRows[count]["ロックアウト日時"]);
                                 clsCulc cul = new clsCulc();
                                 int iMin = Convert.ToInt32(cul.ToRoundDown(tm.TotalMinutes, 0));
                                 if (iMin >= m_data.Security.UserLockPeriod)
                                 {
                                     flag = true;
-                                    string strUserId = ctys[count]["ユーザID"].ToString();
+                                    string strUserId = userRows[count]["ユーザID"].ToString();
                                     db.UpdateUserDataLockRelease( strUserId );
                                     m_dbthread.OperationHistoryThread("自動動作", 
                                         string.Empty, "ログイン/ログアウト", "ユーザID 「" + strUserId + "」自動ロック解除", string.Empty, string.Empty);

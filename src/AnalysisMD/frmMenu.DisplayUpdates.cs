@@ -68,35 +68,35 @@ namespace AnalysisMD
                     {
                         for (i = 0; i < lst.Length - 1; i++)
                         {
-                            var li = new GlobalData();
+                            var globalData = new GlobalData();
 
                             if (lst[i + 1] != null)
                             {
                                 var cur = new ExTreeNode();
                                 cur.Nodes.Add(lst[i + 1]);
 
-                                var cmpc = li.GetAllNodes(nodReceiver.Nodes);
+                                var treeNodes = globalData.GetAllNodes(nodReceiver.Nodes);
 
-                                var cmpn = li.GetAllNodes(cur.Nodes);
+                                var newNodes = globalData.GetAllNodes(cur.Nodes);
 
                                 var flg = 0;
 
-                                for (j = 0; j < cmpc.Count; j++)
+                                for (j = 0; j < treeNodes.Count; j++)
                                 {
-                                    var nodc = (ExTreeNode)cmpc[cmpc.Count - j - 1];
-                                    for (n = 0; n < cmpn.Count; n++)
+                                    var treeNode = (ExTreeNode)treeNodes[treeNodes.Count - j - 1];
+                                    for (n = 0; n < newNodes.Count; n++)
                                     {
-                                        var nodn = (ExTreeNode)cmpn[cmpn.Count - n - 1];
-                                        if (nodn.Parent != null && nodc.Transmitter.ID == ((ExTreeNode)nodn.Parent).Transmitter.ID)
+                                        var newNode = (ExTreeNode)newNodes[newNodes.Count - n - 1];
+                                        if (newNode.Parent != null && treeNode.Transmitter.ID == ((ExTreeNode)newNode.Parent).Transmitter.ID)
                                         {
-                                            nodc.Nodes.Add((ExTreeNode)nodn.Clone());
+                                            treeNode.Nodes.Add((ExTreeNode)newNode.Clone());
                                             flg++;
                                             break;
                                         }
                                     }
                                     if (flg > 0) break;
 
-                                    if (j == cmpc.Count - 1 && flg <= 0)
+                                    if (j == treeNodes.Count - 1 && flg <= 0)
                                         nodReceiver.Nodes.Add((ExTreeNode)cur.Nodes[0].Clone());
                                 }
                             }

@@ -86,7 +86,7 @@ namespace AnalysisMD {
 
                 }
                 for (int i = 0; i < _tr.Length; i++) {
-                    bool _brew = true;
+                    bool notFound = true;
                     for (int j = 0; j < receiver.Transmitter.Length; j++) {
                         if (_tr[i].ID == receiver.Transmitter[j].ID) {
                             _tr[i].Point1 = receiver.Transmitter[j].Point1;
@@ -97,11 +97,11 @@ namespace AnalysisMD {
                             _tr[i].IsMail3 = receiver.Transmitter[j].IsMail3;
                             _tr[i].IsMail4 = receiver.Transmitter[j].IsMail4;
                             _tr[i].IsMail5 = receiver.Transmitter[j].IsMail5;
-                            _brew = false;
+                            notFound = false;
                             break;
                         }
                     }
-                    if (_brew) {
+                    if (notFound) {
                         _tr[i].Point1 = true;
                         _tr[i].Point2 = true;
                         _tr[i].IsMail1 = true;

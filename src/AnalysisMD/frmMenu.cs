@@ -291,7 +291,7 @@ namespace AnalysisMD
 
             //強制落ち対策用
             AppDomain thisDomain = AppDomain.CurrentDomain;
-            thisDomain.UnhandledException += new UnhandledExceptionEventHandler(MyHandler);
+            thisDomain.UnhandledException += new UnhandledExceptionEventHandler(LogUnhandledException);
 
             Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
@@ -310,7 +310,7 @@ namespace AnalysisMD
             }));
         }
 
-        private void MyHandler(object sender, UnhandledExceptionEventArgs args)
+        private void LogUnhandledException(object sender, UnhandledExceptionEventArgs args)
         {
             this.BeginInvoke(new MethodInvoker(() => {
                 System.Exception ex = (System.Exception)args.ExceptionObject;
