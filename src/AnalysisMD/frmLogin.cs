@@ -112,8 +112,8 @@ namespace AnalysisMD {
 			m_data.PC.TbUser.CaseSensitive = true;
 
 			/// とりあえず、ユーザIDの照合を行う
-			var matchu = m_data.PC.TbUser.Select("ユーザID = '" + ucLogin.cmbUserID.Text.Replace("'", "''") + "'") as dsLogData.ユーザ一覧Row[];
-			if (matchu.Length <= 0) {
+			var userRows = m_data.PC.TbUser.Select("ユーザID = '" + ucLogin.cmbUserID.Text.Replace("'", "''") + "'") as dsLogData.ユーザ一覧Row[];
+			if (userRows.Length <= 0) {
 				m_msg.MessageShowDefault1(this, "ユーザIDが違います。", "ログイン",
 					 MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			} else {

@@ -37,9 +37,9 @@ namespace AnalysisMD
             m_securityBackup = m_data.Security.Clone();
 
             //初期データ現示
-            Security succur = m_data.Security;
+            Security security = m_data.Security;
             //パスワードの有効期間
-            if (succur.PassPeriod == 0)
+            if (security.PassPeriod == 0)
             {
                 rdoLimitless.Checked = true;
                 txtPassPeriod.Text = string.Empty;
@@ -48,11 +48,11 @@ namespace AnalysisMD
             else
             {
                 rdoPeriod.Checked = true;
-                txtPassPeriod.Text = succur.PassPeriod.ToString();
+                txtPassPeriod.Text = security.PassPeriod.ToString();
                 txtPassPeriod.Enabled = true;
             }
             //パスワードの一意性
-            if (succur.PassHistory == 0)
+            if (security.PassHistory == 0)
             {
                 rdoHistoryNotRec.Checked = true;
                 txtPassHistory.Text = string.Empty;
@@ -61,11 +61,11 @@ namespace AnalysisMD
             else
             {
                 rdoHistoryRec.Checked = true;
-                txtPassHistory.Text = succur.PassHistory.ToString();
+                txtPassHistory.Text = security.PassHistory.ToString();
                 txtPassHistory.Enabled = true;
             }
             //操作タイムアウト
-            if (succur.TimeOut == 0)
+            if (security.TimeOut == 0)
             {
                 rdoNotTimeOut.Checked = true;
                 txtTimeOut.Text = string.Empty;
@@ -74,11 +74,11 @@ namespace AnalysisMD
             else
             {
                 rdoTimeOut.Checked = true;
-                txtTimeOut.Text = succur.TimeOut.ToString();
+                txtTimeOut.Text = security.TimeOut.ToString();
                 txtTimeOut.Enabled = true;
             }
             //ユーザのロック設定
-            if (succur.UserLockNum == 0)
+            if (security.UserLockNum == 0)
             {
                 rdoNotLock.Checked = true;
                 txtLockNum.Text = string.Empty;
@@ -88,12 +88,12 @@ namespace AnalysisMD
             else
             {
                 rdoLock.Checked = true;
-                txtLockNum.Text = succur.UserLockNum.ToString();
+                txtLockNum.Text = security.UserLockNum.ToString();
                 txtLockNum.Enabled = true;
                 gpLockPeriod.Enabled = true;
             }
             //ロック期間
-            if (succur.UserLockPeriod == 0)
+            if (security.UserLockPeriod == 0)
             {
                 rdoLockLimitless.Checked = true;
                 txtLockReturn.Enabled = false;
@@ -103,10 +103,10 @@ namespace AnalysisMD
             {
                 rdoLockReturn.Checked = true;
                 txtLockReturn.Enabled = true;
-                txtLockReturn.Text = succur.UserLockPeriod.ToString();
+                txtLockReturn.Text = security.UserLockPeriod.ToString();
             }
             //ユーザの一意性
-            if (succur.UserHistory == 0)
+            if (security.UserHistory == 0)
             {
                 rdoUserNoHistory.Checked = true;
                 txtUserHistory.Enabled = false;
@@ -116,10 +116,10 @@ namespace AnalysisMD
             {
                 rdoUserHistory.Checked = true;
                 txtUserHistory.Enabled = true;
-                txtUserHistory.Text = succur.UserHistory.ToString();
+                txtUserHistory.Text = security.UserHistory.ToString();
             }
             //電子署名の表示
-            if (succur.IsUserIDView)
+            if (security.IsUserIDView)
             {
                 rdoUserIdView.Checked = true;
             }
@@ -137,30 +137,30 @@ namespace AnalysisMD
                     case 0:
                         //レベル高
                         dgvEsignature.Rows[i].HeaderCell.Value = "レベル高";
-                        dgvEsignature.Rows[i].Cells[0].Value = succur.HighLevel;
-                        dgvEsignature.Rows[i].Cells[1].Value = succur.IsHighLevel;
+                        dgvEsignature.Rows[i].Cells[0].Value = security.HighLevel;
+                        dgvEsignature.Rows[i].Cells[1].Value = security.IsHighLevel;
                         dgvEsignature.Rows[i].Cells[1].ReadOnly = true;
                         dgvEsignature.Rows[i].Cells[1].Style.BackColor = Color.Gray;
                         break;
                     case 1:
                         //レベル中
                         dgvEsignature.Rows[i].HeaderCell.Value = "レベル中";
-                        dgvEsignature.Rows[i].Cells[0].Value = succur.MiddleLevel;
-                        dgvEsignature.Rows[i].Cells[1].Value = succur.IsMiddleLevel;
+                        dgvEsignature.Rows[i].Cells[0].Value = security.MiddleLevel;
+                        dgvEsignature.Rows[i].Cells[1].Value = security.IsMiddleLevel;
                         dgvEsignature.Rows[i].Cells[1].ReadOnly = false;
                         break;
                     case 2:
                         //レベル低
                         dgvEsignature.Rows[i].HeaderCell.Value = "レベル低";
-                        dgvEsignature.Rows[i].Cells[0].Value = succur.LowLevel;
-                        dgvEsignature.Rows[i].Cells[1].Value = succur.IsLowLevel;
+                        dgvEsignature.Rows[i].Cells[0].Value = security.LowLevel;
+                        dgvEsignature.Rows[i].Cells[1].Value = security.IsLowLevel;
                         dgvEsignature.Rows[i].Cells[1].ReadOnly = false;
                         break;
                     case 3:
                         //作成者
                         dgvEsignature.Rows[i].HeaderCell.Value = "作成者";
-                        dgvEsignature.Rows[i].Cells[0].Value = succur.Author;
-                        dgvEsignature.Rows[i].Cells[1].Value = succur.IsAuthor;
+                        dgvEsignature.Rows[i].Cells[0].Value = security.Author;
+                        dgvEsignature.Rows[i].Cells[1].Value = security.IsAuthor;
                         dgvEsignature.Rows[i].Cells[1].ReadOnly = true;
                         dgvEsignature.Rows[i].Cells[1].Style.BackColor = Color.Gray;
                         break;
@@ -168,17 +168,17 @@ namespace AnalysisMD
             }
 
             //パスワードの長さ、制限
-            if (succur.PassNum == 0)
+            if (security.PassNum == 0)
             {
                 rdoPassNo.Checked = true;
             }
             else
             {
                 rdoPass.Checked = true;
-                txtPassNum.Text = succur.PassNum.ToString();
+                txtPassNum.Text = security.PassNum.ToString();
             }
             //パスワードの複雑さ
-            switch (succur.PassComplexity)
+            switch (security.PassComplexity)
             {
                 case 0:
                     rdoPassLimit.Checked = true;
