@@ -470,8 +470,8 @@ namespace AnalysisMD
                                                     max = _tmpnode.Level;
                                                 }
                                             }
-                                            int _hihtcount = max - min;
-                                            if (nodTarget.Level + _hihtcount < 8)
+                                            int depth = max - min;
+                                            if (nodTarget.Level + depth < 8)
                                             {
                                                 tv.SelectedNode = nodTarget;
                                                 tv.Select();

@@ -158,7 +158,7 @@ namespace AnalysisMD
             TransmitterData[] Transmitter = this.m_graph.GetTransmitterData();
 
             ArrayList TransmitterIDAr = new ArrayList();
-            ArrayList LogMatrixara = new ArrayList();
+            ArrayList logMatrixList = new ArrayList();
             LogMatrix[] datarrLogMatrix;
             frmCsvExport frmcsv = new frmCsvExport();
             clsCulc frmculc = new clsCulc();
@@ -193,10 +193,10 @@ namespace AnalysisMD
                 {
                     maxRows = datarrLogMatrix.Length;
                 }
-                DateTime[] arrultralong = new DateTime[log2.Length];
-                for (int mpu = 0; mpu < log2.Length; mpu++)
+                DateTime[] log2Dates = new DateTime[log2.Length];
+                for (int j = 0; j < log2.Length; j++)
                 {
-                    arrultralong[mpu] = log2[mpu].LogDate;
+                    log2Dates[j] = log2[j].LogDate;
                 }
                 for (int l = 0; l < log1.Length; l++)
                 {
@@ -224,7 +224,7 @@ namespace AnalysisMD
                     }
 
                     //アップデート ここから 日時対象を特定しそこに上書きする
-                    int matchRow = Array.IndexOf(arrultralong, date);
+                    int matchRow = Array.IndexOf(log2Dates, date);
                     if (matchRow >= 0)
                     {
                         //CH2値取得
@@ -247,7 +247,7 @@ namespace AnalysisMD
                     Application.DoEvents();
                 }
                 TransmitterIDAr.Add(Transmitter[i].ID);
-                LogMatrixara.Add(datarrLogMatrix);
+                logMatrixList.Add(datarrLogMatrix);
 
                 //テーブルデータの設定
                 this.Invoke(
@@ -295,9 +295,9 @@ namespace AnalysisMD
                                 this.dgvGraphData.Rows.Add();
                                 this.dgvGraphData.Rows[r].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                                 this.dgvGraphData.Rows[r].HeaderCell.Value = (r + 1).ToString();
-                                for (int c = 0; c < LogMatrixara.Count; c++)
+                                for (int c = 0; c < logMatrixList.Count; c++)
                                 {
-                                    LogMatrix[] LogMatrixarr = (LogMatrix[])LogMatrixara[c];
+                                    LogMatrix[] LogMatrixarr = (LogMatrix[])logMatrixList[c];
                                     if (r < LogMatrixarr.Length)
                                     {
                                         this.dgvGraphData.Rows[r].Cells[c * 3].Value = LogMatrixarr[r].LogDate.ToString("yyyy/MM/dd HH:mm:ss");

@@ -808,7 +808,7 @@ namespace AnalysisMD
 					//日付取得
 					DateTime _startdate;
 					DateTime _enddate;
-					DateTime _historeflag = new DateTime();
+					DateTime _noDate = new DateTime();
 
 					CHData[] _dataTime;
 					if (_trsm[i].Monitor.EndDate > _trsm[i].Warning.EndDate)					//測定データの方が遅い
@@ -824,7 +824,7 @@ namespace AnalysisMD
 						_dataTime = _trsm[i].Warning.GetChs();
 					}
 
-					if (_historeflag.CompareTo(_startdate) != 0)
+					if (_noDate.CompareTo(_startdate) != 0)
 					{
 						this.dgvItiran.Rows[i].Cells[1].Value = _enddate.ToString("MM/dd HH:mm");
 					}
