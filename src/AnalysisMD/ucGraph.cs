@@ -66,7 +66,7 @@ namespace AnalysisMD
         private const int MAXDATANUM = 45000;
         /// <summary>
         /// Defaults for the number of x divisions and horizontal grid lines. GraphDataInit lowers
-        /// the x count for windows under ten minutes, and YLineJufge can lower the y count.
+        /// the x count for windows under ten minutes, and YLineJudge can lower the y count.
         /// </summary>
         private const int MAXXLINENUM = 10;
         private const int MAXYLINENUM = 5;
@@ -445,7 +445,7 @@ namespace AnalysisMD
 
 
 
-            // Saves the grid line count before YLineJufge changes it, so the back command can
+            // Saves the grid line count before YLineJudge changes it, so the back command can
             // restore it.
             m_beforeylinenum = m_ylinenum;
 
@@ -1026,11 +1026,11 @@ namespace AnalysisMD
                 // otherwise from axis 2.
                 if (max1 != min1)
                 {
-                    YLineJufge(max1, min1, decpoint1);
+                    YLineJudge(max1, min1, decpoint1);
                 }
                 else
                 {
-                    YLineJufge(max2, min2, decpoint2);
+                    YLineJudge(max2, min2, decpoint2);
 
                 }
 
@@ -2920,32 +2920,32 @@ namespace AnalysisMD
                                             //逸脱データ数算出
                                             if (m_graph.IsStandardLineStart1 && m_graph.Measurement1 == chdata[j].Unit)
                                             {
-                                                double encarea = _garph.StandardLineStart1_1;
-                                                double etnarea = _garph.StandardLineStart1_2;
+                                                double upperLine = _garph.StandardLineStart1_1;
+                                                double lowerLine = _garph.StandardLineStart1_2;
 
                                                 if (_garph.StandardLineStart1_1 < _garph.StandardLineStart1_2)
                                                 {
-                                                    encarea = _garph.StandardLineStart1_2;
-                                                    etnarea =_garph.StandardLineStart1_1;
+                                                    upperLine = _garph.StandardLineStart1_2;
+                                                    lowerLine =_garph.StandardLineStart1_1;
                                                 }
 
-                                                if (logdata[k].LogData > encarea || logdata[k].LogData < etnarea)
+                                                if (logdata[k].LogData > upperLine || logdata[k].LogData < lowerLine)
                                                 {
                                                     over++;
                                                 }
                                             }
                                             else if (m_graph.IsStandardLineStart2 && m_graph.Measurement2 == chdata[j].Unit)
                                             {
-                                                double encarea = _garph.StandardLineStart2_1;
-                                                double etnarea = _garph.StandardLineStart2_2;
+                                                double upperLine = _garph.StandardLineStart2_1;
+                                                double lowerLine = _garph.StandardLineStart2_2;
 
                                                 if (_garph.StandardLineStart2_1 < _garph.StandardLineStart2_2)
                                                 {
-                                                    encarea = _garph.StandardLineStart2_2;
-                                                    etnarea = _garph.StandardLineStart2_1;
+                                                    upperLine = _garph.StandardLineStart2_2;
+                                                    lowerLine = _garph.StandardLineStart2_1;
                                                 }
 
-                                                if (logdata[k].LogData > encarea || logdata[k].LogData < etnarea)
+                                                if (logdata[k].LogData > upperLine || logdata[k].LogData < lowerLine)
                                                 {
                                                     over++;
                                                 }
@@ -3683,26 +3683,26 @@ namespace AnalysisMD
             short decpos1 = 1;
             short decpos2 = 0;
 
-            float yingpl = 0;
-            float yingpl1 = 0;
+            float topY = 0;
+            float bottomY = 0;
 
             // The upper edge of the selection gives the maximum. With height 376, axis 0 to 50 and
             // y 100, the value is (376 - 100) * 50 / 376, about 36.70.
             if (m_NewPoint.Y >= m_OldPoint.Y)
             {
-                yingpl = point1.Y;
-                yingpl1 = point2.Y;
+                topY = point1.Y;
+                bottomY = point2.Y;
             }
             else
             {
-                yingpl = point2.Y;
-                yingpl1 = point1.Y;
+                topY = point2.Y;
+                bottomY = point1.Y;
             }
 
-            alt1max = m_ymin1 + (float)((height - yingpl) * y1range);
-            alt1min = m_ymin1 + (float)((height - yingpl1) * y1range);
-            alt2max = m_ymin2 + (float)((height - yingpl) * y2range);
-            alt2min = m_ymin2 + (float)((height - yingpl1) * y2range);
+            alt1max = m_ymin1 + (float)((height - topY) * y1range);
+            alt1min = m_ymin1 + (float)((height - bottomY) * y1range);
+            alt2max = m_ymin2 + (float)((height - topY) * y2range);
+            alt2min = m_ymin2 + (float)((height - bottomY) * y2range);
 
             decpos1 = (short)m_graph.Point1;
             decpos2 = (short)m_graph.Point2;
@@ -3763,11 +3763,11 @@ namespace AnalysisMD
             // from axis 2.
             if (alt1max != alt1min)
             {
-                YLineJufge(alt1max, alt1min, decpos1);
+                YLineJudge(alt1max, alt1min, decpos1);
             }
             else
             {
-                YLineJufge(alt2max, alt2min, decpos2);
+                YLineJudge(alt2max, alt2min, decpos2);
             }
             // The axis 2 minimum is lowered to make its span a multiple of the grid count in its
             // steps. For example, with 5 lines and no decimals, span 12 gives mod 2 and lowers the
@@ -3815,7 +3815,7 @@ namespace AnalysisMD
         /// equal to a step size gives that count; for example, with no decimals a span of 3 gives
         /// 3. If no step fits, the count is left unchanged.
         /// </summary>
-        private void YLineJufge(float max, float min, short _decimal)        {            int diff;            decimal mod = 0;            decimal dec = 0;            decimal graphmin = (decimal)min;            for (int i = 0; i < 5; i++)            {                decimal abbey = ((decimal)5 - i) / (decimal)Math.Pow(10, _decimal);                diff = (int)(max - min);                dec = ((decimal)max - (decimal)min);                mod = dec % (decimal)abbey;                if (dec > abbey)                {                    graphmin -= (decimal)mod;                    mod = 0;                }                if (mod == 0)                {                    m_ylinenum = 5 - i;                    return;                }            }        }
+        private void YLineJudge(float max, float min, short _decimal)        {            int diff;            decimal mod = 0;            decimal dec = 0;            decimal graphmin = (decimal)min;            for (int i = 0; i < 5; i++)            {                decimal step = ((decimal)5 - i) / (decimal)Math.Pow(10, _decimal);                diff = (int)(max - min);                dec = ((decimal)max - (decimal)min);                mod = dec % (decimal)step;                if (dec > step)                {                    graphmin -= (decimal)mod;                    mod = 0;                }                if (mod == 0)                {                    m_ylinenum = 5 - i;                    return;                }            }        }
 
         /// <summary>
         /// データグリッドから抜き出したデータをカウントして、表示させる
