@@ -466,8 +466,6 @@ namespace AnalysisMD
 
         private delegate DialogResult MessageBoxDelegate(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon);
 
-        private delegate string SampleDelegate(ExTreeNode[] _nodroots);
-
         private static Object lockObj = new Object();
     }
 }

@@ -379,7 +379,7 @@ namespace AnalysisMD
             {
                 System.Threading.Monitor.Exit(lockObj);
             }
-            catch(Exception e)
+            catch(Exception)
             { }
             finally
             {
@@ -607,7 +607,7 @@ namespace AnalysisMD
                 data.PC = pc;
                 data.CreateFolder(data.PC);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }

@@ -1644,7 +1644,6 @@ namespace AnalysisMD
             float plotsize = 1;
             int Colorindex = 0;
             int displayindex = 0;
-            float offsetpoint = 0f;
 
             //折線グラフ
             p.Dispose();
@@ -2802,9 +2801,6 @@ namespace AnalysisMD
 
             //送信機を横軸ごとに1点に絞る
             int kugiri = (int)ThinningOutinterval(m_xmax);
-
-            clsCulc culc = new clsCulc();
-            int forfor = Convert.ToInt32(culc.ToRoundUp(m_xmax / kugiri, 0));
 
             this.BeginInvoke((MethodInvoker)(() =>
             {
