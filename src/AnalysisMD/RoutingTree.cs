@@ -279,10 +279,9 @@ namespace AnalysisMD
                 if (IsChangeRooting(nodSource))
                 {
                     ListView lv = (ListView)sender;
-                    ExTreeNode nod = nodSource;
                     DeleteTransmitterNode(nodSource);
                     AddNoRegList(lv, nodSource);
-                    lstRooting.Items[nod.Transmitter.ID.ToString("X")].Selected = true;
+                    lstRooting.Items[nodSource.Transmitter.ID.ToString("X")].Selected = true;
                     lstRooting.Select();
                     e.Effect = DragDropEffects.Move;
                 }
@@ -612,16 +611,15 @@ namespace AnalysisMD
                         {
                             if (IsChangeRooting(nodSource, nodTarget))
                             {
-                                ExTreeNode target = nodSource;
                                 if (nodTarget != nodSource.Parent)
                                 {
-                                    this.DeleteTransmitterNode(target);
+                                    this.DeleteTransmitterNode(nodSource);
                                 }
                                 else
                                 {
                                     nodSource.Remove();
                                 }
-                                this.NodeToNodeAdd(tv, target, nodTarget);
+                                this.NodeToNodeAdd(tv, nodSource, nodTarget);
                                 e.Effect = DragDropEffects.Link;
                             }
                             else

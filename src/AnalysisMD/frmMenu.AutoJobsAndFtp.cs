@@ -474,7 +474,6 @@ namespace AnalysisMD
 					}
                     
                     DateTime startdate = m_data.DtFTPOpExtractTime;
-					DateTime enddate = dt;
 					DateTime lastdate = m_data.DtFTPOpExtractTime;
 					DateTime alarmlastdate = m_data.DtFTPAlarmExtractTime;
 
@@ -493,10 +492,10 @@ namespace AnalysisMD
 						m_dbthread.OperationHistoryThread("自動動作" , "" , "FTP送信" , "操作履歴FTP送信失敗" , "","[エラー内容]\r\n" + msg);
 						return ;
 					}
-					opflag = OpSummaryFileCreate(startdate, enddate, strFilePathOp, ref lastdate );
+					opflag = OpSummaryFileCreate(startdate, dt, strFilePathOp, ref lastdate );
 
 					startdate = m_data.DtFTPAlarmExtractTime;
-					alarmflag = AlarmSummaryFileCreate(startdate, enddate, strFilePathAlarm, ref alarmlastdate);
+					alarmflag = AlarmSummaryFileCreate(startdate, dt, strFilePathAlarm, ref alarmlastdate);
 
 					if (m_data.PC.FTPServerFolder != string.Empty)
 					{

@@ -539,30 +539,29 @@ namespace AnalysisMD
 
         private bool BackUpTrigger(PCData pc)
         {
-            PCData _pc = pc;
-            DateTime current = _pc.BaseTime;
+            DateTime current = pc.BaseTime;
             bool returnValue = false;
 
-            if (_pc.BackUp == "無効")
+            if (pc.BackUp == "無効")
             {
                 returnValue = false;
             }
             else
             {
                 
-                if (_pc.BackUp == "1日")
+                if (pc.BackUp == "1日")
                 {
-                    if (current.Hour == _pc.dtBackUpTime.Hour)
+                    if (current.Hour == pc.dtBackUpTime.Hour)
                     {
-                        if (current.Minute == _pc.dtBackUpTime.Minute)
+                        if (current.Minute == pc.dtBackUpTime.Minute)
                         {
                             returnValue = true;
                         }
                     }
                 }
-                else if (_pc.BackUp == "1ヶ月")
+                else if (pc.BackUp == "1ヶ月")
                 {
-                    int day = _pc.BackUpDay;
+                    int day = pc.BackUpDay;
 
                     if (day == 31 || day == 30)
                     {
@@ -585,9 +584,9 @@ namespace AnalysisMD
                     }
                     if (current.Day == day)
                     {
-                        if (current.Hour == _pc.dtBackUpTime.Hour)
+                        if (current.Hour == pc.dtBackUpTime.Hour)
                         {
-                            if (current.Minute == _pc.dtBackUpTime.Minute)
+                            if (current.Minute == pc.dtBackUpTime.Minute)
                             {
                                 returnValue = true;
                             }
@@ -713,37 +712,36 @@ namespace AnalysisMD
 
         public void WatchComErrorLAN(ReceiverData receiver, string strerr)
         {
-            ReceiverData _receiver = receiver;
             
-            if (_receiver.IsConn == true)
+            if (receiver.IsConn == true)
             {
                 string strdetail = string.Empty;
                 strdetail = "[接続エラー受信器]" + "\r\n" +
-                            "受信器ID：" + _receiver.ID.ToString("X").PadRight(8) + "　受信器名称：" + _receiver.Name + "\r\n" +
+                            "受信器ID：" + receiver.ID.ToString("X").PadRight(8) + "　受信器名称：" + receiver.Name + "\r\n" +
                             "エラー内容：" + strerr;
-                m_dbthread.OperationHistoryThread("自動動作", string.Empty, "受信器接続", _receiver.ID, _receiver.Name, "受信器接続エラー", string.Empty, strdetail);
+                m_dbthread.OperationHistoryThread("自動動作", string.Empty, "受信器接続", receiver.ID, receiver.Name, "受信器接続エラー", string.Empty, strdetail);
 
                 LogDataDb db2 = new LogDataDb();
-                db2.InsertReciverWarningHistory(DateTime.Now, _receiver.ID, _receiver.Name,"受信器接続エラー");            
+                db2.InsertReciverWarningHistory(DateTime.Now, receiver.ID, receiver.Name,"受信器接続エラー");            
             }
 
-            _receiver.IsRootChange = false;
-            _receiver.IsCancel = true;
-            _receiver.IsConn = false;
-            _receiver.IsErrComMail = true;
-            _receiver.p_TotalStatus.IsWarningFlusing  = true;
-            _receiver.ErrMsg = strerr;
-            _receiver.dtErrTime = System.DateTime.Now;
+            receiver.IsRootChange = false;
+            receiver.IsCancel = true;
+            receiver.IsConn = false;
+            receiver.IsErrComMail = true;
+            receiver.p_TotalStatus.IsWarningFlusing  = true;
+            receiver.ErrMsg = strerr;
+            receiver.dtErrTime = System.DateTime.Now;
 
             this.BeginInvoke(new MethodInvoker(delegate
             {
                 // 子ノードクリアー
-                if (_receiver.ReceiverNo > 0)
+                if (receiver.ReceiverNo > 0)
                 {
-                    ExTreeNode nodReceiver = (ExTreeNode) m_nodPC.Nodes[_receiver.ReceiverNo - 1];
+                    ExTreeNode nodReceiver = (ExTreeNode) m_nodPC.Nodes[receiver.ReceiverNo - 1];
                     nodReceiver.Nodes.Clear();
 
-                    GlobalTerminalsDataUpdate(_receiver);
+                    GlobalTerminalsDataUpdate(receiver);
                 }
 
          
@@ -782,14 +780,14 @@ namespace AnalysisMD
                     if (!m_islogautocollected)
                     {
                         if(m_frm.DataRead.Visible)
-                            m_frm.DataRead.ErrMessage("受信器" + _receiver.ID.ToString("X") + " " + "との通信が切れました。");
+                            m_frm.DataRead.ErrMessage("受信器" + receiver.ID.ToString("X") + " " + "との通信が切れました。");
                     }
                 }
 
                 // 受信器設定
                 if (m_frmReceiverSetting.Visible)
                 {
-                    if (m_frmReceiverSetting.Receiver.ID == _receiver.ID)
+                    if (m_frmReceiverSetting.Receiver.ID == receiver.ID)
                     {
                         m_frmReceiverSetting.Close();
                         m_frmReceiverSetting.Dispose();

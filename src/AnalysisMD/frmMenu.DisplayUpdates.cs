@@ -157,17 +157,16 @@ namespace AnalysisMD
         private void OneRootingTreeAdd(ExTreeNode _nodReceiver, ExTreeNode[] _lstroot)
         {
             int i = 0;
-            var lstroot = _lstroot;
             var lstWork = new ExTreeNode();
 
-            for (i = 0; i < lstroot.Length - 1; i++)
+            for (i = 0; i < _lstroot.Length - 1; i++)
             {
-                var nod = lstroot[i];
-                nod.Nodes.Add(lstroot[i + 1]);
+                var nod = _lstroot[i];
+                nod.Nodes.Add(_lstroot[i + 1]);
             }
 
-            if (lstroot.Length > 0)
-                lstWork = lstroot[0];
+            if (_lstroot.Length > 0)
+                lstWork = _lstroot[0];
 
             _nodReceiver.Nodes.Add((ExTreeNode)lstWork.Clone());
         }

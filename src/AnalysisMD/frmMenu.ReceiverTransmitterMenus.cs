@@ -212,8 +212,7 @@ namespace AnalysisMD {
 
             string csvFileName = m_data.PC.DEFAULT_SETTINGPATH + "\\route.csv";
 
-            ExTreeNode tgtNode = treeNode;
-            List<ExTreeNode[]> treeNodes = m_data.GetPcRootNode(tgtNode);
+            List<ExTreeNode[]> treeNodes = m_data.GetPcRootNode(treeNode);
 
             // ファイルの保存先のチェック
             Encoding enc = Encoding.GetEncoding("Shift_JIS");
