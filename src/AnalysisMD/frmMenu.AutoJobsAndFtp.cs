@@ -733,7 +733,7 @@ namespace AnalysisMD
                     }
                     else
                     {
-                        lastdate = transmitter[count].LogData.LastDate.AddSeconds((double)(transmitter[count].LogData.Sampling.TotalSec));
+                        lastdate = transmitter[count].LogData.LastDate.AddSeconds(transmitter[count].LogData.Sampling.TotalSec);
                     }
                     dtstarttime = transmitter[count].LogData.LastFtpdate;
                     dtendtime = lastdate;

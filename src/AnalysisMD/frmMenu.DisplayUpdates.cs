@@ -469,7 +469,7 @@ namespace AnalysisMD
         {
             if (m_frm.Itiran.Visible)
             {
-                m_frm.Itiran.p_data = m_data as GlobalData;
+                m_frm.Itiran.p_data = m_data;
 
                 if (m_frm.Itiran.IsHandleCreated)
                 {
@@ -490,7 +490,7 @@ namespace AnalysisMD
             //一覧表の更新
             if (m_frm.Itiran.Visible)
             {
-                m_frm.Itiran.p_data = m_data as GlobalData;
+                m_frm.Itiran.p_data = m_data;
 
                 for (var i = 0; i < 100; i++)
                 {
@@ -603,7 +603,7 @@ namespace AnalysisMD
             //無線通信リトライ状況の更新
             if (m_frm.ElectricWaveRetry.Visible)
             {
-                m_frm.ElectricWaveRetry.p_data = m_data as GlobalData;
+                m_frm.ElectricWaveRetry.p_data = m_data;
                 for (var i = 0; i < 100; i++)
                 {
                     if (m_frm.ElectricWaveRetry.IsHandleCreated)
@@ -626,7 +626,7 @@ namespace AnalysisMD
             //DataReadの更新
             if (m_frm.DataRead.Visible)
             {
-                m_frm.DataRead.p_data = m_data as GlobalData;
+                m_frm.DataRead.p_data = m_data;
 
                 for (var i = 0; i < 100; i++)
                 {
@@ -647,7 +647,7 @@ namespace AnalysisMD
             //DataReadの更新
             if (m_frm.DataRead.Visible)
             {
-                m_frm.DataRead.p_data = m_data as GlobalData;
+                m_frm.DataRead.p_data = m_data;
 
                 for (var i = 0; i < 100; i++)
                 {
@@ -680,7 +680,7 @@ namespace AnalysisMD
         {
             if (m_frm.CsvExport.Visible)
             {
-                m_frm.CsvExport.p_data = m_data as GlobalData;
+                m_frm.CsvExport.p_data = m_data;
 
                 if (m_frm.CsvExport.IsHandleCreated)
                 {
@@ -841,9 +841,9 @@ namespace AnalysisMD
         /// </summary>
         public void GlobalDataUpdate()
         {
-            var pc = m_data.PC.Clone() as PCData;
-            var user = m_data.User.Clone() as UserData;
-            var sec = m_data.Security.Clone() as Security;
+            var pc = m_data.PC.Clone();
+            var user = m_data.User.Clone();
+            var sec = m_data.Security.Clone();
             var grp = m_data.Group.Clone() as GroupData[];
 
             m_data.Dispose();

@@ -697,7 +697,7 @@ namespace AnalysisMD {
         /// <param name="e"></param>
         private void 貼り付けToolStripMenuItem_Click(object sender, EventArgs e) {
             if (m_nodeCopy != null && treeNetwork.SelectedNode.ImageIndex != 0) {
-                treeNetwork.SelectedNode.Nodes.Add((TreeNode)m_nodeCopy);
+                treeNetwork.SelectedNode.Nodes.Add(m_nodeCopy);
                 treeNetwork.SelectedNode.Expand();
                 m_nodeCopy = null;
             }

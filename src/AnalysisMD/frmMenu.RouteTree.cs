@@ -451,7 +451,7 @@ namespace AnalysisMD {
                 GlobalDataUpdate();
                 m_tree.p_PCNode = m_nodPC;
                 m_tree.p_nodNoneTransmitter = m_nodNoneTransmitter;
-                m_tree.p_data = (GlobalData)m_data.Clone();
+                m_tree.p_data = m_data.Clone();
                 m_tree.RootingTreeView();
             } catch (Exception) {
                 return false;
@@ -566,13 +566,13 @@ namespace AnalysisMD {
                             }
                         } finally {
                             if (del == null) {
-                                del = (MethodInvoker)(() => {
+                                del = () => {
                                     _frm.Close();
                                     treeNetwork.Enabled = true;
                                     ヘルプToolStripMenuItem.Enabled = true;
-                                });
+                                };
                             }
-                            this.BeginInvoke((MethodInvoker)del);
+                            this.BeginInvoke(del);
                         }
                     }
                 }
@@ -735,12 +735,12 @@ namespace AnalysisMD {
                 using (LogDataDb _logdb = new LogDataDb()) {
                     _logdb.ReadEventTime(receiver);
                 }
-                ReceiverData m_copyrecevier = (ReceiverData)receiver.Clone();
+                ReceiverData m_copyrecevier = receiver.Clone();
                 TransmitterData[] m_copytrn = receiver.Transmitter;
                 TransmitterData[] _newtr = new TransmitterData[m_copytrn.Length];
                 receiver.p_TotalStatus = clsClone.CloneDeep<Status>(receiver.p_TotalStatus);
                 for (int i = 0; i < m_copytrn.Length; i++) {
-                    _newtr[i] = (TransmitterData)m_copytrn[i].Clone();
+                    _newtr[i] = m_copytrn[i].Clone();
                 }
 
                 //ログ時刻 交換時刻取得
@@ -822,7 +822,7 @@ namespace AnalysisMD {
                 receiver.Transmitter = _tr;
             } catch (Exception) {
                 if (del == null) {
-                    del = (MethodInvoker)(() => {
+                    del = () => {
                         m_msg.MessageShowDefault1(
                         null,
                         "受信器のデータが正しくありません。" + "\n" +
@@ -830,9 +830,9 @@ namespace AnalysisMD {
                         "受信器エラー",
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
-                    });
+                    };
                 }                    
-                this.Invoke((MethodInvoker)del);
+                this.Invoke(del);
                 return "受信器エラー";
             }
             return string.Empty;

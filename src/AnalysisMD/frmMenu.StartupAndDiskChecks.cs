@@ -167,7 +167,7 @@ namespace AnalysisMD
             if ((loggingtime != 0) && (ts.TotalSeconds > -1) && transmitter.Terminal)
             {
                 transmitter.Status.LogDataElapsedNum = Convert.ToInt32(ts.TotalSeconds / loggingtime);
-                if ((transmitter.Status.LogDataElapsedNum > (16000 - (int)m_data.PC.DataLoss)) &&
+                if ((transmitter.Status.LogDataElapsedNum > (16000 - m_data.PC.DataLoss)) &&
                     (transmitter.Status.LogDataElapsedNum < 16001))
                 {
                     if (!transmitter.Status.IsLossLogData)

@@ -1040,7 +1040,7 @@ namespace AnalysisMD
             fileSize = fl.Length * 2;
             if (!IsSavePathCheck(m_data.PC.DEFAULT_SETTINGPATH, fileSize))
             {
-                string size = GetFormatSizeString((float)fileSize, 1024, "#,##0.##");
+                string size = GetFormatSizeString(fileSize, 1024, "#,##0.##");
                 string msg = "システムドライブの空き容量が足りません。\r\n" + size + "の空き容量が必要です。";
                 m_msg.MessageShowDefault1(this, msg,
                     "バックアップファイルの確認と復元", MessageBoxButtons.OK, MessageBoxIcon.Warning);
