@@ -1284,7 +1284,7 @@ namespace AnalysisMD
 
                         }
 
-                        dgvgraph.Columns.Add((DataGridViewColumn)colum);
+                        dgvgraph.Columns.Add(colum);
 
                         // The colour index and column count advance for every channel, enabled or
                         // not, matching the indexing in LineGraph.
@@ -1423,7 +1423,7 @@ namespace AnalysisMD
             for (int i = 0; i < xunit; i++)
             {
                 string formatStr = "0";
-                arrow = m_ymin1 + yint1 * (float)i;
+                arrow = m_ymin1 + yint1 * i;
                 for (int j = 0; j < m_graph.Point1; j++)
                 {
                     if (j == 0)
@@ -1461,7 +1461,7 @@ namespace AnalysisMD
 
 
 
-                arrow = m_ymin2 + yint2 * (float)i;
+                arrow = m_ymin2 + yint2 * i;
                 formatStr = "0";
                 for (int j = 0; j < m_graph.Point2; j++)
                 {
@@ -1504,7 +1504,7 @@ namespace AnalysisMD
                 if (i != 0)
                 {
                     //目盛線
-                    graph.LinePixcel(0, (float)(xpixcel * i), (float)graph.DrawWidth, (float)(xpixcel * i), Color.Black, (float)0.01, System.Drawing.Drawing2D.DashStyle.Dash, System.Drawing.Drawing2D.LineCap.Flat, (float)4);
+                    graph.LinePixcel(0, (float)(xpixcel * i), graph.DrawWidth, (float)(xpixcel * i), Color.Black, (float)0.01, System.Drawing.Drawing2D.DashStyle.Dash, System.Drawing.Drawing2D.LineCap.Flat, 4);
                 }
                 else
                 {
@@ -1583,7 +1583,7 @@ namespace AnalysisMD
                 if (i != 0)
                 {
                     //目盛線
-                    graph.Line(i * xpixcel1, (float)lower, i * xpixcel1, (float)graphmax, Color.Black, (float)0.01, System.Drawing.Drawing2D.DashStyle.Dash, System.Drawing.Drawing2D.LineCap.Flat, (float)4);
+                    graph.Line(i * xpixcel1, (float)lower, i * xpixcel1, (float)graphmax, Color.Black, (float)0.01, System.Drawing.Drawing2D.DashStyle.Dash, System.Drawing.Drawing2D.LineCap.Flat, 4);
                 }
             }
 
@@ -1609,7 +1609,7 @@ namespace AnalysisMD
                 float standardline1_2 = (float)m_graph.StandardLineStart1_2;
 
                 graph.SetScale1(0, m_xmax, m_ymin1, m_ymax1);
-                graph.ScaleSelect = (short)1;
+                graph.ScaleSelect = 1;
 
                 if (standardline1_1 <= m_ymax1 && standardline1_1 >= m_ymin1)
                 {
@@ -1629,7 +1629,7 @@ namespace AnalysisMD
                 float standardline2_2 = (float)m_graph.StandardLineStart2_2;
 
                 graph.SetScale2(0, m_xmax, m_ymin2, m_ymax2);
-                graph.ScaleSelect = (short)2;
+                graph.ScaleSelect = 2;
 
                 if (standardline2_1 <= m_ymax2 && standardline2_1 >= m_ymin2)
                 {
@@ -1680,12 +1680,12 @@ namespace AnalysisMD
                         if (chdata[j].Unit == m_graph.Measurement1)
                         {
                             graph.SetScale1(0, m_xmax, m_ymin1, m_ymax1);
-                            graph.ScaleSelect = (short)1;
+                            graph.ScaleSelect = 1;
                         }
                         else if (chdata[j].Unit == m_graph.Measurement2)
                         {
                             graph.SetScale2(0, m_xmax, m_ymin2, m_ymax2);
-                            graph.ScaleSelect = (short)2;
+                            graph.ScaleSelect = 2;
                         }
 
                         for (int k = 0; k < m_graphs[i][j].Length; ++k)
@@ -2800,7 +2800,7 @@ namespace AnalysisMD
             Application.DoEvents();
 
             //送信機を横軸ごとに1点に絞る
-            int kugiri = (int)ThinningOutinterval(m_xmax);
+            int kugiri = ThinningOutinterval(m_xmax);
 
             this.BeginInvoke((MethodInvoker)(() =>
             {
@@ -3584,7 +3584,7 @@ namespace AnalysisMD
 
             if (m_strerror != string.Empty)
             {
-                MessageBox.Show((IWin32Window)this, "データが取得できませんでした。\r\n" + m_strerror, "トレンドグラフ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, "データが取得できませんでした。\r\n" + m_strerror, "トレンドグラフ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 m_graph = graphbefore;
                 m_argraphListex[0].RemoveAt(m_argraphListex[0].Count - 1);
                 m_argraphListex[1].RemoveAt(m_argraphListex[1].Count - 1);
@@ -3768,7 +3768,7 @@ namespace AnalysisMD
             // The axis 2 minimum is lowered to make its span a multiple of the grid count in its
             // steps. For example, with 5 lines and no decimals, span 12 gives mod 2 and lowers the
             // minimum by 3. A span that already divides is lowered by a full 5.
-            decimal dec1 = (decimal)m_ylinenum / (decimal)Math.Pow(10, decpos2);
+            decimal dec1 = m_ylinenum / (decimal)Math.Pow(10, decpos2);
             decimal mod = ((decimal)alt2max - (decimal)alt2min) % dec1;
             alt2min = alt2min - (float)(dec1 - mod);
 
@@ -3811,7 +3811,7 @@ namespace AnalysisMD
         /// equal to a step size gives that count; for example, with no decimals a span of 3 gives
         /// 3. If no step fits, the count is left unchanged.
         /// </summary>
-        private void YLineJudge(float max, float min, short _decimal)        {            int diff;            decimal mod = 0;            decimal dec = 0;            decimal graphmin = (decimal)min;            for (int i = 0; i < 5; i++)            {                decimal step = ((decimal)5 - i) / (decimal)Math.Pow(10, _decimal);                diff = (int)(max - min);                dec = ((decimal)max - (decimal)min);                mod = dec % (decimal)step;                if (dec > step)                {                    graphmin -= (decimal)mod;                    mod = 0;                }                if (mod == 0)                {                    m_ylinenum = 5 - i;                    return;                }            }        }
+        private void YLineJudge(float max, float min, short _decimal)        {            int diff;            decimal mod = 0;            decimal dec = 0;            decimal graphmin = (decimal)min;            for (int i = 0; i < 5; i++)            {                decimal step = ((decimal)5 - i) / (decimal)Math.Pow(10, _decimal);                diff = (int)(max - min);                dec = ((decimal)max - (decimal)min);                mod = dec % step;                if (dec > step)                {                    graphmin -= mod;                    mod = 0;                }                if (mod == 0)                {                    m_ylinenum = 5 - i;                    return;                }            }        }
 
         /// <summary>
         /// データグリッドから抜き出したデータをカウントして、表示させる
@@ -3854,7 +3854,7 @@ namespace AnalysisMD
                             strDecPoint += "0";
                         }
 
-                        dgvgraph.Rows[2].Cells[num1].Value = (int)ch[j].LogDataNum;
+                        dgvgraph.Rows[2].Cells[num1].Value = ch[j].LogDataNum;
                         dgvgraph.Rows[3].Cells[num1].Value = ch[j].LogErrorNum;
 
                         if (ch[j].LogDataNum > 0)

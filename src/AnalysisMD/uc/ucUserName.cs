@@ -28,8 +28,8 @@ namespace AnalysisMD.uc
         public Bitmap ResizeImage(Bitmap image, double dw, double dh)
         {
             // 現在の画像の大きさを取得する
-            double sw = (double)image.Width;
-            double sh = (double)image.Height;
+            double sw = image.Width;
+            double sh = image.Height;
 
             // Picks the smaller of the two scale factors, so the whole image fits inside dw by dh
             // with its aspect ratio kept. For example, a 400x200 image into 100x100 compares 1
