@@ -840,7 +840,7 @@ namespace AnalysisMD
 					for (int j = 0; j < _dataTime.Length; j++)
 					{
 						int _chno = 0;
-						if (_trsm[i].Type == 5 || _trsm[i].Type == 21)
+						if (_trsm[i].Type == (int)STYPE.VOLT || _trsm[i].Type == (int)STYPE.CH2_MA)
 						{
 							if (j == 0 && _dataTime[j].Unit == "V")
 							{
@@ -902,7 +902,7 @@ namespace AnalysisMD
 							this.dgvItiran.Rows[i].Cells[_chno].Style.BackColor = Color.Gray;
 						}
 
-						if (_trsm[i].Type == 5 || _trsm[i].Type == 21)
+						if (_trsm[i].Type == (int)STYPE.VOLT || _trsm[i].Type == (int)STYPE.CH2_MA)
 						{
 							if (_dataTime[j].Unit == "V")
 							{
