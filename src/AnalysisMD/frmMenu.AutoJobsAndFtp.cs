@@ -1181,7 +1181,7 @@ namespace AnalysisMD
         {
             String text = string.Empty;
             int num = 0;
-            if (data == 32771 || data == 0)
+            if (data == ModbusCommand.DummyData || data == 0)
             {
                 return "測定警報無し";
             }

@@ -22,7 +22,7 @@ namespace AnalysisMD
         {
             string text = string.Empty;
             int cnt = 0;
-            if (data == 0x8003 || data == 0x0)
+            if (data == ModbusCommand.DummyData || data == 0x0)
             {
                 return "機器異常警報無し";
             }

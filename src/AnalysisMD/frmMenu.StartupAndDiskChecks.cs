@@ -647,7 +647,7 @@ namespace AnalysisMD
         {
             long lng = Convert.ToInt64(value.ToString().Replace(".", ""));
             string strLong = string.Empty;
-            if (lng == 50001f)
+            if (lng == ModbusCommand.AddOverflow)
             {
                 strLong = "OR";
             }
