@@ -700,9 +700,7 @@ namespace AnalysisMD
         /// <param name="nodreceiver">更新したい送信器の親ノード</param>
         public void UpdateTransmitterInfoAll(ExTreeNode nodreceiver, int terminalcount, List<TransmitterInfo[]> infos)
         {
-            ExTreeNode nodePC = m_nodPC;
-
-            if (nodePC.Nodes.Count <= 0) return;
+            if (m_nodPC.Nodes.Count <= 0) return;
             var lstroot = m_data.GetPcRootNode(nodreceiver);
 
             try
