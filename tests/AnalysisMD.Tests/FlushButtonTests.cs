@@ -1,7 +1,7 @@
 /*
  * Test of FlushButton, the recorder's status button (警報監視中 / 警報発生): with the main window's
  * size and font size, in IPAGothic (the font README maps "MS UI Gothic" to; .ci/run installs it),
- * it draws its text (issue 19: Mono drew none, the line being taller than the button less its
+ * it draws its text (Mono drew none, the line being taller than the button less its
  * 4 px margins).
  */
 using System.Drawing;

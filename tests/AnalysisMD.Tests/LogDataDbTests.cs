@@ -1,9 +1,9 @@
 /*
  * Tests of the database through LogDataDb and ThreadDB as the recorder and the viewer use them, on the
  * SQL Server stand-in (stubs/SqlServer) with its data root and the program's log folder in a temp
- * folder per test. Issue 4: creating the database and its tables, the instance and database checks,
- * the database size and the duplicate key error. Issue 5: what the tables carry, settings, operation
- * and alarm history, transmitter settings, and the newest-2000 and period searches. Issue 8: the
+ * folder per test. Creating the database and its tables, the instance and database checks,
+ * the database size and the duplicate key error. What the tables carry, settings, operation
+ * and alarm history, transmitter settings, and the newest-2000 and period searches. The
  * viewer's CSV export of a period.
  * The tests change process-wide environment variables, so their collection runs alone.
  */
@@ -62,7 +62,7 @@ namespace AnalysisMD.Tests
             return ((DataTable)table).Rows.Cast<DataRow>().ToArray();
         }
 
-        // ---- issue 4 ----
+        // ---- the database and its tables ----
 
         [Fact]
         public void NewDatabase_GetsAllTables_AndASecondStartCreatesNothing()
@@ -136,7 +136,7 @@ namespace AnalysisMD.Tests
             Assert.Equal(new[] { "userA", "userB" }, Rows(db.ReadUserData()).Select(r => (string)r["ユーザID"]).OrderBy(s => s));
         }
 
-        // ---- issue 5 ----
+        // ---- what the tables carry ----
 
         [Fact]
         public void Settings_ComeBackThroughTheStartRead()
@@ -266,7 +266,7 @@ namespace AnalysisMD.Tests
             Assert.Equal("2004", top[0]["操作内容"]);
             Assert.Equal("5", top[1999]["操作内容"]);
         }
-            // ---- issue 8: the viewer's jobs ----
+            // ---- the viewer's jobs ----
 
         /// <summary>
         /// V2 CSV出力: the viewer's frmCsvExport reads the period through frmMenu.LogDataTableAll and

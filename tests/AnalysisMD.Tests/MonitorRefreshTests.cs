@@ -1,5 +1,5 @@
 /*
- * Test of the 一覧's refresh (issue 20) through ComMDTCPIP as the recorder's watch reads it
+ * Test of the 一覧's refresh through ComMDTCPIP as the recorder's watch reads it
  * (TerminalAllStatus, WatchMonitorDataLAN), against a receiver stand-in sampling every 5 s
  * (stubs/Receiver, --sampling 1): a transmitter's monitoring event time moves with its new reading,
  * and its monitoring data then end at a later record.

@@ -1,6 +1,6 @@
 /*
  * Test of PC設定 (frmPCSetting): its 送信器設定 grid, filled from the transmitter table when the form
- * loads, paints the transmitters' IDs in a colour (issue 19: Mono painted them with the empty
+ * loads, paints the transmitters' IDs in a colour (Mono painted them with the empty
  * ForeColor of the cell style the form sets, so the rows showed no text).
  */
 using System;

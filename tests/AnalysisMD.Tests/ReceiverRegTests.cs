@@ -1,7 +1,7 @@
 /*
  * Test of 受信器接続再設定 (frmReceiverReg opened by frmMenu for a registered receiver): the window
- * opens on the reconnect page (ID, IP address, port, 接続テスト), not on the search page (issue 26:
- * Mono left the current cell on the hidden 受信器検索登録 row, so the search page stayed on top).
+ * opens on the reconnect page (ID, IP address, port, 接続テスト), not on the search page
+ * (Mono left the current cell on the hidden 受信器検索登録 row, so the search page stayed on top).
  */
 using Xunit;
 

@@ -1,5 +1,5 @@
 /*
- * Tests of the recorder's data and administration jobs (issue 11) through LogDataDb, ThreadDB and the
+ * Tests of the recorder's data and administration jobs through LogDataDb, ThreadDB and the
  * forms' own helpers as the recorder joins them, on the SQL Server stand-in with its data root and
  * the program's settings folder in a temp folder per test: system backup and restore, 収録データ
  * ファイルの分割 and 結合, electronic records, the login lock and user management.

@@ -1,8 +1,8 @@
 /*
- * Tests of the recorder's jobs with a receiver (issue 9) through the classes frmMenu joins, against
+ * Tests of the recorder's jobs with a receiver through the classes frmMenu joins, against
  * the receiver stand-in (stubs/Receiver) and the SQL Server stand-in in a temp folder: a receiver
  * registered by its IP address is read back from 受信器登録情報 (frmReceiverReg), with a new port
- * (受信器接続再設定) and deleted (受信器削除, issue 10), a log collection stores the stand-in's
+ * (受信器接続再設定) and deleted (受信器削除), a log collection stores the stand-in's
  * records in 収録データ (LogDataCollection), and an alarm on a transmitter writes one 警報履歴 row (AlarmOutput).
  */
 using System;

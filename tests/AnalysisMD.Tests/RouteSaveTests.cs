@@ -1,5 +1,5 @@
 /*
- * Test of 無線経路保存 (issue 25) through ComMDTCPIP as frmMenu's SaveTreeLAN and frmTransmitterSetting call
+ * Test of 無線経路保存 through ComMDTCPIP as frmMenu's SaveTreeLAN and frmTransmitterSetting call
  * it, against a receiver stand-in of its own (stubs/Receiver): after a route save that leaves out
  * transmitter 61002, 61003 is terminal 2, and its settings read completes there with its own ID.
  */

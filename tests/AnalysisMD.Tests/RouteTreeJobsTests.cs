@@ -1,5 +1,5 @@
 /*
- * Tests of the jobs of the route tree's receiver and transmitter menus (issue 10) through ComMDTCPIP
+ * Tests of the jobs of the route tree's receiver and transmitter menus through ComMDTCPIP
  * as frmMenu and its windows call it, against the receiver stand-in (stubs/Receiver): the test mail
  * read back from the mail history (テストメール送信, メール履歴), a clock set from the clock history
  * (時計履歴), the contact alarm cleared (受信器接点警報クリア), a transmitter registered by ID

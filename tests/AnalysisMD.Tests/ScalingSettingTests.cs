@@ -1,5 +1,5 @@
 /*
- * Test of 送信器設定's scaling (issue 10) through ComMDTCPIP as frmTransmitterSetting reads and writes
+ * Test of 送信器設定's scaling through ComMDTCPIP as frmTransmitterSetting reads and writes
  * it, against a receiver stand-in whose transmitter 3 is a voltage transmitter of type 15h
  * (stubs/Receiver, --type3 15): the coefficients, the scaling unit and its decimal places written and
  * read back, and the scaled value the monitoring data then carries.
