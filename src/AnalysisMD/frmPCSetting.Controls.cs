@@ -899,7 +899,7 @@ namespace AnalysisMD
         gpPopBeforeSmtp.Enabled = true;
         if (rdosmtp.Checked)
         {
-          txtSmtpPort.Text = cmbSSLTLS.SelectedIndex == (int)SslTslType.SSL ? "465" : "587";
+          txtSmtpPort.Text = cmbSSLTLS.SelectedIndex == (int)SslTlsType.SSL ? "465" : "587";
           gpsmtp.Enabled = true;
           gpPop.Enabled = false;
         }
@@ -959,10 +959,10 @@ namespace AnalysisMD
       {
         switch (cmbSSLTLS.SelectedIndex)
         {
-          case (int)SslTslType.SSL:
+          case (int)SslTlsType.SSL:
             txtSmtpPort.Text = "465";
             break;
-          case (int)SslTslType.TSL:
+          case (int)SslTlsType.TSL:
             txtSmtpPort.Text = "587";
             break;
           default:

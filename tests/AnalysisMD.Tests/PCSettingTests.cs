@@ -38,7 +38,7 @@ namespace AnalysisMD.Tests
                 CheckBox auth = (CheckBox)form.Controls.Find("chkSmtpAuth", true)[0];
                 ((RadioButton)form.Controls.Find("rdosmtp", true)[0]).Checked = true;
                 auth.Checked = true;
-                ((ComboBox)form.Controls.Find("cmbSSLTLS", true)[0]).SelectedIndex = (int)SslTslType.SSL;
+                ((ComboBox)form.Controls.Find("cmbSSLTLS", true)[0]).SelectedIndex = (int)SslTlsType.SSL;
                 Assert.Equal("465", form.Controls.Find("txtSmtpPort", true)[0].Text);
                 auth.Checked = false;
                 auth.Checked = true;

@@ -4,7 +4,7 @@
  */
 namespace AnalysisMD
 {
-    public enum SslTslType
+    public enum SslTlsType
     {
         SSL = 1,
         TSL = 2,
