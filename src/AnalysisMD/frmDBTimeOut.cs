@@ -1,7 +1,7 @@
 /*
  * Database time-outs of the viewer (データベースタイムアウト設定, opened by Shift+Alt+D): the five
- * values of DBTimeOut that SettingData keeps. OK puts the entered values into DBTimuOut and saves
- * them with SettingData.WriteDBTimeOut; the viewer then takes DBTimuOut over.
+ * values of DBTimeOut that SettingData keeps. OK puts the entered values into DBTimeOut and saves
+ * them with SettingData.WriteDBTimeOut; the viewer then takes DBTimeOut over.
  */
 using System;
 using System.Windows.Forms;
@@ -18,7 +18,7 @@ namespace AnalysisMD
         /// <summary>
         /// データベースタイムアウト (OKで更新される)
         /// </summary>
-        public DBTimeOut DBTimuOut
+        public DBTimeOut DBTimeOut
         {
             get { return m_dbtimeout; }
             set { m_dbtimeout = value; }

@@ -693,11 +693,11 @@ namespace AnalysisMD
 			if (e.KeyCode == Keys.D && e.Shift && e.Alt && this.tsbAlarmSummary.Enabled)
 			{
 				frmDBTimeOut frmDBTimeOut = new frmDBTimeOut();
-				frmDBTimeOut.DBTimuOut = this.m_data.PC.DBTimeOut;
+				frmDBTimeOut.DBTimeOut = this.m_data.PC.DBTimeOut;
 				DialogResult dialogResult = frmDBTimeOut.ShowDialog(this);
 				if (dialogResult == DialogResult.OK)
 				{
-					this.m_data.PC.DBTimeOut = frmDBTimeOut.DBTimuOut;
+					this.m_data.PC.DBTimeOut = frmDBTimeOut.DBTimeOut;
 				}
 				frmDBTimeOut.Dispose();
 			}
