@@ -4,7 +4,7 @@ public class clsString
 {
     /// 指定した文字列がシフトJISの範囲内かを調べる
     //-------------------------------------------------------------------------------------
-    public bool IsShiftJis(string checkString)
+    public bool IsNotShiftJis(string checkString)
     {
         //文字列の取得
         byte[] bytBuffer = Encoding.GetEncoding(932).GetBytes(checkString);

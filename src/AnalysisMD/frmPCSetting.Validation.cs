@@ -78,7 +78,7 @@ namespace AnalysisMD
                 {
                     str受信器名称 = this.dgvReceiver.Rows[i].Cells["col受信器名称"].Value.ToString();
                 }
-                if (cString.IsShiftJis(str受信器名称))
+                if (cString.IsNotShiftJis(str受信器名称))
                 {
                     this.m_msg.MessageShowDefault1(this, "受信器名称はShift JISコードで入力してください。", "受信器名称", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
@@ -93,7 +93,7 @@ namespace AnalysisMD
                 {
                     str送信器名称 = this.dgvTransmitter.Rows[i].Cells["col送信器名称"].Value.ToString();
                 }
-                if (cString.IsShiftJis(str送信器名称))
+                if (cString.IsNotShiftJis(str送信器名称))
                 {
                     this.m_msg.MessageShowDefault1(this, "送信器名称はShift JISコードで入力してください。", "送信器名称", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
@@ -108,7 +108,7 @@ namespace AnalysisMD
                 {
                     strグループ名称 = this.dgvGroup.Rows[i].Cells["colグループ名称"].Value.ToString();
                 }
-                if (cString.IsShiftJis(strグループ名称))
+                if (cString.IsNotShiftJis(strグループ名称))
                 {
                     this.m_msg.MessageShowDefault1(this, "グループ名称はShift JISコードで入力してください。", "グループ名称", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;

@@ -270,7 +270,7 @@ namespace AnalysisMD
                 else
                 {
                     clsString str = new clsString();
-                    if(str.IsShiftJis(dgvEsignature.Rows[i].Cells[0].Value.ToString()))
+                    if(str.IsNotShiftJis(dgvEsignature.Rows[i].Cells[0].Value.ToString()))
                     {
                         //Shift JISに変換できない文字が入っています
                         m_msg.MessageShowDefault1(this, "電子署名の名称はShift JISコードで入力してください。",

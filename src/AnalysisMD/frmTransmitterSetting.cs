@@ -668,13 +668,13 @@ namespace AnalysisMD
             }
 
             //Shift-JIS以外の文字が入力されたら
-            if (IsShiftJis(e.KeyChar.ToString()) == true)
+            if (IsNotShiftJis(e.KeyChar.ToString()) == true)
             {
                 //入力をキャンセルする
                 e.Handled = true;
             }
         }
-        private bool IsShiftJis(string checkString)
+        private bool IsNotShiftJis(string checkString)
         {
             //文字列をShift-JISのバイト配列に変換し、
             //それを再度Unicodeの文字列に戻す   

@@ -33,7 +33,7 @@ namespace AnalysisMD.uc {
         {
             // 文字列チェック
             clsString clschk = new clsString();
-            if (clschk.IsShiftJis(e.KeyChar.ToString()))
+            if (clschk.IsNotShiftJis(e.KeyChar.ToString()))
             {
                 e.Handled = true;
                 return;

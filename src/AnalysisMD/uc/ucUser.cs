@@ -42,10 +42,10 @@ namespace AnalysisMD.uc
             //Shift-JISに変化できない文字列を撥ねる
             clsString str = new clsString();
 
-            // The keystroke is discarded whenever IsShiftJis returns true for the single typed
+            // The keystroke is discarded whenever IsNotShiftJis returns true for the single typed
             // character and reaches the box otherwise; a new clsString is created on every key
             // press.
-            if (str.IsShiftJis(e.KeyChar.ToString ()) == true)
+            if (str.IsNotShiftJis(e.KeyChar.ToString ()) == true)
             {
                 e.Handled = true;
             }
