@@ -62,7 +62,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 510); //基準番号
@@ -144,7 +144,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 600); //基準番号
@@ -224,7 +224,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 700); //基準番号
@@ -297,7 +297,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 800); //基準番号
@@ -465,7 +465,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 300); //基準番号
@@ -579,7 +579,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 410); //基準番号
@@ -754,7 +754,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6000); //基準番号
@@ -833,7 +833,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6010); //基準番号
@@ -884,7 +884,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6010); //基準番号
@@ -963,7 +963,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6150); //基準番号
@@ -1028,7 +1028,7 @@ namespace AnalysisMD
             bytCommand[2] = 0x00;
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
-            bytCommand[5] = (byte)MessageLength(bytCommand);
+            bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = 0x01;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6170); //基準番号

@@ -177,9 +177,9 @@ public partial class ComMDTCPIP
 				if (chnum == 1)
 				{
 					chdata.Unit = valueToUnit(num);
-					num2 = (int)TwoByteToInt32(array[11], array[12]);
+					num2 = TwoByteToInt32(array[11], array[12]);
 					chs[chnum].CoefficientB = num2;
-					num2 = (int)TwoByteToInt32(array[13], array[14]);
+					num2 = TwoByteToInt32(array[13], array[14]);
 					chs[chnum].CoefficientA = num2;
 				}
 				else
@@ -198,35 +198,35 @@ public partial class ComMDTCPIP
 			{
 				chdata.Unit = valueToUnit(num);
 			}
-			num2 = (int)TwoByteToInt32(array[15], array[16]);
+			num2 = TwoByteToInt32(array[15], array[16]);
 			chdata.Offset = GetMeasurementData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[27], array[28]);
+			num2 = TwoByteToInt32(array[27], array[28]);
 			ValueToThreshold(num2, chdata);
-			num2 = (int)TwoByteToInt32(array[29], array[30]);
+			num2 = TwoByteToInt32(array[29], array[30]);
 			chdata.HiValue = GetMeasurementData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[31], array[32]);
+			num2 = TwoByteToInt32(array[31], array[32]);
 			chdata.LowValue = GetMeasurementData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[33], array[34]);
+			num2 = TwoByteToInt32(array[33], array[34]);
 			chdata.HiHiValue = GetMeasurementData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[35], array[36]);
+			num2 = TwoByteToInt32(array[35], array[36]);
 			chdata.LowLowValue = GetMeasurementData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[37], array[38]);
+			num2 = TwoByteToInt32(array[37], array[38]);
 			chdata.UpDevValue = GetMeasurementData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[39], array[40]);
+			num2 = TwoByteToInt32(array[39], array[40]);
 			chdata.DownDevValue = GetMeasurementData(num2, @decimal);
 			chdata.WarningNum = TwoByteToInt16(array[41], array[42]);
 			chdata.UpandDownNum = TwoByteToInt16(array[43], array[44]);
-			num2 = (int)TwoByteToInt32(array[45], array[46]);
+			num2 = TwoByteToInt32(array[45], array[46]);
 			chdata.AdditionLowValue = GetAddAlarmData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[47], array[48]);
+			num2 = TwoByteToInt32(array[47], array[48]);
 			chdata.AdditionHighValue = GetAddAlarmData(num2, @decimal);
-			num2 = (int)TwoByteToInt32(array[51], array[52]);
+			num2 = TwoByteToInt32(array[51], array[52]);
 			chdata.AdditionRefValue = GetMeasurementData(num2, @decimal);
 			if (transmitter.Type == 5 || transmitter.Type == 21)
 			{
 				if (chnum == 1)
 				{
-					num2 = (int)(array[54] & 7);
+					num2 = array[54] & 7;
 					chdata.Preheat = num2;
 					num2 = (array[54] >> 4 & 15);
 					chdata.LowerLimitZero = Convert.ToBoolean(num2);
@@ -453,11 +453,11 @@ public partial class ComMDTCPIP
 				}
 				return;
 			}
-			monitor.Syuroku = shortToSyuroku((int)TwoByteToInt32(array[num + 4], array[num + 5]));
-			int chNum = (int)TwoByteToInt32(array[num + 6], array[num + 7]);
+			monitor.Syuroku = shortToSyuroku(TwoByteToInt32(array[num + 4], array[num + 5]));
+			int chNum = TwoByteToInt32(array[num + 6], array[num + 7]);
 			monitor.ChNum = chNum;
 			monitor.Sampling = shortToSampling(Convert.ToInt32(array[num + 9] & 15));
-			int num2 = (int)TwoByteToInt32(array[num + 10], array[num + 11]);
+			int num2 = TwoByteToInt32(array[num + 10], array[num + 11]);
 			TimeSpan timeSpan = default(TimeSpan);
 			if (num2 != 32771 && num2 != 32512)
 			{
@@ -472,7 +472,7 @@ public partial class ComMDTCPIP
 			{
 				monitor.WatchAlways = true;
 			}
-			num2 = (int)TwoByteToInt32(array[num + 12], array[num + 13]);
+			num2 = TwoByteToInt32(array[num + 12], array[num + 13]);
 			if (num2 != 32771 && num2 != 32512)
 			{
 				if (num2 < 1500)
@@ -513,7 +513,7 @@ public partial class ComMDTCPIP
 						{
 							byte b = array[num3 + num + 32];
 							byte b2 = array[num3 + num + 33];
-							int num4 = (int)TwoByteToInt32(b, b2);
+							int num4 = TwoByteToInt32(b, b2);
 							chs[j].Enabled = true;
 							if (num4 == 32771)
 							{
@@ -541,14 +541,14 @@ public partial class ComMDTCPIP
 								short @decimal = chs[j].Decimal;
 								for (int l = 0; l < 6; l++)
 								{
-									int measurementData = (int)TwoByteToInt32(array[num3 + l * 2 + num + 66], array[num3 + l * 2 + num + 67]);
+									int measurementData = TwoByteToInt32(array[num3 + l * 2 + num + 66], array[num3 + l * 2 + num + 67]);
 									chs[j].Data.Add(GetMeasurementData(measurementData, @decimal));
 									if (l == 5)
 									{
 										chs[j].NearValue = Convert.ToSingle(chs[j].Data[l]);
 									}
 								}
-								long num5 = (long)FourByteTolong(array[num3 + num + 78], array[num3 + num + 79], array[num3 + num + 80], array[num3 + num + 81]);
+								long num5 = FourByteTolong(array[num3 + num + 78], array[num3 + num + 79], array[num3 + num + 80], array[num3 + num + 81]);
 								if (num5 >= 2147713027L)
 								{
 									num5 = 0L;
@@ -668,7 +668,7 @@ public partial class ComMDTCPIP
 		{
 			byte[] array = (byte[])m_bytbuf.ToArray(typeof(byte));
 			receiver.p_TotalStatus.dtManual = DateTimeReturn(array, 9);
-			int num = (int)TwoByteToInt32(array[21], array[22]);
+			int num = TwoByteToInt32(array[21], array[22]);
 			receiver.p_TotalStatus.IsManualCollect = Convert.ToBoolean((num & 1) == 1);
 			receiver.p_TotalStatus.IsManualTimeout = Convert.ToBoolean((num & 32) == 32);
 		}

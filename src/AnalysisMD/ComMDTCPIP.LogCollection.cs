@@ -47,7 +47,7 @@ namespace AnalysisMD
             int syuroku = this.TwoByteToInt32(m_bytbuf[offset + 10], m_bytbuf[offset + 11]);
             warningbuf.Syuroku = this.shortToSyuroku(syuroku);
             warningbuf.ChNum = this.TwoByteToInt32(m_bytbuf[offset + 12], m_bytbuf[offset + 13]);
-            warningbuf.Sampling = this.shortToSampling(Convert.ToInt32((int)(m_bytbuf[offset + 15] & 15)));
+            warningbuf.Sampling = this.shortToSampling(Convert.ToInt32(m_bytbuf[offset + 15] & 15));
 
             string startData = "";
             try
@@ -87,8 +87,8 @@ namespace AnalysisMD
                         }
                         else
                         {
-                            chDatas[k].Unit = this.valueToUnit(Convert.ToInt16((int)((unitLow >> 3) & 0x1f)));
-                            chDatas[k].Decimal = Convert.ToInt16((int)(unitLow & 3));
+                            chDatas[k].Unit = this.valueToUnit(Convert.ToInt16((unitLow >> 3) & 0x1f));
+                            chDatas[k].Decimal = Convert.ToInt16(unitLow & 3);
                             short meterdecimal = chDatas[k].Decimal;
                             if (chDatas[k].Unit == string.Empty)
                             {
@@ -177,10 +177,10 @@ namespace AnalysisMD
             bytes[11] = 11;
             // Byte Count
             bytes[12] = 0x16;
-            bytes[13] = Convert.ToByte((int)(0));
-            bytes[14] = Convert.ToByte((int)((id >> 0x10) & 0xff));
-            bytes[15] = Convert.ToByte((int)((id >> 8) & 0xff));
-            bytes[0x10] = Convert.ToByte((int)(id & 0xff));
+            bytes[13] = Convert.ToByte(0);
+            bytes[14] = Convert.ToByte((id >> 0x10) & 0xff);
+            bytes[15] = Convert.ToByte((id >> 8) & 0xff);
+            bytes[0x10] = Convert.ToByte(id & 0xff);
             bytes[0x11] = 0;
             bytes[0x12] = 0;
             bytes[0x13] = 0;
@@ -196,8 +196,8 @@ namespace AnalysisMD
             bytes[0x1d] = 0;
             bytes[30] = 0;
             // 要求データ数
-            bytes[0x1f] = Convert.ToByte((int)((num >> 8) & 0xff));
-            bytes[0x20] = Convert.ToByte((int)(num & 0xff));
+            bytes[0x1f] = Convert.ToByte((num >> 8) & 0xff);
+            bytes[0x20] = Convert.ToByte(num & 0xff);
             bytes[0x21] = 0;
             bytes[0x22] = 1;
             return this.ReceiveWait(bytes, strMessage, "Write");
@@ -237,10 +237,10 @@ namespace AnalysisMD
             bytes[11] = 11;
             // Byte Count
             bytes[12] = 0x16;
-            bytes[13] = Convert.ToByte((int)(0));
-            bytes[14] = Convert.ToByte((int)((id >> 0x10) & 0xff));
-            bytes[15] = Convert.ToByte((int)((id >> 8) & 0xff));
-            bytes[0x10] = Convert.ToByte((int)(id & 0xff));
+            bytes[13] = Convert.ToByte(0);
+            bytes[14] = Convert.ToByte((id >> 0x10) & 0xff);
+            bytes[15] = Convert.ToByte((id >> 8) & 0xff);
+            bytes[0x10] = Convert.ToByte(id & 0xff);
             var year = startdt.Year;
             var year_asChar = year.ToString("0000").ToCharArray();
             var month = startdt.Month;
@@ -303,8 +303,8 @@ namespace AnalysisMD
             bytes[0x1d] = (byte)(weatherofweek[0]);
             bytes[30] = (byte)(weatherofweek[1]);
             // 要求データ数
-            bytes[0x1f] = Convert.ToByte((int)((num >> 8) & 0xff));
-            bytes[0x20] = Convert.ToByte((int)(num & 0xff));
+            bytes[0x1f] = Convert.ToByte((num >> 8) & 0xff);
+            bytes[0x20] = Convert.ToByte(num & 0xff);
             bytes[0x21] = 0;
             bytes[0x22] = 1;
             return this.ReceiveWait(bytes, strMessage, "Write");
@@ -564,7 +564,7 @@ namespace AnalysisMD
             log.ID = this.ThreeByteToInt32(m_bytbuf[10], m_bytbuf[11], m_bytbuf[12]);
             log.Syuroku = this.shortToSyuroku(TwoByteToInt32(m_bytbuf[13], m_bytbuf[14]));
             log.ChNum = this.TwoByteToInt32(m_bytbuf[15], m_bytbuf[16]);
-            log.Sampling = this.shortToSampling(Convert.ToInt32((int)(m_bytbuf[18] & 15)));
+            log.Sampling = this.shortToSampling(Convert.ToInt32(m_bytbuf[18] & 15));
             try
             {
                 log.DataNum = this.TwoByteToInt32(m_bytbuf[41], m_bytbuf[42]);
@@ -661,9 +661,9 @@ namespace AnalysisMD
             //リファレンス
             this.AddReference(bytes, reference);
             //ワードリード長(上位8ビット)
-            bytes[10] = Convert.ToByte((int)((length >> 8) & 0xff));
+            bytes[10] = Convert.ToByte((length >> 8) & 0xff);
             //ワードリード長(下位8ビット)
-            bytes[11] = Convert.ToByte((int)(length & 0xff));
+            bytes[11] = Convert.ToByte(length & 0xff);
             #endregion
 
             tempMessage = this.ReceiveWait(bytes, errMessage, "Read");
@@ -729,9 +729,9 @@ namespace AnalysisMD
         private void ReciveLogChInfo(CHData ch)
         {
             byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
-            short unit = Convert.ToInt16((int)((m_bytbuf[10] >> 3) & 0x7f));
+            short unit = Convert.ToInt16((m_bytbuf[10] >> 3) & 0x7f);
             ch.Unit = this.valueToUnit(unit);
-            ch.Decimal = Convert.ToInt16((int)(m_bytbuf[10] & 3));
+            ch.Decimal = Convert.ToInt16(m_bytbuf[10] & 3);
             if (ch.Unit == string.Empty)
             {
                 byte[] buffer2 = new byte[] { m_bytbuf[14], m_bytbuf[13], m_bytbuf[12] };
@@ -803,7 +803,7 @@ namespace AnalysisMD
             this.AddReference(bytes, reference);
             // Read Amount
             bytes[10] = 0;
-            bytes[11] = Convert.ToByte((int)(receiver.Transmitter.Length));
+            bytes[11] = Convert.ToByte(receiver.Transmitter.Length);
 
             result = this.ReceiveWait(bytes, cmd, "Read");
             if (result == string.Empty)
@@ -874,7 +874,7 @@ namespace AnalysisMD
 
             int start = 13;
             bytes[start] = 0;
-            bytes[start + 1] = Convert.ToByte((int)(cancel & 0xff));
+            bytes[start + 1] = Convert.ToByte(cancel & 0xff);
 
             return this.ReceiveWait(bytes, strMessage, "Write");
         }
@@ -956,17 +956,17 @@ namespace AnalysisMD
 
         private byte[] AddReference(byte[] bytes, int reference)
         {
-            bytes[8] = Convert.ToByte((int)((reference >> 8) & 0xff));
-            bytes[9] = Convert.ToByte((int)(reference & 0xff));
+            bytes[8] = Convert.ToByte((reference >> 8) & 0xff);
+            bytes[9] = Convert.ToByte(reference & 0xff);
             return bytes;
         }
 
         private byte[] AddEEPAddr_R(byte[] bytes, int eepaddr)
         {
-            bytes[9] = Convert.ToByte((int)((eepaddr >> 24) & 0xff));
-            bytes[10] = Convert.ToByte((int)((eepaddr >> 16) & 0xff));
-            bytes[11] = Convert.ToByte((int)((eepaddr >> 8) & 0xff));
-            bytes[12] = Convert.ToByte((int)(eepaddr & 0xff));
+            bytes[9] = Convert.ToByte((eepaddr >> 24) & 0xff);
+            bytes[10] = Convert.ToByte((eepaddr >> 16) & 0xff);
+            bytes[11] = Convert.ToByte((eepaddr >> 8) & 0xff);
+            bytes[12] = Convert.ToByte(eepaddr & 0xff);
             return bytes;
         }
 
