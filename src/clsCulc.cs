@@ -112,7 +112,7 @@ public class clsCulc
         if (value > 0)
             return (Math.Ceiling(value / multiple) * multiple);
         else
-            return (Math.Floor((Double)value / multiple) * multiple);
+            return (Math.Floor(value / multiple) * multiple);
 
     }
 

@@ -817,7 +817,7 @@ namespace AnalysisMD
         public float GetDecimalData(long data, short pos)
         {
             string x = data.ToString();
-            float f = (float)data;
+            float f = data;
 
             if (x.Length - pos <= 0)
             {
