@@ -1067,8 +1067,6 @@ namespace AnalysisMD
 
                 if (receiver.MACFiltering[i] != String.Empty)
                 {
-                    char[] cArray = receiver.MACFiltering[i].ToCharArray();
-
                     string StrMac = string.Empty;
                     for (int j = 0; j < 3 * 2; j++)
                     {

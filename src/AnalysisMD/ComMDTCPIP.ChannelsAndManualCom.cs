@@ -600,26 +600,22 @@ public partial class ComMDTCPIP
 				text = TcpPortOpen();
 				if (text != string.Empty)
 				{
-					var result = text;
-					return result;
+					return text;
 				}
 				text = ReceiverIDCheck(m_id);
 				if (text != string.Empty)
 				{
-					var result = text;
-					return result;
+					return text;
 				}
 				text = SendManualRootingWrite(terminalRoot);
 				if (text != string.Empty)
 				{
-					var result = text;
-					return result;
+					return text;
 				}
 				text = ManulReadTrigger(terminal.Transmitter.ID);
 				if (text != string.Empty)
 				{
-					var result = text;
-					return result;
+					return text;
 				}
 				
 				text = ManualStatusRead(receiver);

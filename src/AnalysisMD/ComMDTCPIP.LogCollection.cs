@@ -836,7 +836,6 @@ namespace AnalysisMD
             byte[] bytes = new byte[15];
             string strMessage = string.Empty;
             string command;
-            string now = DateTime.Now.ToString();
             int reference = 250;
 
             switch (cancel)

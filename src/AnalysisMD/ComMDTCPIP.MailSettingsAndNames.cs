@@ -1039,8 +1039,6 @@ namespace AnalysisMD
             //メッセージ本文取得
             Byte[] bytbuf = (Byte[])m_bytbuf.ToArray(typeof(Byte));
 
-            int tempdata = TwoByteToInt32(bytbuf[9], bytbuf[10]);
-
             receiver.Name = string.Empty;
             ArrayList aryBuf = new ArrayList();
 
@@ -1157,8 +1155,6 @@ namespace AnalysisMD
         {
             //メッセージ本文取得
             Byte[] bytbuf = (Byte[])m_bytbuf.ToArray(typeof(Byte));
-
-            int tempdata = TwoByteToInt32(bytbuf[9], bytbuf[10]);
 
             for (int j = 0; j < num; j++)
             {
@@ -1282,8 +1278,6 @@ namespace AnalysisMD
         {
             //メッセージ本文取得
             Byte[] bytbuf = (Byte[])m_bytbuf.ToArray(typeof(Byte));
-
-            int tempdata = TwoByteToInt32(bytbuf[9], bytbuf[10]);
 
             for (int j = 0; j < num; j++)
             {

@@ -940,8 +940,6 @@ namespace AnalysisMD
             byte[] sendBuf = new byte[19];
             string strMsg = "[送信器設定値読み込みトリガ]";
 
-            string log = System.DateTime.Now.ToString();
-
             int rad = 10;
             sendBuf[0] = 0x00; //エンディアン
             sendBuf[1] = 0x00;
@@ -977,8 +975,6 @@ namespace AnalysisMD
         {
             byte[] sendBuf = new byte[19];
             string strMsg = "[送信器設定値書き込みトリガ]";
-
-            string log = System.DateTime.Now.ToString();
 
             int rad = 20;
             sendBuf[0] = 0x00; //エンディアン
