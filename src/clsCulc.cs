@@ -165,8 +165,7 @@ public class clsCulc
 
         foreach (double i in array)
         {
-            double vv = i;
-            v = Math.Max(vv, v);
+            v = Math.Max(i, v);
         }
 
         return v;

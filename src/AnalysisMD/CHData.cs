@@ -841,8 +841,7 @@ namespace AnalysisMD
             }
             else
             {
-                short nPos = pos;
-                switch (nPos)
+                switch (pos)
                 {
                     case 0:
                         x = data.ToString();
