@@ -21,7 +21,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 510); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -63,7 +63,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 510); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -101,7 +101,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 600); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -145,7 +145,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 600); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -185,7 +185,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 700); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -225,7 +225,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 700); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -258,7 +258,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 800); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -298,7 +298,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 800); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -340,7 +340,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 300); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -466,7 +466,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 300); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -507,7 +507,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 410); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -580,7 +580,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 410); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -644,7 +644,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 6000); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -755,7 +755,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6000); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -834,7 +834,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6010); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -885,7 +885,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6010); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -920,7 +920,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 6150); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -964,7 +964,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6150); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -1000,7 +1000,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 6170); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
@@ -1029,7 +1029,7 @@ namespace AnalysisMD
             bytCommand[3] = 0x00;
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
-            bytCommand[6] = 0x01;
+            bytCommand[6] = ReceiverNo;
             bytCommand[7] = 0x10;
             AddReference(bytCommand, 6170); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
@@ -1098,7 +1098,7 @@ namespace AnalysisMD
             bytAnswerCommand[3] = 0x00;
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
-            bytAnswerCommand[6] = 0x01;
+            bytAnswerCommand[6] = ReceiverNo;
             bytAnswerCommand[7] = 0x03;
             AddReference(bytAnswerCommand, 7500); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数

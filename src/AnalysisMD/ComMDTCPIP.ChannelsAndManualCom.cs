@@ -19,7 +19,7 @@ public partial class ComMDTCPIP
 		array[3] = 0;
 		array[4] = 0;
 		array[5] = 6;
-		array[6] = 1;
+		array[6] = ReceiverNo;
 		array[7] = 4;
 		
 		AddReference(array, 810);
@@ -91,7 +91,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = MessageLength(array);
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 16;
 			AddReference(array, 5010);
 			array[10] = 0;
@@ -147,7 +147,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = 6;
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 4;
 			
 			AddReference(array, 30821 + num * 30 - 30001);
@@ -245,7 +245,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = MessageLength(array);
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 16;
 			
 			AddReference(array, 45021 + num * 30 - 40001);
@@ -423,7 +423,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = 6;
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 71;
 			
 			AddReference(array, num);
@@ -647,7 +647,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = 6;
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 4;
 			AddReference(array, num);
 			array[10] = 0;
@@ -681,7 +681,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = MessageLength(array);
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 16;
 			AddReference(array, num);
 			array[10] = 0;
@@ -722,7 +722,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = MessageLength(array);
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 6;
 			AddReference(array, num);
 			int num2 = 10;
@@ -747,7 +747,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = 6;
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 4;
 			AddReference(array, num);
 			array[10] = 0;
@@ -810,7 +810,7 @@ public partial class ComMDTCPIP
 			array[3] = 0;
 			array[4] = 0;
 			array[5] = 6;
-			array[6] = 1;
+			array[6] = ReceiverNo;
 			array[7] = 72;
 			AddReference(array, num);
 			array[10] = 0;

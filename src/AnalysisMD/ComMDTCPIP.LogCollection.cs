@@ -166,7 +166,7 @@ namespace AnalysisMD
             // メッセージ長
             bytes[5] = this.MessageLength(bytes);
             // ユニットID
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             // Function Code
             bytes[7] = 0x10;
             // PDU
@@ -226,7 +226,7 @@ namespace AnalysisMD
             // メッセージ長
             bytes[5] = this.MessageLength(bytes);
             // ユニットID
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             // Function Code
             bytes[7] = 0x10;
             // PDU
@@ -509,7 +509,7 @@ namespace AnalysisMD
             bytes[3] = 0;
             bytes[4] = 0;
             bytes[5] = 6;
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             bytes[7] = 0x49;
             this.AddReference(bytes, reference);
             bytes[10] = 0;
@@ -541,7 +541,7 @@ namespace AnalysisMD
             bytes[3] = 0;
             bytes[4] = 0;
             bytes[5] = 6;
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             bytes[7] = 0x49;
             this.AddReference(bytes, reference);
             bytes[10] = 0;
@@ -602,7 +602,7 @@ namespace AnalysisMD
             //メッセージ長
             bytes[5] = 0x06;
             //ユニットID
-            bytes[6] = 0x01;
+            bytes[6] = ReceiverNo;
             //ファンクションコード
             bytes[7] = 0x49;
             //リファレンス
@@ -655,7 +655,7 @@ namespace AnalysisMD
             //メッセージ長
             bytes[5] = 0x06;
             //ユニットID
-            bytes[6] = 0x01;
+            bytes[6] = ReceiverNo;
             //ファンクションコード
             bytes[7] = 0x49;
             //リファレンス
@@ -711,7 +711,7 @@ namespace AnalysisMD
             bytes[3] = 0;
             bytes[4] = 0;
             bytes[5] = 0x06;
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             bytes[7] = 0x49;
             this.AddReference(bytes, reference);
             bytes[10] = 0;
@@ -760,7 +760,7 @@ namespace AnalysisMD
             // メッセージ長
             bytes[5] = 6;
             // ユニットID
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             // Function Code
             bytes[7] = 0x49;
             // PDU
@@ -796,7 +796,7 @@ namespace AnalysisMD
             // メッセージ長
             bytes[5] = 6;
             // ユニットID
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             // Function Code
             bytes[7] = 4;
             // PDU
@@ -864,7 +864,7 @@ namespace AnalysisMD
             bytes[3] = 0;
             bytes[4] = 0;
             bytes[5] = this.MessageLength(bytes);
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             bytes[7] = 0x10;
             this.AddReference(bytes, reference);
             bytes[10] = 0;
@@ -898,7 +898,7 @@ namespace AnalysisMD
             // メッセージ長
             bytes[5] = this.MessageLength(bytes);
             // ユニットID
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             // Function Code
             bytes[7] = 5;
             // PDU
@@ -936,7 +936,7 @@ namespace AnalysisMD
             // メッセージ長
             bytes[5] = 6;
             // ユニットID
-            bytes[6] = 1;
+            bytes[6] = ReceiverNo;
             // Function Code
             bytes[7] = 5;
             // PDU

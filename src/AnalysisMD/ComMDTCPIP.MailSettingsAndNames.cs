@@ -84,7 +84,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -156,7 +156,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -233,7 +233,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -304,7 +304,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -372,7 +372,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -429,7 +429,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -510,7 +510,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -578,7 +578,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -659,7 +659,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -720,7 +720,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -808,7 +808,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -883,7 +883,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x06;    //Function(6)
 
             //Reference指定
@@ -924,7 +924,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -979,7 +979,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x06;    //Function(6)
 
             //Reference指定
@@ -1014,7 +1014,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -1081,7 +1081,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -1131,7 +1131,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -1201,7 +1201,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -1254,7 +1254,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x03;    //Function(3)
 
             //Reference指定
@@ -1323,7 +1323,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x10;    //Function(16)
 
             //Reference指定
@@ -1382,7 +1382,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x46;    //Function(70)
 
             //Reference指定
@@ -1446,7 +1446,7 @@ namespace AnalysisMD
             bytbuf[4] = 0x00;
             bytbuf[5] = 6;    //バイト数
 
-            bytbuf[6] = 0x01;    //ユニットID
+            bytbuf[6] = ReceiverNo;    //ユニットID
             bytbuf[7] = 0x46;    //Function(70)
 
             //Reference指定

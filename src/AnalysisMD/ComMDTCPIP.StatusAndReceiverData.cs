@@ -118,7 +118,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = MessageLength(buf);
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x10;
 
             //1byte リファレンス番号         計算電文を指定するアドレスを計算する
@@ -176,7 +176,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -372,7 +372,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -451,7 +451,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -506,7 +506,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -558,7 +558,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -611,7 +611,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -661,7 +661,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -713,7 +713,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -771,7 +771,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x04;
 
             //1byte リファレンス番号         計算
@@ -1188,7 +1188,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x03;
 
             //1byte リファレンス番号         計算
@@ -1323,7 +1323,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x06;
 
             //1byte リファレンス番号         計算
@@ -1364,7 +1364,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x03;
 
             //1byte リファレンス番号         計算
@@ -1466,7 +1466,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = this.MessageLength(buf);
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x10;
 
             //1byte リファレンス番号         計算
@@ -1527,7 +1527,7 @@ namespace AnalysisMD
             buf[3] = 0x00;
             buf[4] = 0x00;
             buf[5] = 0x06;
-            buf[6] = 0x01;
+            buf[6] = ReceiverNo;
             buf[7] = 0x05;
 
             //1byte リファレンス番号         計算

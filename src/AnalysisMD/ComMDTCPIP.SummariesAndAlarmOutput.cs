@@ -416,7 +416,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
-            sendBuf[6] = 0x01; //読み書き
+            sendBuf[6] = ReceiverNo; //読み書き
             sendBuf[7] = 0x46; //リード識別子
 
             AddReference(sendBuf, 8690);
@@ -453,7 +453,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
-            sendBuf[6] = 0x01; //読み書き
+            sendBuf[6] = ReceiverNo; //読み書き
             sendBuf[7] = 0x46; //リード識別子
 
             AddReference(sendBuf, 58301 + index * 13 - 50001);
@@ -643,7 +643,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
-            sendBuf[6] = 0x01;       //読み書き
+            sendBuf[6] = ReceiverNo;       //読み書き
             sendBuf[7] = 0x05;       //ライト識別子
             
             //PCDへの書き込み
@@ -676,7 +676,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
-            sendBuf[6] = 0x01;       //読み書き
+            sendBuf[6] = ReceiverNo;       //読み書き
             sendBuf[7] = 0x05;       //ライト識別子
 
             //PCDへの書き込み
@@ -798,7 +798,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
-            sendBuf[6] = 0x01;       //読み書き
+            sendBuf[6] = ReceiverNo;       //読み書き
             sendBuf[7] = 0x06;       //ライト識別子
 
             //PCDへの書き込み
@@ -834,7 +834,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
-            sendBuf[6] = 0x01;       //読み書き
+            sendBuf[6] = ReceiverNo;       //読み書き
             sendBuf[7] = 0x06;       //ライト識別子
 
             //PCDへの書き込み
@@ -868,7 +868,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
-            sendBuf[6] = 0x01; //読み書き
+            sendBuf[6] = ReceiverNo; //読み書き
             sendBuf[7] = 0x03; //リード識別子
 
             //MB09013[LSB]ALARM3 LED 点灯/消灯
@@ -911,7 +911,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
-            sendBuf[6] = 0x01;       //読み書き
+            sendBuf[6] = ReceiverNo;       //読み書き
             sendBuf[7] = 0x06;       //ライト識別子
 
             //PCDへの書き込み
@@ -947,7 +947,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = MessageLength(sendBuf); //サイズ
-            sendBuf[6] = 0x01; //読み書き
+            sendBuf[6] = ReceiverNo; //読み書き
             sendBuf[7] = 0x10; //WriteMultiple識別子
 
             AddReference(sendBuf, rad);
@@ -983,7 +983,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = MessageLength(sendBuf); //サイズ
-            sendBuf[6] = 0x01; //読み書き
+            sendBuf[6] = ReceiverNo; //読み書き
             sendBuf[7] = 0x10; //WriteMultiple識別子
 
             AddReference(sendBuf, rad);
@@ -1110,7 +1110,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
-            sendBuf[6] = 0x01; //読み書き
+            sendBuf[6] = ReceiverNo; //読み書き
             sendBuf[7] = 0x04; //リード識別子
 
             AddReference(sendBuf, 800);
@@ -1154,7 +1154,7 @@ namespace AnalysisMD
             sendBuf[3] = 0x00;
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
-            sendBuf[6] = 0x01; //読み書き
+            sendBuf[6] = ReceiverNo; //読み書き
             sendBuf[7] = 0x04; //リード識別子
 
             AddReference(sendBuf, 880);
