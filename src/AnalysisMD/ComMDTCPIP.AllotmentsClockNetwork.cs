@@ -22,7 +22,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 510); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信器の数に等しい)
@@ -64,7 +64,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 510); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信器の数に等しい)
@@ -102,7 +102,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 600); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信器の数に等い)
@@ -146,7 +146,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 600); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信機の数に等しい)
@@ -186,7 +186,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 700); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信器の数に等し)
@@ -226,7 +226,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 700); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信機の数に等しい)
@@ -259,7 +259,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 800); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信器の数に等しい)
@@ -299,7 +299,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 800); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = Convert.ToByte(receiver.Transmitter.Length); //総テ-ブル数(送信機の数に等しい)
@@ -341,7 +341,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 300); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = 0x07; //総テ-ブル数(時刻に値する数:7)
@@ -467,7 +467,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 300); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = 7; //総テ-ブル数(時刻に値する数:7)
@@ -508,7 +508,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 410); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = 0x0C; //総テ-ブル数(キーロックに値する数:12)
@@ -581,7 +581,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 410); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = 12; //総テ-ブル数(キーロックに値する数:12)
@@ -645,7 +645,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 6000); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = 0x3E; //総テ-ブル数(ネットワーク設定1に値する数:62)
@@ -756,7 +756,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 6000); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = 0x19; //総テ-ブル数(ネットワーク設定1/2に値する数:25)
@@ -835,7 +835,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 6010); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = 0x0F; //総テ-ブル数(ネットワーク設定1/2に値する数:15)
@@ -886,7 +886,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 6010); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = 0x0B; //総テ-ブル数(ネットワーク設定1/2に値する数:11)
@@ -921,7 +921,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 6150); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = 0x0B; //総テ-ブル数(ネットワーク設定2に値する数:11)
@@ -965,7 +965,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 6150); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = 0x0B; //総テ-ブル数(ネットワーク設定2に値する数:11)
@@ -1001,7 +1001,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 6170); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = 0x2E; //総テ-ブル数(ネットワーク設定3に値する数:46)
@@ -1030,7 +1030,7 @@ namespace AnalysisMD
             bytCommand[4] = 0x00;
             bytCommand[5] = MessageLength(bytCommand);
             bytCommand[6] = ReceiverNo;
-            bytCommand[7] = 0x10;
+            bytCommand[7] = PRESETMULTI;
             AddReference(bytCommand, 6170); //基準番号
             bytCommand[10] = 0; //総テ-ブル数
             bytCommand[11] = 0x2E; //総テ-ブル数(ネットワーク設定3に値する数:46)
@@ -1099,7 +1099,7 @@ namespace AnalysisMD
             bytAnswerCommand[4] = 0x00;
             bytAnswerCommand[5] = 0x06;
             bytAnswerCommand[6] = ReceiverNo;
-            bytAnswerCommand[7] = 0x03;
+            bytAnswerCommand[7] = HOLDINGREGISTER;
             AddReference(bytAnswerCommand, 7500); //基準番号
             bytAnswerCommand[10] = 0x00; //総テ-ブル数
             bytAnswerCommand[11] = 0x45; //総テ-ブル数(時計設定に値する数:69)

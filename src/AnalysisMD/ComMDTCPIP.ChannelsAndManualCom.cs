@@ -20,7 +20,7 @@ public partial class ComMDTCPIP
 		array[4] = 0;
 		array[5] = 6;
 		array[6] = ReceiverNo;
-		array[7] = 4;
+		array[7] = INPUTREGISTER;
 		
 		AddReference(array, 810);
 		array[10] = 0;
@@ -92,7 +92,7 @@ public partial class ComMDTCPIP
 			array[4] = 0;
 			array[5] = MessageLength(array);
 			array[6] = ReceiverNo;
-			array[7] = 16;
+			array[7] = PRESETMULTI;
 			AddReference(array, 5010);
 			array[10] = 0;
 			array[11] = 7;
@@ -148,7 +148,7 @@ public partial class ComMDTCPIP
 			array[4] = 0;
 			array[5] = 6;
 			array[6] = ReceiverNo;
-			array[7] = 4;
+			array[7] = INPUTREGISTER;
 			
 			AddReference(array, 30821 + num * 30 - 30001);
 			array[10] = 0;
@@ -246,7 +246,7 @@ public partial class ComMDTCPIP
 			array[4] = 0;
 			array[5] = MessageLength(array);
 			array[6] = ReceiverNo;
-			array[7] = 16;
+			array[7] = PRESETMULTI;
 			
 			AddReference(array, 45021 + num * 30 - 40001);
 			array[10] = 0;
@@ -648,7 +648,7 @@ public partial class ComMDTCPIP
 			array[4] = 0;
 			array[5] = 6;
 			array[6] = ReceiverNo;
-			array[7] = 4;
+			array[7] = INPUTREGISTER;
 			AddReference(array, num);
 			array[10] = 0;
 			array[11] = 7;
@@ -682,7 +682,7 @@ public partial class ComMDTCPIP
 			array[4] = 0;
 			array[5] = MessageLength(array);
 			array[6] = ReceiverNo;
-			array[7] = 16;
+			array[7] = PRESETMULTI;
 			AddReference(array, num);
 			array[10] = 0;
 			array[11] = 14;
@@ -723,7 +723,7 @@ public partial class ComMDTCPIP
 			array[4] = 0;
 			array[5] = MessageLength(array);
 			array[6] = ReceiverNo;
-			array[7] = 6;
+			array[7] = PRESETSINGLE;
 			AddReference(array, num);
 			int num2 = 10;
 			array[num2] = 0;
@@ -748,7 +748,7 @@ public partial class ComMDTCPIP
 			array[4] = 0;
 			array[5] = 6;
 			array[6] = ReceiverNo;
-			array[7] = 4;
+			array[7] = INPUTREGISTER;
 			AddReference(array, num);
 			array[10] = 0;
 			array[11] = 21;

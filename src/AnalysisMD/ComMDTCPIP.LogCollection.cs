@@ -168,7 +168,7 @@ namespace AnalysisMD
             // ユニットID
             bytes[6] = ReceiverNo;
             // Function Code
-            bytes[7] = 0x10;
+            bytes[7] = PRESETMULTI;
             // PDU
             this.AddReference(bytes, reference);
             // Read Amount
@@ -228,7 +228,7 @@ namespace AnalysisMD
             // ユニットID
             bytes[6] = ReceiverNo;
             // Function Code
-            bytes[7] = 0x10;
+            bytes[7] = PRESETMULTI;
             // PDU
             this.AddReference(bytes, reference);
             // Read Amount
@@ -798,7 +798,7 @@ namespace AnalysisMD
             // ユニットID
             bytes[6] = ReceiverNo;
             // Function Code
-            bytes[7] = 4;
+            bytes[7] = INPUTREGISTER;
             // PDU
             this.AddReference(bytes, reference);
             // Read Amount
@@ -865,7 +865,7 @@ namespace AnalysisMD
             bytes[4] = 0;
             bytes[5] = this.MessageLength(bytes);
             bytes[6] = ReceiverNo;
-            bytes[7] = 0x10;
+            bytes[7] = PRESETMULTI;
             this.AddReference(bytes, reference);
             bytes[10] = 0;
             bytes[11] = 1;

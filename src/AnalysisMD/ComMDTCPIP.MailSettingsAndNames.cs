@@ -85,7 +85,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 7500);
@@ -157,7 +157,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 6500);
@@ -234,7 +234,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 6500);
@@ -305,7 +305,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 6598);
@@ -373,7 +373,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 6598);
@@ -430,7 +430,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 6700);
@@ -511,7 +511,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 6700);
@@ -579,7 +579,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 6800);
@@ -660,7 +660,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 6800);
@@ -721,7 +721,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 6900);
@@ -809,7 +809,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 6900);
@@ -884,7 +884,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x06;    //Function(6)
+            bytbuf[7] = PRESETSINGLE;    //Function(6)
 
             //Reference指定
             AddReference(bytbuf, 7100);
@@ -925,7 +925,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 7010);    //447010
@@ -980,7 +980,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x06;    //Function(6)
+            bytbuf[7] = PRESETSINGLE;    //Function(6)
 
             //Reference指定
             AddReference(bytbuf, 7010);    //447010
@@ -1015,7 +1015,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 430);
@@ -1082,7 +1082,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 430);
@@ -1132,7 +1132,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 42001 + (index * 16) - 40001);
@@ -1202,7 +1202,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 42001 + (index * 16) - 40001);
@@ -1255,7 +1255,7 @@ namespace AnalysisMD
             bytbuf[5] = 6;    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x03;    //Function(3)
+            bytbuf[7] = HOLDINGREGISTER;    //Function(3)
 
             //Reference指定
             AddReference(bytbuf, 43001 + (index * 16) - 40001);
@@ -1324,7 +1324,7 @@ namespace AnalysisMD
             bytbuf[5] = MessageLength(bytbuf);    //バイト数
 
             bytbuf[6] = ReceiverNo;    //ユニットID
-            bytbuf[7] = 0x10;    //Function(16)
+            bytbuf[7] = PRESETMULTI;    //Function(16)
 
             //Reference指定
             AddReference(bytbuf, 43001 + (index * 16) - 40001);

@@ -119,7 +119,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = MessageLength(buf);
             buf[6] = ReceiverNo;
-            buf[7] = 0x10;
+            buf[7] = PRESETMULTI;
 
             //1byte リファレンス番号         計算電文を指定するアドレスを計算する
             AddReference(buf, (220 + 40));
@@ -177,7 +177,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             AddReference(buf, 20);
@@ -373,7 +373,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             //ステータスは3844
@@ -452,7 +452,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             int refNum = 220 + 3581;
@@ -507,7 +507,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             AddReference(buf, refNum);
@@ -559,7 +559,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             AddReference(buf, refNum);
@@ -612,7 +612,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             AddReference(buf, refNum);
@@ -662,7 +662,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             AddReference(buf, refNum);
@@ -714,7 +714,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             AddReference(buf, refNum);
@@ -772,7 +772,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x04;
+            buf[7] = INPUTREGISTER;
 
             //1byte リファレンス番号         計算
             AddReference(buf, 12);
@@ -1189,7 +1189,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x03;
+            buf[7] = HOLDINGREGISTER;
 
             //1byte リファレンス番号         計算
             int add = 220 + 179 + 0;
@@ -1324,7 +1324,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x06;
+            buf[7] = PRESETSINGLE;
 
             //1byte リファレンス番号         計算
             int add = 220 + 179 + 0;
@@ -1365,7 +1365,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = 0x06;
             buf[6] = ReceiverNo;
-            buf[7] = 0x03;
+            buf[7] = HOLDINGREGISTER;
 
             //1byte リファレンス番号         計算
             int add = 220 + 130;
@@ -1467,7 +1467,7 @@ namespace AnalysisMD
             buf[4] = 0x00;
             buf[5] = this.MessageLength(buf);
             buf[6] = ReceiverNo;
-            buf[7] = 0x10;
+            buf[7] = PRESETMULTI;
 
             //1byte リファレンス番号         計算
             int add = 220 + 130;

@@ -799,7 +799,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
             sendBuf[6] = ReceiverNo;       //読み書き
-            sendBuf[7] = 0x06;       //ライト識別子
+            sendBuf[7] = PRESETSINGLE;       //ライト識別子
 
             //PCDへの書き込み
             //MB09013[LSB]ALARM3 LED 点灯/消灯
@@ -835,7 +835,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
             sendBuf[6] = ReceiverNo;       //読み書き
-            sendBuf[7] = 0x06;       //ライト識別子
+            sendBuf[7] = PRESETSINGLE;       //ライト識別子
 
             //PCDへの書き込み
             //MB09031[LSB]LED操作モード（無線ALARM表示選択）
@@ -869,7 +869,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
             sendBuf[6] = ReceiverNo; //読み書き
-            sendBuf[7] = 0x03; //リード識別子
+            sendBuf[7] = HOLDINGREGISTER; //リード識別子
 
             //MB09013[LSB]ALARM3 LED 点灯/消灯
             AddReference(sendBuf, 9013);
@@ -912,7 +912,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00;       //予約
             sendBuf[5] = MessageLength(sendBuf);     //コマンド長
             sendBuf[6] = ReceiverNo;       //読み書き
-            sendBuf[7] = 0x06;       //ライト識別子
+            sendBuf[7] = PRESETSINGLE;       //ライト識別子
 
             //PCDへの書き込み
             //MB09022[LSB]端子台接点３ 開放/短絡 
@@ -948,7 +948,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = MessageLength(sendBuf); //サイズ
             sendBuf[6] = ReceiverNo; //読み書き
-            sendBuf[7] = 0x10; //WriteMultiple識別子
+            sendBuf[7] = PRESETMULTI; //WriteMultiple識別子
 
             AddReference(sendBuf, rad);
 
@@ -984,7 +984,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = MessageLength(sendBuf); //サイズ
             sendBuf[6] = ReceiverNo; //読み書き
-            sendBuf[7] = 0x10; //WriteMultiple識別子
+            sendBuf[7] = PRESETMULTI; //WriteMultiple識別子
 
             AddReference(sendBuf, rad);
 
@@ -1111,7 +1111,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
             sendBuf[6] = ReceiverNo; //読み書き
-            sendBuf[7] = 0x04; //リード識別子
+            sendBuf[7] = INPUTREGISTER; //リード識別子
 
             AddReference(sendBuf, 800);
 
@@ -1155,7 +1155,7 @@ namespace AnalysisMD
             sendBuf[4] = 0x00; //予約
             sendBuf[5] = 0x06; //サイズ
             sendBuf[6] = ReceiverNo; //読み書き
-            sendBuf[7] = 0x04; //リード識別子
+            sendBuf[7] = INPUTREGISTER; //リード識別子
 
             AddReference(sendBuf, 880);
 
