@@ -986,7 +986,7 @@ namespace AnalysisMD
 
         private short TwoByteToInt16(byte high, byte low)
         {
-            if (high == 0x80 && low == 3)
+            if (high == InvalidHigh && low == InvalidLow)
             {
                 return 0;
             }

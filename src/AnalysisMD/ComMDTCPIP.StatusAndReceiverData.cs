@@ -25,7 +25,7 @@ namespace AnalysisMD
                 int Denpachk = (5 + (count * 6));
 
                 TransmitterInfo transmitterInfo = new TransmitterInfo();
-                if ((buf[mmAdr] == 0x80) && (buf[STI] == 0x03))
+                if ((buf[mmAdr] == InvalidHigh) && (buf[STI] == InvalidLow))
                 {
                     transmitterInfo.Battery = -1;
                     transmitterInfo.WarningAbnormal = string.Empty;
@@ -67,7 +67,7 @@ namespace AnalysisMD
                     transmitterInfo.WarningTypeCH2 = string.Empty;
                 }
 
-                if ((buf[Abnormalty] == 0x80) && (buf[Denpachk] == 0x03))
+                if ((buf[Abnormalty] == InvalidHigh) && (buf[Denpachk] == InvalidLow))
                 {
                     transmitterInfo.Denpa = -1;
                 }
