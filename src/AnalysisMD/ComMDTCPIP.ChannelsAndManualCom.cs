@@ -42,7 +42,7 @@ public partial class ComMDTCPIP
 			transmitter.Sampling = shortToSampling(Convert.ToInt32(array[14] & 15));
 			int num = TwoByteToInt32(array[15], array[16]);
 			TimeSpan timeSpan = default(TimeSpan);
-			if (num != 32771 && num != 32512)
+			if (num != ModbusCommand.DummyData && num != 32512)
 			{
 				transmitter.WatchAlways = false;
 				if (num < 1500)
@@ -57,7 +57,7 @@ public partial class ComMDTCPIP
 				transmitter.WatchAlways = true;
 			}
 			num = TwoByteToInt32(array[17], array[18]);
-			if (num != 32771 && num != 32512)
+			if (num != ModbusCommand.DummyData && num != 32512)
 			{
 				if (num < 1500)
 				{
@@ -459,7 +459,7 @@ public partial class ComMDTCPIP
 			monitor.Sampling = shortToSampling(Convert.ToInt32(array[num + 9] & 15));
 			int num2 = TwoByteToInt32(array[num + 10], array[num + 11]);
 			TimeSpan timeSpan = default(TimeSpan);
-			if (num2 != 32771 && num2 != 32512)
+			if (num2 != ModbusCommand.DummyData && num2 != 32512)
 			{
 				monitor.WatchAlways = false;
 				if (num2 < 1500)
@@ -473,7 +473,7 @@ public partial class ComMDTCPIP
 				monitor.WatchAlways = true;
 			}
 			num2 = TwoByteToInt32(array[num + 12], array[num + 13]);
-			if (num2 != 32771 && num2 != 32512)
+			if (num2 != ModbusCommand.DummyData && num2 != 32512)
 			{
 				if (num2 < 1500)
 				{
@@ -497,7 +497,7 @@ public partial class ComMDTCPIP
 			}
 			try
 			{
-				if (chNum == 32771)
+				if (chNum == ModbusCommand.DummyData)
 				{
 					for (int j = 0; j < chs.Length; j++)
 					{
@@ -515,7 +515,7 @@ public partial class ComMDTCPIP
 							byte b2 = array[num3 + num + 33];
 							int num4 = TwoByteToInt32(b, b2);
 							chs[j].Enabled = true;
-							if (num4 == 32771)
+							if (num4 == ModbusCommand.DummyData)
 							{
 								chs[j].Unit = string.Empty;
 								chs[j].Decimal = 0;

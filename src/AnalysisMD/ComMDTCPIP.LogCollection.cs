@@ -16,7 +16,7 @@ namespace AnalysisMD
             int warningEqu = this.TwoByteToInt32(m_bytbuf[offset + 4], m_bytbuf[offset + 5]);
             CHData[] chs = warningbuf.GetChs();
             chs[0].WarningMea = warning1;
-            if (warning1 != 32771)
+            if (warning1 != ModbusCommand.DummyData)
             {
                 chs[0].WarningType = this.WarningType(warning1);
             }
@@ -25,7 +25,7 @@ namespace AnalysisMD
                 chs[0].WarningType = string.Empty;
             }
             chs[1].WarningMea = warning2;
-            if (warning2 != 32771)
+            if (warning2 != ModbusCommand.DummyData)
             {
                 chs[1].WarningType = this.WarningType(warning2);
             }
@@ -34,7 +34,7 @@ namespace AnalysisMD
                 chs[1].WarningType = string.Empty;
             }
             warningbuf.WarningEqu = warningEqu;
-            if (warningEqu != 32771)
+            if (warningEqu != ModbusCommand.DummyData)
             {
                 warningbuf.WarningAbnormal = this.WarningAbnormalType(warningEqu);
             }
@@ -57,7 +57,7 @@ namespace AnalysisMD
             }
             catch (Exception) { }
             CHData[] chDatas = warningbuf.GetChs();
-            if (warningbuf.ChNum == 32771)
+            if (warningbuf.ChNum == ModbusCommand.DummyData)
             {
                 for (int j = 0; j < chDatas.Length; j++)
                 {
@@ -80,7 +80,7 @@ namespace AnalysisMD
                         byte unitLow = m_bytbuf[(chOffset + offset) + 0x27];
                         int value = this.TwoByteToInt32(unitHigh, unitLow);
                         chDatas[k].Enabled = true;
-                        if (value == 32771)
+                        if (value == ModbusCommand.DummyData)
                         {
                             chDatas[k].Unit = string.Empty;
                             chDatas[k].Decimal = 0;
@@ -568,7 +568,7 @@ namespace AnalysisMD
             try
             {
                 log.DataNum = this.TwoByteToInt32(m_bytbuf[41], m_bytbuf[42]);
-                if (log.DataNum == 32771)
+                if (log.DataNum == ModbusCommand.DummyData)
                 {
                     log.DataNum = 0;
                 }
@@ -1051,13 +1051,13 @@ namespace AnalysisMD
         {
             switch (data)
             {
-                case 32763:
-                case 32764:
-                case 32765:
-                case 32766:
-                case 32767:
-                case 32769:
-                case 32771:
+                case ModbusCommand.DataLoss:
+                case ModbusCommand.CulcError:
+                case ModbusCommand.RJError:
+                case ModbusCommand.BurnOut:
+                case ModbusCommand.MaxOverflow:
+                case ModbusCommand.MinOverflow:
+                case ModbusCommand.DummyData:
                     return true;
                 default:
                     return false;

@@ -51,7 +51,7 @@ namespace AnalysisMD
 
             tempdata = TwoByteToInt32(bytbuf[139], bytbuf[140]);
             //時刻は、起動デフォルト値 かつ 時刻なし 表示では、０時取得。
-            if ((tempdata == 0x8003)
+            if ((tempdata == ModbusCommand.DummyData)
                 || (tempdata == 0x7F00))
             {
                 receiver.SntpTime = DateTime.Parse("00:00:00");

@@ -56,7 +56,7 @@ namespace AnalysisMD
 
 
                 int WarnCh = this.TwoByteToInt32(buf[WarnChT1], buf[BatEL]);
-                if (WarnCh != 32771)
+                if (WarnCh != ModbusCommand.DummyData)
                 {
                     transmitterInfo.WarningTypeCH1 = this.WarningType((buf[BatEL]) & 0xFF);
                     transmitterInfo.WarningTypeCH2 = this.WarningType((buf[WarnChT1]) & 0xFF);

@@ -367,7 +367,7 @@ namespace AnalysisMD {
             }
 
             byte upperid = (byte)(rd.ID >> 16 & 0xff);
-            if (upperid != 0xFE) {
+            if (upperid != ModbusCommand.RECEIVER_1) {
                 return "受信器IDが取得できません。";
             }
 
