@@ -361,7 +361,7 @@ namespace TCPIP
                         byte[] buf = (byte[])Buf.ToArray(typeof(byte));
 
                         // イベント呼び出し
-                        RiaseEvent(buf);
+                        RaiseEvent(buf);
                     }
                     else
                     {
@@ -397,7 +397,7 @@ namespace TCPIP
         /// TCP受信イベントを呼ぶ
         /// </summary>
         /// <param name="buf">受信バイト</param>
-        internal void RiaseEvent(byte[] buf)
+        internal void RaiseEvent(byte[] buf)
         {
             OnReceiveEvent(buf);
         }
