@@ -9,11 +9,11 @@ namespace AnalysisMD
         /// </summary>
         public void ReciveWarningInfo1(BufferData.WarningData warningbuf, bool iswarning)
         {
-            byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
+            byte[] bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
             int offset = 9;
-            int warning1 = this.TwoByteToInt32(m_bytbuf[offset], m_bytbuf[offset + 1]);
-            int warning2 = this.TwoByteToInt32(m_bytbuf[offset + 2], m_bytbuf[offset + 3]);
-            int warningEqu = this.TwoByteToInt32(m_bytbuf[offset + 4], m_bytbuf[offset + 5]);
+            int warning1 = this.TwoByteToInt32(bytbuf[offset], bytbuf[offset + 1]);
+            int warning2 = this.TwoByteToInt32(bytbuf[offset + 2], bytbuf[offset + 3]);
+            int warningEqu = this.TwoByteToInt32(bytbuf[offset + 4], bytbuf[offset + 5]);
             CHData[] chs = warningbuf.GetChs();
             chs[0].WarningMea = warning1;
             if (warning1 != ModbusCommand.DummyData)
@@ -42,17 +42,17 @@ namespace AnalysisMD
             {
                 warningbuf.WarningAbnormal = string.Empty;
             }
-            warningbuf.Type = m_bytbuf[offset + 7];
-            warningbuf.ID = this.ThreeByteToInt32(m_bytbuf[offset + 7], m_bytbuf[offset + 8], m_bytbuf[offset + 9]);
-            int syuroku = this.TwoByteToInt32(m_bytbuf[offset + 10], m_bytbuf[offset + 11]);
+            warningbuf.Type = bytbuf[offset + 7];
+            warningbuf.ID = this.ThreeByteToInt32(bytbuf[offset + 7], bytbuf[offset + 8], bytbuf[offset + 9]);
+            int syuroku = this.TwoByteToInt32(bytbuf[offset + 10], bytbuf[offset + 11]);
             warningbuf.Syuroku = this.shortToSyuroku(syuroku);
-            warningbuf.ChNum = this.TwoByteToInt32(m_bytbuf[offset + 12], m_bytbuf[offset + 13]);
-            warningbuf.Sampling = this.shortToSampling(Convert.ToInt32(m_bytbuf[offset + 15] & 15));
+            warningbuf.ChNum = this.TwoByteToInt32(bytbuf[offset + 12], bytbuf[offset + 13]);
+            warningbuf.Sampling = this.shortToSampling(Convert.ToInt32(bytbuf[offset + 15] & 15));
 
             string startData = "";
             try
             {
-                startData = DateTime.Now.Year.ToString().Substring(0, 2) + Convert.ToChar(m_bytbuf[offset + 24]).ToString() + Convert.ToChar(m_bytbuf[offset + 25]).ToString() + "/" + Convert.ToChar(m_bytbuf[offset + 26]).ToString() + Convert.ToChar(m_bytbuf[offset + 27]).ToString() + "/" + Convert.ToChar(m_bytbuf[offset + 28]).ToString() + Convert.ToChar(m_bytbuf[offset + 29]).ToString() + " " + Convert.ToChar(m_bytbuf[offset + 30]).ToString() + Convert.ToChar(m_bytbuf[offset + 31]).ToString() + ":" + Convert.ToChar(m_bytbuf[offset + 32]).ToString() + Convert.ToChar(m_bytbuf[offset + 33]).ToString() + ":" + Convert.ToChar(m_bytbuf[offset + 34]).ToString() + Convert.ToChar(m_bytbuf[offset + 35]).ToString();
+                startData = DateTime.Now.Year.ToString().Substring(0, 2) + Convert.ToChar(bytbuf[offset + 24]).ToString() + Convert.ToChar(bytbuf[offset + 25]).ToString() + "/" + Convert.ToChar(bytbuf[offset + 26]).ToString() + Convert.ToChar(bytbuf[offset + 27]).ToString() + "/" + Convert.ToChar(bytbuf[offset + 28]).ToString() + Convert.ToChar(bytbuf[offset + 29]).ToString() + " " + Convert.ToChar(bytbuf[offset + 30]).ToString() + Convert.ToChar(bytbuf[offset + 31]).ToString() + ":" + Convert.ToChar(bytbuf[offset + 32]).ToString() + Convert.ToChar(bytbuf[offset + 33]).ToString() + ":" + Convert.ToChar(bytbuf[offset + 34]).ToString() + Convert.ToChar(bytbuf[offset + 35]).ToString();
                 warningbuf.StartDate = DateTime.Parse(this.FormatDateString(startData));
             }
             catch (Exception) { }
@@ -76,8 +76,8 @@ namespace AnalysisMD
                     }
                     else
                     {
-                        byte unitHigh = m_bytbuf[(chOffset + offset) + 0x26];
-                        byte unitLow = m_bytbuf[(chOffset + offset) + 0x27];
+                        byte unitHigh = bytbuf[(chOffset + offset) + 0x26];
+                        byte unitLow = bytbuf[(chOffset + offset) + 0x27];
                         int value = this.TwoByteToInt32(unitHigh, unitLow);
                         chDatas[k].Enabled = true;
                         if (value == ModbusCommand.DummyData)
@@ -92,42 +92,42 @@ namespace AnalysisMD
                             short meterdecimal = chDatas[k].Decimal;
                             if (chDatas[k].Unit == string.Empty)
                             {
-                                byte[] buffer2 = new byte[] { m_bytbuf[(offset + chOffset) + 0x2b], m_bytbuf[(offset + chOffset) + 0x2a], m_bytbuf[(offset + chOffset) + 0x29] };
+                                byte[] buffer2 = new byte[] { bytbuf[(offset + chOffset) + 0x2b], bytbuf[(offset + chOffset) + 0x2a], bytbuf[(offset + chOffset) + 0x29] };
                                 chDatas[k].Unit = System.Text.Encoding.GetEncoding(0x3a4).GetString(buffer2).Trim(new char[] { '\0' });
                             }
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x2e], m_bytbuf[(offset + chOffset) + 0x2f]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x2e], bytbuf[(offset + chOffset) + 0x2f]);
                             this.ValueToThreshold(value, chDatas[k]);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x30], m_bytbuf[(offset + chOffset) + 0x31]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x30], bytbuf[(offset + chOffset) + 0x31]);
                             chDatas[k].HiValue = this.GetMeasurementData(value, meterdecimal);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x32], m_bytbuf[(offset + chOffset) + 0x33]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x32], bytbuf[(offset + chOffset) + 0x33]);
                             chDatas[k].LowValue = this.GetMeasurementData(value, meterdecimal);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x34], m_bytbuf[(offset + chOffset) + 0x35]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x34], bytbuf[(offset + chOffset) + 0x35]);
                             chDatas[k].HiHiValue = this.GetMeasurementData(value, meterdecimal);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x36], m_bytbuf[(offset + chOffset) + 0x37]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x36], bytbuf[(offset + chOffset) + 0x37]);
                             chDatas[k].LowLowValue = this.GetMeasurementData(value, meterdecimal);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x38], m_bytbuf[(offset + chOffset) + 0x39]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x38], bytbuf[(offset + chOffset) + 0x39]);
                             chDatas[k].UpDevValue = this.GetMeasurementData(value, meterdecimal);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x3a], m_bytbuf[(offset + chOffset) + 0x3b]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x3a], bytbuf[(offset + chOffset) + 0x3b]);
                             chDatas[k].DownDevValue = this.GetMeasurementData(value, meterdecimal);
-                            chDatas[k].WarningNum = this.TwoByteToInt16(m_bytbuf[(offset + chOffset) + 60], m_bytbuf[(offset + chOffset) + 0x3d]);
-                            chDatas[k].UpandDownNum = this.TwoByteToInt16(m_bytbuf[(offset + chOffset) + 0x3e], m_bytbuf[(offset + chOffset) + 0x3f]);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x40], m_bytbuf[(offset + chOffset) + 0x41]);
+                            chDatas[k].WarningNum = this.TwoByteToInt16(bytbuf[(offset + chOffset) + 60], bytbuf[(offset + chOffset) + 0x3d]);
+                            chDatas[k].UpandDownNum = this.TwoByteToInt16(bytbuf[(offset + chOffset) + 0x3e], bytbuf[(offset + chOffset) + 0x3f]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x40], bytbuf[(offset + chOffset) + 0x41]);
                             chDatas[k].AdditionLowValue = this.GetAddAlarmData(value, meterdecimal);
-                            value = this.TwoByteToInt32(m_bytbuf[(offset + chOffset) + 0x42], m_bytbuf[(offset + chOffset) + 0x43]);
+                            value = this.TwoByteToInt32(bytbuf[(offset + chOffset) + 0x42], bytbuf[(offset + chOffset) + 0x43]);
                             chDatas[k].AdditionHighValue = this.GetAddAlarmData(value, meterdecimal);
-                            int refValue = this.TwoByteToInt16(m_bytbuf[(offset + chOffset) + 70], m_bytbuf[(offset + chOffset) + 0x47]);
+                            int refValue = this.TwoByteToInt16(bytbuf[(offset + chOffset) + 70], bytbuf[(offset + chOffset) + 0x47]);
                             chDatas[k].AdditionRefValue = this.GetMeasurementData(refValue, meterdecimal);
                             chDatas[k].Data.Clear();
                             for (int m = 0; m < 6; m++)
                             {
-                                int data = this.TwoByteToInt32(m_bytbuf[((chOffset + offset) + (m * 2)) + 0x48], m_bytbuf[((chOffset + offset) + (m * 2)) + 0x49]);
+                                int data = this.TwoByteToInt32(bytbuf[((chOffset + offset) + (m * 2)) + 0x48], bytbuf[((chOffset + offset) + (m * 2)) + 0x49]);
                                 chDatas[k].Data.Add(this.GetMeasurementData(data, meterdecimal));
                                 if (m == 5)
                                 {
                                     chDatas[k].NearValue = Convert.ToSingle(chDatas[k].Data[m]);
                                 }
                             }
-                            long additionValue = this.FourByteTolong(m_bytbuf[(offset + chOffset) + 0x54], m_bytbuf[(offset + chOffset) + 0x55], m_bytbuf[(offset + chOffset) + 0x56], m_bytbuf[(offset + chOffset) + 0x57]);
+                            long additionValue = this.FourByteTolong(bytbuf[(offset + chOffset) + 0x54], bytbuf[(offset + chOffset) + 0x55], bytbuf[(offset + chOffset) + 0x56], bytbuf[(offset + chOffset) + 0x57]);
                             if (additionValue >= 2147713027L)
                             {
                                 additionValue = 0L;
@@ -550,8 +550,8 @@ namespace AnalysisMD
             tempMessage = this.ReceiveWait(bytes, errMessage, "Read");
             if (tempMessage == string.Empty)
             {
-                byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
-                log.BufferNum = this.TwoByteToInt32(m_bytbuf[9], m_bytbuf[10]);
+                byte[] bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
+                log.BufferNum = this.TwoByteToInt32(bytbuf[9], bytbuf[10]);
             }
             return tempMessage;
         }
@@ -559,21 +559,21 @@ namespace AnalysisMD
 
         public void ReciveLogDataInfo1(BufferData.LogData log)
         {
-            byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
-            log.Type = m_bytbuf[10];
-            log.ID = this.ThreeByteToInt32(m_bytbuf[10], m_bytbuf[11], m_bytbuf[12]);
-            log.Syuroku = this.shortToSyuroku(TwoByteToInt32(m_bytbuf[13], m_bytbuf[14]));
-            log.ChNum = this.TwoByteToInt32(m_bytbuf[15], m_bytbuf[16]);
-            log.Sampling = this.shortToSampling(Convert.ToInt32(m_bytbuf[18] & 15));
+            byte[] bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
+            log.Type = bytbuf[10];
+            log.ID = this.ThreeByteToInt32(bytbuf[10], bytbuf[11], bytbuf[12]);
+            log.Syuroku = this.shortToSyuroku(TwoByteToInt32(bytbuf[13], bytbuf[14]));
+            log.ChNum = this.TwoByteToInt32(bytbuf[15], bytbuf[16]);
+            log.Sampling = this.shortToSampling(Convert.ToInt32(bytbuf[18] & 15));
             try
             {
-                log.DataNum = this.TwoByteToInt32(m_bytbuf[41], m_bytbuf[42]);
+                log.DataNum = this.TwoByteToInt32(bytbuf[41], bytbuf[42]);
                 if (log.DataNum == ModbusCommand.DummyData)
                 {
                     log.DataNum = 0;
                 }
-                log.LossStartNum = this.TwoByteToInt32(m_bytbuf[43], m_bytbuf[44]);
-                string strDate = DateTime.Now.Year.ToString().Substring(0, 2) + Convert.ToChar(m_bytbuf[0x1b]).ToString() + Convert.ToChar(m_bytbuf[0x1c]).ToString() + "/" + Convert.ToChar(m_bytbuf[0x1d]).ToString() + Convert.ToChar(m_bytbuf[0x1e]).ToString() + "/" + Convert.ToChar(m_bytbuf[0x1f]).ToString() + Convert.ToChar(m_bytbuf[0x20]).ToString() + " " + Convert.ToChar(m_bytbuf[0x21]).ToString() + Convert.ToChar(m_bytbuf[0x22]).ToString() + ":" + Convert.ToChar(m_bytbuf[0x23]).ToString() + Convert.ToChar(m_bytbuf[0x24]).ToString() + ":" + Convert.ToChar(m_bytbuf[0x25]).ToString() + Convert.ToChar(m_bytbuf[0x26]).ToString();
+                log.LossStartNum = this.TwoByteToInt32(bytbuf[43], bytbuf[44]);
+                string strDate = DateTime.Now.Year.ToString().Substring(0, 2) + Convert.ToChar(bytbuf[0x1b]).ToString() + Convert.ToChar(bytbuf[0x1c]).ToString() + "/" + Convert.ToChar(bytbuf[0x1d]).ToString() + Convert.ToChar(bytbuf[0x1e]).ToString() + "/" + Convert.ToChar(bytbuf[0x1f]).ToString() + Convert.ToChar(bytbuf[0x20]).ToString() + " " + Convert.ToChar(bytbuf[0x21]).ToString() + Convert.ToChar(bytbuf[0x22]).ToString() + ":" + Convert.ToChar(bytbuf[0x23]).ToString() + Convert.ToChar(bytbuf[0x24]).ToString() + ":" + Convert.ToChar(bytbuf[0x25]).ToString() + Convert.ToChar(bytbuf[0x26]).ToString();
                 log.StartDate = DateTime.Parse(this.FormatDateString(strDate));
             }
             catch (Exception) { }
@@ -621,8 +621,8 @@ namespace AnalysisMD
         }
         public void ReciveBufferUniqueID(BufferData.LogData log)
         {
-            byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
-            log.BufferUniqueID = TwoByteToInt32(m_bytbuf[9], m_bytbuf[10]);
+            byte[] bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
+            log.BufferUniqueID = TwoByteToInt32(bytbuf[9], bytbuf[10]);
         }
         #endregion
 
@@ -678,13 +678,13 @@ namespace AnalysisMD
 
         public void ReciveLogData(CHData ch)
         {
-            byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
+            byte[] bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
             short meterDecimal = ch.Decimal;
             try
             {
-                for (int i = 0; i < m_bytbuf[8] / 2; i++)
+                for (int i = 0; i < bytbuf[8] / 2; i++)
                 {
-                    int data = TwoByteToInt32(m_bytbuf[(i * 2) + 9], m_bytbuf[(i * 2) + 10]);
+                    int data = TwoByteToInt32(bytbuf[(i * 2) + 9], bytbuf[(i * 2) + 10]);
                     ch.Data.Add(this.GetMeasurementData(data, meterDecimal));
                 }
             }
@@ -728,13 +728,13 @@ namespace AnalysisMD
 
         private void ReciveLogChInfo(CHData ch)
         {
-            byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
-            short unit = Convert.ToInt16((m_bytbuf[10] >> 3) & 0x7f);
+            byte[] bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
+            short unit = Convert.ToInt16((bytbuf[10] >> 3) & 0x7f);
             ch.Unit = this.valueToUnit(unit);
-            ch.Decimal = Convert.ToInt16(m_bytbuf[10] & 3);
+            ch.Decimal = Convert.ToInt16(bytbuf[10] & 3);
             if (ch.Unit == string.Empty)
             {
-                byte[] buffer2 = new byte[] { m_bytbuf[14], m_bytbuf[13], m_bytbuf[12] };
+                byte[] buffer2 = new byte[] { bytbuf[14], bytbuf[13], bytbuf[12] };
                 ch.Unit = System.Text.Encoding.GetEncoding(0x3a4).GetString(buffer2).Trim(new char[] { '\0' });
             }
         }
@@ -815,10 +815,10 @@ namespace AnalysisMD
 
         public void ReciveRetryCount(TransmitterData[] transmitter)
         {
-            byte[] m_bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
+            byte[] bytbuf = (byte[])this.m_bytbuf.ToArray(typeof(byte));
             for (int i = 0; i < transmitter.Length; i++)
             {
-                int count = TwoByteToInt32(m_bytbuf[9 + (i * 2)], m_bytbuf[10 + (i * 2)]);
+                int count = TwoByteToInt32(bytbuf[9 + (i * 2)], bytbuf[10 + (i * 2)]);
                 transmitter[i].ComCount = count;
             }
         }
