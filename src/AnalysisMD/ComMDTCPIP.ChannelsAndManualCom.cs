@@ -673,7 +673,7 @@ public partial class ComMDTCPIP
 		{
 			string head = "[マニュアル通信経路書き込み]";
 			byte[] array = new byte[41];
-			string empty = string.Empty;
+			string result = string.Empty;
 			int num = 4000;
 			array[0] = 0;
 			array[1] = 0;
@@ -706,8 +706,8 @@ public partial class ComMDTCPIP
 					array[num2 + 3 + i * 4] = 3;
 				}
 			}
-			empty = ReceiveWait(array, head, "Write");
-			return empty;
+			result = ReceiveWait(array, head, "Write");
+			return result;
 		}
 
 		public string ManulReadTrigger(int id)

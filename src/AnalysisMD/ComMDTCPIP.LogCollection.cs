@@ -253,39 +253,39 @@ namespace AnalysisMD
             var min_asChar = min.ToString("00").ToCharArray();
             var sec = startdt.Second;
             var sec_asChar = sec.ToString("00").ToCharArray();
-            char[] weatherofweek;
+            char[] week_asChar;
             switch (startdt.DayOfWeek.ToString())
             {
                 case "Sunday":
                     int sun = 0;
-                    weatherofweek = sun.ToString("00").ToCharArray();
+                    week_asChar = sun.ToString("00").ToCharArray();
                     break;
                 case "Monday":
                     int mon = 1;
-                    weatherofweek = mon.ToString("00").ToCharArray();
+                    week_asChar = mon.ToString("00").ToCharArray();
                     break;
                 case "Tuesday":
                     int tue = 2;
-                    weatherofweek = tue.ToString("00").ToCharArray();
+                    week_asChar = tue.ToString("00").ToCharArray();
                     break;
                 case "Wednesday":
                     int wed = 3;
-                    weatherofweek = wed.ToString("00").ToCharArray();
+                    week_asChar = wed.ToString("00").ToCharArray();
                     break;
                 case "Thursday":
                     int thu = 4;
-                    weatherofweek = thu.ToString("00").ToCharArray();
+                    week_asChar = thu.ToString("00").ToCharArray();
                     break;
                 case "Friday":
                     int fri = 5;
-                    weatherofweek = fri.ToString("00").ToCharArray();
+                    week_asChar = fri.ToString("00").ToCharArray();
                     break;
                 case "Saturday":
                     int sat = 6;
-                    weatherofweek = sat.ToString("00").ToCharArray();
+                    week_asChar = sat.ToString("00").ToCharArray();
                     break;
                 default:
-                    weatherofweek = 0.ToString("00").ToCharArray();
+                    week_asChar = 0.ToString("00").ToCharArray();
                     break;
             }
             bytes[0x11] = (byte)(year_asChar[2]);  //ASCII値
@@ -300,8 +300,8 @@ namespace AnalysisMD
             bytes[0x1a] = (byte)(min_asChar[1]);
             bytes[0x1b] = (byte)(sec_asChar[0]);
             bytes[0x1c] = (byte)(sec_asChar[1]);
-            bytes[0x1d] = (byte)(weatherofweek[0]);
-            bytes[30] = (byte)(weatherofweek[1]);
+            bytes[0x1d] = (byte)(week_asChar[0]);
+            bytes[30] = (byte)(week_asChar[1]);
             // 要求データ数
             bytes[0x1f] = Convert.ToByte((num >> 8) & 0xff);
             bytes[0x20] = Convert.ToByte(num & 0xff);

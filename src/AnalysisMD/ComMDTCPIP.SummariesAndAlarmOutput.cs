@@ -1039,8 +1039,8 @@ namespace AnalysisMD
                     return strRet;
                 }
                 //1CH分を読み込む
-                CHData[] m_chs = transmitter.GetChs();
-                for (int i = 0; i < m_chs.Length; i++)
+                CHData[] chs = transmitter.GetChs();
+                for (int i = 0; i < chs.Length; i++)
                 {
                     if (transmitter.ChNum >= (i + 1))
                     {
@@ -1052,7 +1052,7 @@ namespace AnalysisMD
                     }
                     else
                     {
-                        m_chs[i].Enabled = false;
+                        chs[i].Enabled = false;
                     }
                 }
             }

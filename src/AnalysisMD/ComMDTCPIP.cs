@@ -179,8 +179,8 @@ namespace AnalysisMD {
                                         m_receiveOk = true;
                                     }
                                 } else if (m_rcvCount >= 6) {
-                                    byte lenth = Convert.ToByte(m_bytbuf[13]);
-                                    if (m_rcvCount + 5 >= lenth + 1) {
+                                    byte length = Convert.ToByte(m_bytbuf[13]);
+                                    if (m_rcvCount + 5 >= length + 1) {
                                         m_receiveOk = true;
                                     }
                                 }
