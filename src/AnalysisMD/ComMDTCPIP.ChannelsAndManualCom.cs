@@ -700,10 +700,10 @@ public partial class ComMDTCPIP
 				}
 				else
 				{
-					array[num2 + i * 4] = 128;
-					array[num2 + 1 + i * 4] = 3;
-					array[num2 + 2 + i * 4] = 128;
-					array[num2 + 3 + i * 4] = 3;
+					array[num2 + i * 4] = InvalidHigh;
+					array[num2 + 1 + i * 4] = InvalidLow;
+					array[num2 + 2 + i * 4] = InvalidHigh;
+					array[num2 + 3 + i * 4] = InvalidLow;
 				}
 			}
 			result = ReceiveWait(array, head, "Write");
