@@ -3,7 +3,7 @@
  * the type byte of the transmitter ID (bits 16 to 23). CH2_MA_DISPLAY is 0x10, the alarm terminal
  * block bit, also tested as a flag (in frmTransmitterSetting.WriteAndDisplay.cs; see MD_KIND). VOLT and
  * CH2_MA are the scaling types 5 and 0x15, HT_8A_P and HT_8AR the humidity-decimal types 6 and
- * 0x16 (the frmTransmitterSetting files test them by name; frmItiran.cs tests 5 and 21 as numbers). The other
+ * 0x16 (frmTransmitterSetting and frmItiran test them by name). The other
  * codes are not known from the code: distinct codes no known type uses, each *_DISPLAY_* member
  * being its partner with bit 0x10 set. Only the members the code uses are listed.
  */

@@ -4,7 +4,7 @@
  * the models with an alarm terminal block. Only the members the code uses are listed.
  * BIC1_3/BIC1H3 (5/0x15, scaling "V" channel) and RHTR2_3/RHTR2H3 (6/0x16, humidity decimal
  * place) are the codes frmTransmitterSetting tests as STYPE.VOLT/CH2_MA and STYPE.HT_8A_P/HT_8AR
- * (frmItiran.cs tests 5 and 21 as numbers);
+ * (frmItiran the first pair too);
  * RH1_2/RHTR1_22 are the two-channel codes 0x02/0x22 of ucGraph.cs. The one-channel codes are
  * not known from the code: they are distinct codes that no known type uses.
  */

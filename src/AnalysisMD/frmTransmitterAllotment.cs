@@ -229,7 +229,7 @@ namespace AnalysisMD
                 m_transmitters[i].IsMail4 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail4"].Value);
                 m_transmitters[i].IsMail5 = System.Convert.ToBoolean(dgvTransmitterAllotment.Rows[i].Cells["colMail5"].Value);
 
-                // Only terminal m_transmitters keep the monitoring tick from the grid; all others
+                // Only terminal transmitters keep the monitoring tick from the grid; all others
                 // are forced to false regardless of the cell.
                 if (m_transmitters[i].Terminal)
                 {
