@@ -110,6 +110,10 @@ namespace AnalysisMD
                         {
                             System.Threading.Thread.Sleep(500);
                             Console.WriteLine("[{0}] {1}", sqlerr.Number, sqlerr.Message);
+                            if (i == 4)
+                            {
+                                throw;
+                            }
                         }
                     }
                 }
@@ -124,6 +128,7 @@ namespace AnalysisMD
                     {
                         dr[0].データ欠損警報 = 0;
                     }
+                    wri_Warning.Update(dr[0]);
                 }
             }
             catch (Exception ex)
@@ -181,6 +186,10 @@ namespace AnalysisMD
                         {
                             System.Threading.Thread.Sleep(500);
                             Console.WriteLine("[{0}] {1}", sqlerr.Number, sqlerr.Message);
+                            if (i == 4)
+                            {
+                                throw;
+                            }
                         }
                     }
                 }

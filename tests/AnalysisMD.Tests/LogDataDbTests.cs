@@ -215,6 +215,23 @@ namespace AnalysisMD.Tests
             Assert.Empty(Rows(db.ReadWarningHistoryPeriod(first.AddMinutes(3), first.AddDays(1))));
         }
 
+        [Fact]
+        public void DataLossAlarm_WrittenAgainForTheSameTime_IsUpdated()
+        {
+            CreateDatabase(new GlobalData());
+            ReceiverData receiver = new ReceiverData { ID = 0x1234, Name = "受信器" };
+            TransmitterData transmitter = new TransmitterData { ID = 0x5678 };
+            LogDataDb db = new LogDataDb();
+            DateTime now = new DateTime(2024, 1, 2, 3, 4, 5);
+
+            Assert.True(db.InsertDataLossHistory(db.ReadTransmitterData(), now, receiver, transmitter, true));
+            Assert.True(db.InsertDataLossHistory(db.ReadTransmitterData(), now, receiver, transmitter, false));
+
+            DataRow[] history = Rows(db.ReadWarningHistory());
+            Assert.Single(history);
+            Assert.Equal(0, history[0]["データ欠損警報"]);
+        }
+
         private static BufferData.WarningData Warning(DateTime date, float ch1)
         {
             BufferData.WarningData warning = new BufferData.WarningData
