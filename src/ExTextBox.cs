@@ -106,6 +106,15 @@ public class ExTextBox : System.Windows.Forms.TextBox
 						return;
 					}
 				}
+				data = Clipboard.GetDataObject().GetData("Text");
+				if (data != null) {
+					str = data.ToString();
+					Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
+					if (!m_isSpace && str.Contains(" ") || !m_isComma && str.Contains(",")
+							|| enc.GetByteCount(this.Text) + enc.GetByteCount(str) - enc.GetByteCount(this.SelectedText) > this.pMaxByteLength) {
+						return;
+					}
+				}
 				break;
 		}
 

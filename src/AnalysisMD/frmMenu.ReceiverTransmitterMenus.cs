@@ -30,8 +30,8 @@ namespace AnalysisMD {
                     com.pRetryCount = m_data.PC.TcpRetry;
                     com.pTimeOut = m_data.PC.TcpTimeOut;
                     string errRst = string.Empty;
+                    if (!ComWait(nod.Receiver)) { return; };
                     try {
-                        if (!ComWait(nod.Receiver)) { return; };
                         errRst = com.TcpPortOpen();
                         if (errRst != string.Empty) { return; }
                         errRst = AlarmLEDClearLAN(com, nod.Receiver);
@@ -825,7 +825,7 @@ namespace AnalysisMD {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void cmsTransmitterMenu_Opened(object sender, EventArgs e) {
-            if (m_islogmanualcollected) {
+            if (m_islogmanualcollected || m_islogautocollected || m_isrBloadCastAutoReg) {
                 削除ToolStripMenuItem1.Enabled = false;
             } else {
                 削除ToolStripMenuItem1.Enabled = true;

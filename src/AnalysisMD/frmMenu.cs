@@ -299,7 +299,7 @@ namespace AnalysisMD
 
         private void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-
+            m_debug.DebugLog("ThreadException", e.Exception);
         }
 
         private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)

@@ -39,6 +39,9 @@ namespace AnalysisMD.ctl
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.SelectedValueChanged += new System.EventHandler(this.ComboBoxEx_SelectedValueChanged);
+            this.TextChanged += new System.EventHandler(this.ComboBoxEx_TextChanged);
+            this.Validated += new System.EventHandler(this.ComboBoxEx_Validated);
         }
 
         #endregion
