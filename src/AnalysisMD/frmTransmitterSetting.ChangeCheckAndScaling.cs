@@ -559,7 +559,7 @@ namespace AnalysisMD
                 {
                     DataGridViewCell currentCell = dgvSelect.CurrentCell;
 
-                    if (currentCell.RowIndex == 3)
+                    if (currentCell.RowIndex == (m_isAllMode ? 5 : 3))
                     {
                         dgvSelect.CurrentCell = dgvSelect.Rows[1].Cells[0];
                     }
